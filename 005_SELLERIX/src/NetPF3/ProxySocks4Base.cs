@@ -1,0 +1,5 @@
+namespace SELLERIX.NetPF3
+{
+	using System.Net.Sockets;
+	using SELLERIX.Helpers;
+}
