@@ -1,0 +1,33 @@
+#!/usr/bin/env bash
+# Starts a private sshd on 127.0.0.1:${SSH_TEST_PORT:-2222} for the SSH tests, with its own host key and config,
+# and the test users: sshtest (password login) and sshlocked (locked password).
+set -euo pipefail
+PORT="${SSH_TEST_PORT:-2222}"
+DIR=/tmp/security-sshd
+mkdir -p "$DIR" /run/sshd
+id sshtest >/dev/null 2>&1 || useradd -m -s /bin/bash sshtest
+echo 'sshtest:Sshtest#123' | chpasswd
+id sshlocked >/dev/null 2>&1 || useradd -m -s /bin/bash sshlocked
+passwd -l sshlocked >/dev/null
+[ -f "$DIR/host_rsa" ] || ssh-keygen -q -t rsa -b 2048 -N '' -f "$DIR/host_rsa"
+cat > "$DIR/sshd_config" <<CFG
+Port $PORT
+ListenAddress 127.0.0.1
+HostKey $DIR/host_rsa
+PidFile $DIR/sshd.pid
+PasswordAuthentication yes
+KbdInteractiveAuthentication yes
+UsePAM yes
+PermitRootLogin no
+AllowTcpForwarding yes
+Subsystem sftp internal-sftp
+HostKeyAlgorithms +ssh-rsa
+PubkeyAcceptedAlgorithms +ssh-rsa
+KexAlgorithms +diffie-hellman-group14-sha1,diffie-hellman-group1-sha1,diffie-hellman-group-exchange-sha1
+Ciphers +aes128-cbc,aes256-cbc,3des-cbc
+MACs +hmac-sha1
+CFG
+if [ -f "$DIR/sshd.pid" ] && kill -0 "$(cat "$DIR/sshd.pid")" 2>/dev/null; then
+  kill "$(cat "$DIR/sshd.pid")"; sleep 1
+fi
+/usr/sbin/sshd -f "$DIR/sshd_config"
