@@ -96,7 +96,16 @@ namespace EvdaNia
         /// Numbering jumps from 82 to 88.
         /// </summary>
         VideoLog = 88,
-        User_Service_AutoRevoked = 89
+        User_Service_AutoRevoked = 89,
+        /// <summary>
+        /// Workflow object kinds; the numbers are the ones the workflow code notes beside each use,
+        /// so they share 3 to 7 with the members above and ToString on those may give either name.
+        /// </summary>
+        Servers = 3,
+        UserToServices = 4,
+        ServiceToServiceGroup = 5,
+        ServiceGroupToService = 6,
+        ServiceGroupToUserGroup = 7
     }
 
     /// <summary>
@@ -116,6 +125,10 @@ namespace EvdaNia
     {
         Created=1,
         Modified=2,
+        /// <summary>
+        /// The workflow code's name for Modified.
+        /// </summary>
+        Updated = 2,
         Deleted=3,
         Assigned=4,
         Revoked=5,
@@ -154,7 +167,8 @@ namespace EvdaNia
     public enum ARCOSWorkFlowType :int
     {
         ARCOS_Workfow_Approval_Matrix=1,
-        User_Request_Approval_Overriding_Matrix=2
+        User_Request_Approval_Overriding_Matrix=2,
+        CWA = 3
     }
 
     

@@ -19,7 +19,7 @@ namespace EvdaNia
         /// <summary>
         /// The default server type comes from converting the enum member to int and then to text.
         /// </summary>
-        public string ServerTypeId =Convert.ToInt32(ARCOSCPCSServerType.MIVENIAWinPasswordChangeService).ToString();
+        public string ServerTypeId =Convert.ToInt32(ARCOSCPCSServerType.ARCOSWinPasswordChangeService).ToString();
         public string FreeField3 = string.Empty;
         public string FreeField4 = string.Empty;
         public ObjectCommonProperties CommonDetails = new ObjectCommonProperties();

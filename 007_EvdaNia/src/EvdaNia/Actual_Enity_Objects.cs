@@ -126,6 +126,14 @@ namespace EvdaNia
         public int FreezedByUserSessionID = 0;
         public string FreezedMessage = string.Empty;
         public int IsRealTimeSessionMonitoringActive = 0;
+
+        /// <summary>
+        /// Values of State other than the starting 1.
+        /// </summary>
+        public enum StateEnum
+        {
+            Freezed_By_System_Time = 3
+        }
     }
 
     public class ServicePredefinedTemplates

@@ -1,4 +1,3 @@
-using TalveRel;
 using System;
 
 namespace EvdaNia

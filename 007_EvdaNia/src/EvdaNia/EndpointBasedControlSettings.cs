@@ -1,4 +1,3 @@
-using TalveRel;
 
 namespace EvdaNia
 {

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Xml.Serialization;
-using TalveRel;
 
 namespace EvdaNia
 {

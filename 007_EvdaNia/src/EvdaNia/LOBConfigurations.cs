@@ -1,5 +1,4 @@
 using System.Security.Cryptography;
-using TalveRel;
 using System.Data.SqlClient;
 
 namespace EvdaNia

@@ -4,10 +4,10 @@ namespace EvdaNia
     /// Approver entry for one workflow step; the shown code assigns its fields but never validates
     /// them.
     /// </summary>
-    public class MIVENIAApproverDetails
+    public class ARCOSApproverDetails
     {
         private int _WorkflowConfigID;
-        private MIVENIAWorkFlowType _WorkflowType;
+        private ARCOSWorkFlowType _WorkflowType;
         private string _UserName;
         private string _UserDisplayName;
         private int _UserID;
@@ -24,13 +24,13 @@ namespace EvdaNia
         string _freeField4 = string.Empty;
         string _freeField5 = string.Empty;
 
-        public MIVENIAApproverDetails() { }
+        public ARCOSApproverDetails() { }
 
         /// <summary>
         /// The constructor leaves WorkflowConfigID, Email, Mobile and the free fields at their
         /// defaults, so callers must set those afterwards.
         /// </summary>
-        public MIVENIAApproverDetails(int UserID,string UserName,string UserDisplayName, int Mode, int CurrentApprovalLevel, MIVENIAWorkFlowType WorkflowType)
+        public ARCOSApproverDetails(int UserID,string UserName,string UserDisplayName, int Mode, int CurrentApprovalLevel, ARCOSWorkFlowType WorkflowType)
         {
             this.UserID = UserID;
             this.UserName = UserName;
@@ -62,7 +62,7 @@ namespace EvdaNia
             }
         }
 
-        public MIVENIAWorkFlowType WorkflowType
+        public ARCOSWorkFlowType WorkflowType
         {
             get
             {

@@ -4,7 +4,7 @@ namespace EvdaNia
     /// Generic parameter bag for update calls; ActionType chooses the operation, and the thirty
     /// numbered fields carry whatever that operation expects.
     /// </summary>
-    public   class MIVENIACommonModifyParameter
+    public   class ARCOSCommonModifyParameter
     {
         /// <summary>
         /// ActionType has no initializer, so it stays null until set, unlike the other string

@@ -3,7 +3,7 @@ namespace EvdaNia
     /// <summary>
     /// Generic parameter bag for query calls; which fields matter depends on ActionType.
     /// </summary>
-    public class MIVENIACommonSelectParameter
+    public class ARCOSCommonSelectParameter
     {
         /// <summary>
         /// Every string field here starts as null and every int field as zero, so an unset filter

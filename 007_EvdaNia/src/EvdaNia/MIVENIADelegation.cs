@@ -5,7 +5,7 @@ namespace EvdaNia
     /// <summary>
     /// This class is internal and has no members.
     /// </summary>
-    class MIVENIADelegation
+    class ARCOSDelegation
     {
     }
     /// <summary>

@@ -3,7 +3,7 @@ namespace EvdaNia
     /// <summary>
     /// Stored file record; FileContent stays null until content is assigned.
     /// </summary>
-    public class MIVENIAFileStorageEntity
+    public class ARCOSFileStorageEntity
     {
         public int FileStoreId = 0;
         public int FileStorageType = 0;

@@ -3,7 +3,7 @@ namespace EvdaNia
     /// <summary>
     /// Parameter bag that links a domain to another domain.
     /// </summary>
-    public class MIVENIALinkedDomainParameter
+    public class ARCOSLinkedDomainParameter
     {
         /// <summary>
         /// All string fields start as empty strings and IsActive starts false.

@@ -7,7 +7,7 @@ namespace EvdaNia
     /// strings differ: DefaultValue and LOBName start null, while the free fields and OperationBy
     /// start empty.
     /// </summary>
-    public class MIVENIALobWiseGlobalConfiguration
+    public class ARCOSLobWiseGlobalConfiguration
     {
         private int _ConfigID = 0;
         private int _LOBID = 0;

@@ -6,7 +6,7 @@ namespace EvdaNia
     /// Generic audit log row; the meaning of each numbered property depends on the object type
     /// being logged.
     /// </summary>
-    public class MIVENIALogDetails
+    public class ARCOSLogDetails
     {
         /// <summary>
         /// ID is a string here, while ReferenceID is an int.
@@ -89,55 +89,55 @@ namespace EvdaNia
         /// <summary>
         /// Builds the label shown for an audit entry.
         /// </summary>
-        public string GetObjectReferance(MIVENIAObjectTypes objType)
+        public string GetObjectReferance(ARCOSObjectTypes objType)
         {
             // Some object types return one of the numbered properties and others return a fixed
             // text. For example, VPN configuration returns Property_2, while SMTP configuration
             // always returns "SMTP Configuration". The result can be null when the chosen property
             // was never set.
-            if (objType == MIVENIAObjectTypes.DEFCONF_VPN_Configuration)
+            if (objType == ARCOSObjectTypes.DEFCONF_VPN_Configuration)
                 return Property_2;
-            else if (objType == MIVENIAObjectTypes.DEFCONF_User_Account_Policy)
+            else if (objType == ARCOSObjectTypes.DEFCONF_User_Account_Policy)
                         return "User Account Policy";
-            else if (objType == MIVENIAObjectTypes.DEFCONF_Application_Configuration)
+            else if (objType == ARCOSObjectTypes.DEFCONF_Application_Configuration)
                         return "Application Configuration";
-            else if (objType == MIVENIAObjectTypes.DEFCONF_Voice_Biometric)
+            else if (objType == ARCOSObjectTypes.DEFCONF_Voice_Biometric)
                         return "Voice Biometric";
-            else if (objType == MIVENIAObjectTypes.DEFCONF_Log_Manager_Service)
+            else if (objType == ARCOSObjectTypes.DEFCONF_Log_Manager_Service)
                         return "Log Manager Service";
-            else if (objType == MIVENIAObjectTypes.DEFCONF_Password_Change_Defaults)
+            else if (objType == ARCOSObjectTypes.DEFCONF_Password_Change_Defaults)
                         return "Password Change Defaults";
-            else if (objType == MIVENIAObjectTypes.DEFCONF_MessageBoard)
+            else if (objType == ARCOSObjectTypes.DEFCONF_MessageBoard)
                         return "Message Board";
-            else if (objType ==MIVENIAObjectTypes.DEFCONF_SMS_Gateway)
+            else if (objType ==ARCOSObjectTypes.DEFCONF_SMS_Gateway)
                         return "SMS Gateway";
-            else if (objType == MIVENIAObjectTypes.DEFCONF_Service_Reference_Template)
+            else if (objType == ARCOSObjectTypes.DEFCONF_Service_Reference_Template)
                         return "Service Reference Template";
-            else if (objType == MIVENIAObjectTypes.DEFCONF_Service_Reference_Template_LOB)
+            else if (objType == ARCOSObjectTypes.DEFCONF_Service_Reference_Template_LOB)
                         return "Service Reference Template LOB";
-            else if (objType == MIVENIAObjectTypes.DEFCONF_HardwareToken_Radius)
+            else if (objType == ARCOSObjectTypes.DEFCONF_HardwareToken_Radius)
                         return Property_3;
-            else if (objType == MIVENIAObjectTypes.DEFCONF_SMTP_Configuration)
+            else if (objType == ARCOSObjectTypes.DEFCONF_SMTP_Configuration)
                         return "SMTP Configuration";
-            else if(objType == MIVENIAObjectTypes.DEFCONF_Service_Reference_Predefined_Template)
+            else if(objType == ARCOSObjectTypes.DEFCONF_Service_Reference_Predefined_Template)
                 return "Service Reference Predefined Templates";
-            else if (objType == MIVENIAObjectTypes.Approver_Delegation)
+            else if (objType == ARCOSObjectTypes.Approver_Delegation)
                 return "Approver Delegation";
-            else if (objType == MIVENIAObjectTypes.PEDM_Profile)
+            else if (objType == ARCOSObjectTypes.PEDM_Profile)
                 return Property_1;
-             else if (objType == MIVENIAObjectTypes.PEDM_Application)
+             else if (objType == ARCOSObjectTypes.PEDM_Application)
                 return Property_1;
-            else if (objType == MIVENIAObjectTypes.PEDM_Assign_Profile)
+            else if (objType == ARCOSObjectTypes.PEDM_Assign_Profile)
                 return Property_1;
-            else if(objType == MIVENIAObjectTypes.LOBProfile_PasswordPolicy)
+            else if(objType == ARCOSObjectTypes.LOBProfile_PasswordPolicy)
                 return Property_10;
-             else if (objType == MIVENIAObjectTypes.LOBProfile_VPNServerDetails)
+             else if (objType == ARCOSObjectTypes.LOBProfile_VPNServerDetails)
                 return Property_1;
-            else if (objType == MIVENIAObjectTypes.LOBProfile_Configuration)
+            else if (objType == ARCOSObjectTypes.LOBProfile_Configuration)
                 return Property_3;
-            else if (objType == MIVENIAObjectTypes.LOBProfile_CommandProfile)
+            else if (objType == ARCOSObjectTypes.LOBProfile_CommandProfile)
                 return Property_3;
-            else if (objType == MIVENIAObjectTypes.DEFCONF_APIServiceMapping)
+            else if (objType == ARCOSObjectTypes.DEFCONF_APIServiceMapping)
                 return "API Reference Mapping";
             else
                 return Property_1;

@@ -3,7 +3,7 @@ namespace EvdaNia
     /// <summary>
     /// Mailbox message record.
     /// </summary>
-    public class MIVENIAMailBox
+    public class ARCOSMailBox
     {
         public int ID = 0;
         public string UserID_MailTo = string.Empty;

@@ -5,7 +5,7 @@ namespace EvdaNia
     /// <summary>
     /// Message board notice; ToString returns only the message text.
     /// </summary>
-    public class MIVENIAMessageBoard
+    public class ARCOSMessageBoard
     {
         public string Message = string.Empty;
         public int FontSize = 1;

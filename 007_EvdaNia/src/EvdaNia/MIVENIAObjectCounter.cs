@@ -3,7 +3,7 @@ namespace EvdaNia
     /// <summary>
     /// Counter query parameter bag; ActionType selects the counter to use.
     /// </summary>
-    public class MIVENIAObjectCounter
+    public class ARCOSObjectCounter
     {
         public string ActionType = "";
         public string Param1 = "";
@@ -22,9 +22,9 @@ namespace EvdaNia
         /// LOBID is held as a string that defaults to "0".
         /// </summary>
         public string LOBID = "0";
-        public MIVENIAObjectCounter()
+        public ARCOSObjectCounter()
         { }
-        public MIVENIAObjectCounter(string pActionType)
+        public ARCOSObjectCounter(string pActionType)
         {
             this.ActionType = pActionType;
         }

@@ -5,7 +5,7 @@ namespace EvdaNia
     /// credentials and extra fields. It has only plain get and set, so nothing here checks or
     /// combines values.
     /// </summary>
-    public class MIVENIAOnBoardingConfigParameter
+    public class ARCOSOnBoardingConfigParameter
     {
         /// <summary>
         /// These strings start null, as do the Freefield members and OperationBy. FreeField1-5 on

@@ -1,5 +1,5 @@
 namespace EvdaNia
-{    public class MIVENIAOutBox
+{    public class ARCOSOutBox
     {
         /// <summary>
         /// Outgoing notification record.

@@ -7,6 +7,10 @@ namespace EvdaNia
         /// </summary>
         NotChanged = 0,
         Updated = 1,
-        NewAdded = 2
+        NewAdded = 2,
+        /// <summary>
+        /// The client tools' name for NotChanged, set on a record just read.
+        /// </summary>
+        None = NotChanged
     }
 }

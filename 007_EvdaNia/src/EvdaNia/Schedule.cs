@@ -1,5 +1,4 @@
 using System;
-using MIVENIACommon;
 
 namespace EvdaNia
 {
@@ -474,15 +473,16 @@ namespace EvdaNia
 
         /// <summary>
         /// Only the time of day of m_nextTime is compared, never the date. Both bounds are
-        /// exclusive, so a time equal to either end returns false. When from is not earlier than
-        /// to, the two bounds swap roles. When they are equal, the result is always false.
+        /// exclusive, so a time equal to either end returns false. When from is later than to,
+        /// the window runs overnight, from the from time past midnight to the to time. When they
+        /// are equal, the result is always false.
         /// </summary>
         protected bool IsInvokeTimeInTimeRange()
         {
-            if (m_fromTime < m_toTime)
+            if (m_fromTime <= m_toTime)
                 return m_nextTime.TimeOfDay > m_fromTime && m_nextTime.TimeOfDay < m_toTime;
             else
-                return m_nextTime.TimeOfDay > m_toTime && m_nextTime.TimeOfDay < m_fromTime;
+                return m_nextTime.TimeOfDay > m_fromTime || m_nextTime.TimeOfDay < m_toTime;
         }
         #region IComparable Members
 

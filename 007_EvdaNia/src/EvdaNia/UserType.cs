@@ -12,6 +12,7 @@ namespace EvdaNia
         /// </summary>
         UserTypeNotDefined = 0,
         Client = 1,
-        Admin = 2
+        Admin = 2,
+        ARCOSAUTH = 3
     }
 }

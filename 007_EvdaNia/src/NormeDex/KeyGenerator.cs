@@ -110,8 +110,10 @@ namespace NormeDex
             ToDateStr = ToDateStr + string.Format("{0:00}", Convert.ToInt32(ToDate.Month));
             ToDateStr = ToDateStr + string.Format("{0:0000}", Convert.ToInt32(ToDate.Year));
 
-            FromDateStr = Convert.ToString(Convert.ToInt32(FromDateStr) * Convert.ToInt32(7));
-            ToDateStr = Convert.ToString(Convert.ToInt32(ToDateStr) * Convert.ToInt32(7));
+            // Both numbers are padded to 9 digits: a day-01 date times 7 has only 7, which would
+            // make the length prefix two digits and the key unreadable.
+            FromDateStr = string.Format("{0:000000000}", Convert.ToInt32(FromDateStr) * Convert.ToInt32(7));
+            ToDateStr = string.Format("{0:000000000}", Convert.ToInt32(ToDateStr) * Convert.ToInt32(7));
 
             FromDateStr = Convert.ToString(25 - (FromDateStr.Length + ToDateStr.Length)) + Convert.ToString(FromDateStr.Length) + Identifier.Substring(1, 25 - (FromDateStr.Length + ToDateStr.Length + 2)) + ToDateStr + FromDateStr;
 

@@ -2,7 +2,6 @@ using System;
 
 using CYSALIO.LPF.java.net;
 using CYSALIO.LPF.java.lang;
-using CYSALIO.LPF.java.io;
 
 namespace CYSALIO.LPF.sch
 {

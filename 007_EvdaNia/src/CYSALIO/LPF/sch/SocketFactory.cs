@@ -1,5 +1,4 @@
 using CYSALIO.LPF.java.net;
-using CYSALIO.LPF.java.io;
 
 namespace CYSALIO.LPF.sch
 {

@@ -2,6 +2,7 @@ namespace Mono.Math.Prime
 {
     using Mono.Math;
     using System;
+    using BigInteger = System.Numerics.BigInteger;
 
     internal enum ConfidenceFactor
     {

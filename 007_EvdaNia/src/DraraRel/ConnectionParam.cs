@@ -4,7 +4,7 @@ namespace DraraRel
     /// Process-wide static state: every caller shares one set of values, and each read replaces
     /// only the fields it reaches.
     /// </summary>
-    public static class ConnectionParam2
+    public static class ConnectionParam
     {
 
         private static string _serverIP = "";
@@ -104,6 +104,20 @@ namespace DraraRel
         /// This field is not read or changed by the methods in this class.
         /// </summary>
         public static bool IsConnectionFirstTime = true;
+
+        /// <summary>
+        /// When the database is reached through the SSH tunnel, ServerIP/ServerPort/DataSource point
+        /// at the tunnel and the Original* values keep the server's own; the VPN* values are the
+        /// tunnel's gateway.
+        /// </summary>
+        public static bool IsConnectedThroughVPN { get; set; } = false;
+        public static string OriginalServerIP { get; set; } = "";
+        public static string OriginalServerPort { get; set; } = "";
+        public static string OriginalDataSource { get; set; } = "";
+        public static string VPNServerIP { get; set; } = "";
+        public static string VPNServerPort { get; set; } = "";
+        public static string VPNUserName { get; set; } = "";
+        public static string VPNPassword { get; set; } = "";
 
         private static bool ReadDBSettingFile(string pFile)
         {
