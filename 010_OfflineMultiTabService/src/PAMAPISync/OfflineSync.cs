@@ -392,10 +392,10 @@ namespace OfflineMultiTabService.PAMAPISync
                     {
                         session_activity_logs ssh_logs = offlineObj.session_activity_logs[indx];
                         // Values are appended to the query string without URL encoding, so
-                        // activity_json travels as written; arcosConfig is always sent as the
-                        // literal "null".
-                        object serverResp = APIHelper.SendActivityLogs(apiurl + "api/servicedetails/updateSessionActivityLogs?" + "sessionId=" + ssh_logs.session_id.ToString() + "&arcosConfig=null" + "&activityJson=" + ssh_logs.activity_json + "&session_ended=" + ssh_logs.session_ended.ToString() + "&imagecaptured=" + ssh_logs.image_captured_count.ToString(), null, "application/json", PAMAPIToken);//hitting the central server api to write session activity Data
-                        if (Convert.ToString(serverResp).ToLower() == Boolean.TrueString.ToLower())
+                        // activity_json travels as written; miveniaConfig is always sent as the
+                        // literal "null". The reply is the count of rows stored.
+                        object serverResp = APIHelper.SendActivityLogs(apiurl + "api/servicedetails/updateSessionActivityLogs?" + "sessionId=" + ssh_logs.session_id.ToString() + "&miveniaConfig=null" + "&activityJson=" + ssh_logs.activity_json + "&session_ended=" + ssh_logs.session_ended.ToString() + "&imagecaptured=" + ssh_logs.image_captured_count.ToString(), null, "application/json", PAMAPIToken);//hitting the central server api to write session activity Data
+                        if (Convert.ToInt64(serverResp) > 0)
                         {
                             //deleting SSH session activity log
                             object serverDeleteResponsePath = APIHelper.PostRequest(offlineAPIURL + "api/OfflineSync/DeleteSessionActivityLogs?sessionId=" + ssh_logs.session_id.ToString(), " ", "application/json", offlineAPIToken);
@@ -439,16 +439,16 @@ namespace OfflineMultiTabService.PAMAPISync
                         // pUserRegion is filled from dba_timestamped_on, so the central side
                         // receives the timestamp under that name.
                         obj.pUserRegion = item.dba_timestamped_on;
-                        serverResp = APIHelper.PostRequest(apiurl + "api/CaptureLogImage/WriteLogImages", JsonConvert.SerializeObject(obj), "application/json", PAMAPIToken);//hitting the central server api to write command session text data to command.txt file
+                        serverResp = APIHelper.PostRequest(apiurl + "api/Logs/CommandSessionLog", "pAuthKey=" + HttpUtility.UrlEncode(obj.pAuthKey) + "&pCommandTyped=" + HttpUtility.UrlEncode(obj.pCommandTyped) + "&pCommandResponse=" + HttpUtility.UrlEncode(obj.pCommandResponse) + "&pSessionID=" + obj.pSessionID + "&pUserLastLoggedIn=" + HttpUtility.UrlEncode(obj.pUserLastLoggedIn) + "&pUserLastLoggedOut=" + HttpUtility.UrlEncode(obj.pUserLastLoggedOut) + "&pUserRegion=" + HttpUtility.UrlEncode(obj.pUserRegion), "application/x-www-form-urlencoded", PAMAPIToken);//hitting the central server api to write command session text data to command.txt file
                     }
                     // Only the reply for the last row decides whether the delete request is sent.
                     if (Convert.ToBoolean(serverResp))
                     {
                         APIRequestEntity OfflineReq = new APIRequestEntity();
-                        OfflineReq.Data = Convert.ToString(offlineObj);
+                        OfflineReq.Data = JsonConvert.SerializeObject(offlineObj);
                         string req = JsonConvert.SerializeObject(OfflineReq);
 
-                        object deleteresp = APIHelper.PostRequest(offlineAPIURL + "api/OfflineSync/offlineSSHLogSync", req, "application/json", offlineAPIToken);
+                        object deleteresp = APIHelper.PostRequest(offlineAPIURL + "api/OfflineSync/DeleteOfflineSSHLog", req, "application/json", offlineAPIToken);
                     }
                 }
             }
