@@ -1,9 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using APP_DAL.EFModels;
 using APP_Entity.CustomeModels;
 using APP_Common;
-using APP_DAL.PAMModels;
 
 namespace APP_DAL
 {
@@ -105,6 +105,40 @@ namespace APP_DAL
             {
                 Log.Error((903.ToString()) + "-SDC-GCSFD-", ex);
                 throw ex;
+            }
+        }
+
+        /// <summary>
+        /// Stores the typed commands and their responses of a session in sso_dba_text_log, with ids
+        /// following on from the current maximum.
+        /// </summary>
+        public bool SetCommandSessionTextToDB(List<CommandTextData> lstCommandLog)
+        {
+            try
+            {
+                using (DBContext db = new DBContext())
+                {
+                    long pkId = db.sso_dba_text_log.Select(x => (long?)x.dtl_id).Max() ?? 0;
+                    foreach (CommandTextData item in lstCommandLog)
+                    {
+                        db.sso_dba_text_log.Add(new sso_dba_text_log
+                        {
+                            dtl_id = ++pkId,
+                            ssl_log_id = item.SessionId,
+                            sso_seq_no = item.SequenceId,
+                            dbl_command = item.CommandTyped,
+                            dbl_command_response = item.CommandResponse,
+                            dba_timestamped_on = (item.TimeStamp ?? DateTime.Now).ToString("yyyy-MM-dd HH:mm:ss")
+                        });
+                    }
+                    db.SaveChanges();
+                    return true;
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.Error((903.ToString()) + "-SDC-SCSTTD-", ex);
+                throw;
             }
         }
 

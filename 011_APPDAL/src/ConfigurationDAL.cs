@@ -211,6 +211,31 @@ namespace APP_DAL
             }
         }
         /// <summary>
+        /// The restrictable commands of a service type; same parameters as
+        /// GetServerCriticalCommands.
+        /// </summary>
+        public List<string> IsCommandRestricted1(string[] parameter)
+        {
+            List<string> lstString = new List<string>();
+            try
+            {
+                if (parameter[0].ToUpper() == "AUTH-KEY-PLACEHOLDER" && parameter.Length == 4)
+                {
+                    long serviceType = Convert.ToInt64(parameter[2]);
+                    using (DBContext context = new DBContext())
+                    {
+                        lstString = context.sso_service_commands.Where(ss => ss.sst_id == serviceType).Select(ss => ss.ssh_command).ToList();
+                    }
+                }
+                return lstString;
+            }
+            catch (Exception ex)
+            {
+                Log.Error("ConfugrationDAL IsCommandRestricted1 Called..", ex);
+                throw;
+            }
+        }
+        /// <summary>
         /// Get SSH key
         /// </summary>
         /// <returns></returns>

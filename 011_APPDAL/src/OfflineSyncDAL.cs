@@ -226,7 +226,7 @@ namespace APP_DAL
 				{
 					using DBContext dBContext = new DBContext();
 					obj.Data = Compress.DecompressString(obj.Data);
-					APP_Entity.OfflineAllTableRecordsBatch1 offlineAllTableRecordsBatch = JsonConvert.DeserializeObject<APP_Entity.OfflineAllTableRecordsBatch1>(Convert.ToString(obj.Data));
+					OfflineAllTableRecordsBatch1 offlineAllTableRecordsBatch = JsonConvert.DeserializeObject<OfflineAllTableRecordsBatch1>(Convert.ToString(obj.Data));
 					if (offlineAllTableRecordsBatch != null)
 					{
 						dBContext.sso_arcos_request_reference_type_master.RemoveRange(dBContext.sso_arcos_request_reference_type_master);
@@ -296,7 +296,7 @@ namespace APP_DAL
 				{
 					using DBContext dBContext = new DBContext();
 					obj.Data = Compress.DecompressString(obj.Data);
-					APP_Entity.OfflineAllTableRecordsBatch2 offlineAllTableRecordsBatch = JsonConvert.DeserializeObject<APP_Entity.OfflineAllTableRecordsBatch2>(Convert.ToString(obj.Data));
+					OfflineAllTableRecordsBatch2 offlineAllTableRecordsBatch = JsonConvert.DeserializeObject<OfflineAllTableRecordsBatch2>(Convert.ToString(obj.Data));
 					if (offlineAllTableRecordsBatch != null)
 					{
 						dBContext.sso_lobs.RemoveRange(dBContext.sso_lobs);
@@ -376,7 +376,7 @@ namespace APP_DAL
 				{
 					using DBContext dBContext = new DBContext();
 					obj.Data = Compress.DecompressString(obj.Data);
-					APP_Entity.OfflineAllTableRecordsBatch3 offlineAllTableRecordsBatch = JsonConvert.DeserializeObject<APP_Entity.OfflineAllTableRecordsBatch3>(Convert.ToString(obj.Data));
+					OfflineAllTableRecordsBatch3 offlineAllTableRecordsBatch = JsonConvert.DeserializeObject<OfflineAllTableRecordsBatch3>(Convert.ToString(obj.Data));
 					if (offlineAllTableRecordsBatch != null)
 					{
 						dBContext.sso_profile_details_accesscontrol.RemoveRange(dBContext.sso_profile_details_accesscontrol);
@@ -430,7 +430,7 @@ namespace APP_DAL
 				{
 					using DBContext dBContext = new DBContext();
 					obj.Data = Compress.DecompressString(obj.Data);
-					APP_Entity.OfflineTablesBatch1 offlineTablesBatch = JsonConvert.DeserializeObject<APP_Entity.OfflineTablesBatch1>(Convert.ToString(obj.Data));
+					OfflineTablesBatch1 offlineTablesBatch = JsonConvert.DeserializeObject<OfflineTablesBatch1>(Convert.ToString(obj.Data));
 					if (offlineTablesBatch != null)
 					{
 						// sso_services is also cleared by SyncUsers, so this batch must run after
@@ -514,7 +514,7 @@ namespace APP_DAL
 				{
 					using DBContext dBContext = new DBContext();
 					obj.Data = Compress.DecompressString(obj.Data);
-					APP_Entity.OfflineTablesBatch2 offlineTablesBatch = JsonConvert.DeserializeObject<APP_Entity.OfflineTablesBatch2>(Convert.ToString(obj.Data));
+					OfflineTablesBatch2 offlineTablesBatch = JsonConvert.DeserializeObject<OfflineTablesBatch2>(Convert.ToString(obj.Data));
 					if (offlineTablesBatch != null)
 					{
 						dBContext.sso_services_param_config.RemoveRange(dBContext.sso_services_param_config);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using APP_DAL.EFModels;
 using APP_Common;
@@ -123,6 +124,58 @@ namespace APP_DAL
             catch (Exception ex)
             {
                 Log.Error("UserDetailsDAL GetUserPreferenceDAL Called..", ex);
+                throw;
+            }
+        }
+        /// <summary>
+        /// The user of a session, through the same session log chain as GetUserAppPreference; null
+        /// when a link is missing.
+        /// </summary>
+        public APP_Entity.User.UserDetailsBySessionId GetUserDetailsBySessionId(long sessionId)
+        {
+            try
+            {
+                using (DBContext dx = new DBContext())
+                {
+                    return (from log in dx.sso_service_log
+                            join ulog in dx.sso_user_log on log.ssl_id equals ulog.sul_id
+                            join user in dx.sso_users on ulog.sul_user_id equals user.ssu_id
+                            where log.ssl_log_id == sessionId
+                            select new APP_Entity.User.UserDetailsBySessionId
+                            {
+                                UserID = user.ssu_id,
+                                UserName = user.ssu_username,
+                                UserDisplayName = user.ssu_displayname,
+                                DomainName = user.ssu_domain,
+                                SessionID = sessionId
+                            }).FirstOrDefault();
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.Error("UserDetailsDAL GetUserDetailsBySessionId Called..", ex);
+                throw;
+            }
+        }
+        /// <summary>
+        /// Each preference of the service type as (description, value): the user's own value, else
+        /// the master's default.
+        /// </summary>
+        public List<KeyValuePair<string, string>> GetUserPreferenceByServiceTypeIdDAL(long serviceTypeId, long userId)
+        {
+            try
+            {
+                using (DBContext dx = new DBContext())
+                {
+                    return (from master in dx.sso_users_preference_master
+                            where master.spm_service_type_id == serviceTypeId
+                            let pref = dx.sso_users_preference.FirstOrDefault(x => x.sup_ssu_id == userId && x.sup_spm_id == master.spm_id)
+                            select new KeyValuePair<string, string>(master.spm_description, pref != null ? pref.sup_description : master.spm_default)).ToList();
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.Error("UserDetailsDAL GetUserPreferenceByServiceTypeIdDAL Called..", ex);
                 throw;
             }
         }

@@ -71,7 +71,7 @@ namespace OfflineAPI
         public void Configure(IApplicationBuilder app, IWebHostEnvironment env, ILoggerFactory loggerFactory)
         {
 
-            SetFileSecurity(env.ContentRootPath + "\\sqlitedb.db");
+            APP_Common.Logger.LogSecurity.SetFileSecurity(env.ContentRootPath + "\\sqlitedb.db");
             APP_Common.Constants.ConnectinString = "Data Source=" + env.ContentRootPath + "\\sqlitedb.db";
 
             string videologpath = env.ContentRootPath + "\\VideoLogs\\";
@@ -137,60 +137,6 @@ namespace OfflineAPI
                                                                                         System.Security.AccessControl.AccessControlType.Allow));
                 //set new security
                 new DirectoryInfo(directoryPath).SetAccessControl(dSecurity);
-            }
-            catch (System.Exception ex)
-            {
-
-            }
-        }
-        public static void SetFileSecurity(string filePath)
-        {
-            try
-            {
-                FileInfo fSecurity = new FileInfo(filePath);
-                var dSecurity = fSecurity.GetAccessControl();
-                dSecurity.SetAccessRuleProtection(isProtected: true, preserveInheritance: false);
-
-                var users = dSecurity.GetAccessRules(includeExplicit: true,
-                                                    includeInherited: true,
-                                                    typeof(System.Security.Principal.NTAccount));
-                foreach (System.Security.AccessControl.FileSystemAccessRule user in users)
-                {
-                    dSecurity.RemoveAccessRule(user);
-                }
-
-                //add user
-                dSecurity.AddAccessRule(new System.Security.AccessControl.FileSystemAccessRule(
-                                                                                        "SYSTEM",
-                                                                                        System.Security.AccessControl.FileSystemRights.FullControl,
-                                                                                        System.Security.AccessControl.AccessControlType.Allow));
-
-                //set new security
-                new FileInfo(filePath).SetAccessControl(dSecurity);
-            }
-            catch (System.Exception ex)
-            {
-
-            }
-        }
-        public static void RemoveFileSecurity(string filePath)
-        {
-            try
-            {
-                FileInfo fSecurity = new FileInfo(filePath);
-                var dSecurity = fSecurity.GetAccessControl();
-                dSecurity.SetAccessRuleProtection(isProtected: true, preserveInheritance: false);
-
-                var users = dSecurity.GetAccessRules(includeExplicit: true,
-                                                    includeInherited: true,
-                                                    typeof(System.Security.Principal.NTAccount));
-                foreach (System.Security.AccessControl.FileSystemAccessRule user in users)
-                {
-                    dSecurity.RemoveAccessRule(user);
-                }
-
-                //set new security
-                new FileInfo(filePath).SetAccessControl(dSecurity);
             }
             catch (System.Exception ex)
             {

@@ -21,7 +21,7 @@ namespace OfflineAPI.Controllers
 
         private ILogger<CommandController> _logger;
         private readonly CommandBLL cmdBLL;
-        public MIVENIALogManagerSettings ARCOSLMSetting;
+        public ARCOSLogManagerSettings ARCOSLMSetting;
 
         /// <summary>
         /// Constructro for  CommandController
@@ -42,7 +42,7 @@ namespace OfflineAPI.Controllers
 
             string physicalpath = string.Empty;
             string filepath = "";
-                ARCOSLMSetting = new MIVENIALogManagerSettings();
+                ARCOSLMSetting = new ARCOSLogManagerSettings();
             if (filepath == "")
             {
                 physicalpath = ARCOSLMSetting.BackupFolderPath;
@@ -96,7 +96,7 @@ namespace OfflineAPI.Controllers
                         bool writestatus = false;
 
                         string RemoteIP = "";
-                        if (cmdBLL.IsSessionIDExist(CommandTextData.SessionId, ref RemoteIP))
+                        if (cmdBLL.IsSessionIDExist(CommandTextData.SessionId, out RemoteIP))
                         {
 
                             if (!CommandTextData.isFile)

@@ -2,8 +2,6 @@ using APP.Common;
 using APP_BLL;
 using APP_Common;
 using APP_Entity.CustomeModels;
-using APP_Entity.Menu;
-using APP_Entity.ServiceDetails;
 using APP_Entity.User;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;

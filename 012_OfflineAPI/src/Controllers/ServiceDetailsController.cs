@@ -706,14 +706,14 @@ namespace OfflineAPI.Controllers
 
         [HttpPost]
         [Route("GetORSetActionTypeForSessionsOutsideMIVENIA")]
-        public RequestResponseNewApi<List<sso_outside_mivenia_accessaction>> GetORSetActionTypeForSessionsOutsideMIVENIA()
+        public RequestResponseNewApi<List<sso_outside_arcos_accessaction>> GetORSetActionTypeForSessionsOutsideMIVENIA()
         {
-            RequestResponseNewApi<List<sso_outside_mivenia_accessaction>> response = new RequestResponseNewApi<List<sso_outside_mivenia_accessaction>>();
+            RequestResponseNewApi<List<sso_outside_arcos_accessaction>> response = new RequestResponseNewApi<List<sso_outside_arcos_accessaction>>();
             try
             {
                 response.Success = true;
                 response.ErrorCode = 203.ToString() + "-" + "SDC-GetChildServiceFieldData";
-                response.Result = _serviceDetailsBLL.GetORSetActionTypeForSessionsOutsideMIVENIA();
+                response.Result = _serviceDetailsBLL.GetORSetActionTypeForSessionsOutsideARCOS();
                 return response;
             }
             catch (Exception ex)

@@ -8,7 +8,8 @@ namespace APP_Common.Helpers
     {
         Client = 0,
         Admin = 1,
-        UserTypeNotDefined = 2
+        UserTypeNotDefined = 2,
+        User = 3
     }
     /// <summary>
     /// Numbering starts at 1, so a default 0 matches no member.
@@ -17,6 +18,20 @@ namespace APP_Common.Helpers
     {
         ServerManager = 1,
         ClientManager = 2,
-        WorkFlowManager = 3
+        WorkFlowManager = 3,
+        ARCOSMultiTab = 4,
+        User = 5
+    }
+
+    public static class ARCOSAppTypeName
+    {
+        /// <summary>
+        /// One code per ARCOSAppType member, in the order of its values.
+        /// </summary>
+        static string[] strArrTypeName = { "ASC", "ACM", "AWM", "AMT", "AUS" };
+        public static string GetTypName(ARCOSAppType pValue)
+        {
+            return strArrTypeName[(int)pValue - 1];
+        }
     }
 }

@@ -67,17 +67,17 @@ namespace APP_Entity.CustomeModels
     /// </summary>
     public class APIConfiguration
     {
-        public long MiveniaConfigId { get; set; }
-        public long? MiveniaConfigSubId { get; set; }
-        public string MiveniaConfigDescription { get; set; }
-        public string MiveniaConfigDefaultValue { get; set; }
-        public string MiveniaConfigMinValue { get; set; }
-        public string MiveniaConfigMaxValue { get; set; }
+        public long ArcosConfigId { get; set; }
+        public long? ArcosConfigSubId { get; set; }
+        public string ArcosConfigDescription { get; set; }
+        public string ArcosConfigDefaultValue { get; set; }
+        public string ArcosConfigMinValue { get; set; }
+        public string ArcosConfigMaxValue { get; set; }
     }
     /// <summary>
     /// Active flag is a nullable long; null is not the same as an explicit inactive 0.
     /// </summary>
-    public class MiveniaConfigSLS
+    public class ArcosConfigSLS
     {
         public long sls_id { get; set; }
         public string sls_description { get; set; }
@@ -105,8 +105,8 @@ namespace APP_Entity.CustomeModels
         public string RDPRecordQuality { get; set; }
         public bool RDPRecordIsEnabled { get; set; }
         public string RDPSessionLogInterval { get; set; }
-        public string MIVENIAWindowMinWidth { get; set; }
-        public string MIVENIAWindowMinHeight { get; set; }
+        public string ARCOSWindowMinWidth { get; set; }
+        public string ARCOSWindowMinHeight { get; set; }
         public bool IsSsmEnabled { get; set; }
     }
     public class ServiceLog
@@ -181,7 +181,7 @@ namespace APP_Entity.CustomeModels
     /// Description, values and limits are strings; aps_input_type says how aps_defaultvalue is
     /// read.
     /// </summary>
-    public class SSO_Mivenia_Config
+    public class SSO_Arcos_Config
     {
         public long aps_id { get; set; }
         public long? aps_id_subid { get; set; }
@@ -260,7 +260,7 @@ namespace APP_Entity.CustomeModels
     /// Each setting falls back to the initializer below when never assigned; setters store values
     /// without range checks, so callers must keep them sensible.
     /// </summary>
-    public class MIVENIALogManagerSettings
+    public class ARCOSLogManagerSettings
     {
         private int _width = 540;
         private int _height = 400;
@@ -528,6 +528,7 @@ namespace APP_Entity.CustomeModels
         Normal = 0,
         Odd = 1,
         Even = 2,
+        Byepoch = 3,
     }
     /// <summary>
     /// Static mutable values are shared by every caller in the process; a change made in one place
@@ -860,7 +861,7 @@ namespace APP_Entity.CustomeModels
         public long? ss_is_Active { get; set; }
     }
 
-    public class sso_outside_mivenia_accessaction
+    public class sso_outside_arcos_accessaction
     {
         public int soa_id { get; set; }
         public string soa_action { get; set; }
