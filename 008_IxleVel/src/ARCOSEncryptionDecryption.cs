@@ -8,8 +8,8 @@ namespace IxleVel
 {
     public class ARCOSEncryptionDecryption
     {
-        internal string MyKey = "BASE64_KEY_PLACEHOLDER";
-        internal string MyIV = "BASE64_IV_PLACEHOLDER";
+        internal string MyKey = "e9FFc+RgOkyep3aoAHTI/3NbWaByzWoLIWrasoB6f8Q=";
+        internal string MyIV = "ab+SVZale50GXd04U9PxxA==";
         public List<UDEKStorage> UDEKList =new List<UDEKStorage>();
 
         public ARCOSEncryptionDecryption(string uKey,int Level)
@@ -95,7 +95,7 @@ namespace IxleVel
             string DecryptedText = "";
             string FinalDecryptedText = "";
             byte[] Key, IV;
-            SHA256 Sh256 = SHA256.Create("System.Security.Cryptography.SHA256Cng");
+            SHA256 Sh256 = SHA256.Create();
             UDEKStorage UDEKInfo;
             try
             {
@@ -152,7 +152,8 @@ namespace IxleVel
             byte[] fromEncrypt = new byte[Base64_Text.Length];
 
             //Read the data out of the crypto stream.
-            int SizeRead = csDecrypt.Read(fromEncrypt, 0, fromEncrypt.Length);
+            int SizeRead = 0, n;
+            while ((n = csDecrypt.Read(fromEncrypt, SizeRead, fromEncrypt.Length - SizeRead)) > 0) SizeRead += n;
 
             msDecrypt.Close();
             csDecrypt.Close();

@@ -8,8 +8,8 @@ namespace IxleVel
     public class Decryption
     {
         private int byteSet = 16;
-        private string key = "BASE64_KEY_PLACEHOLDER";
-        private string iv = "BASE64_IV_PLACEHOLDER";
+        private string key = "e9FFc+RgOkyep3aoAHTI/3NbWaByzWoLIWrasoB6f8Q=";
+        private string iv = "ab+SVZale50GXd04U9PxxA==";
 
 
         #region Decryption
@@ -41,7 +41,8 @@ namespace IxleVel
                                 byte[] fromEncrypt = new byte[inputByteArray.Length];
 
                                 //Read the data out of the crypto stream.  
-                                int SizeRead = cs.Read(fromEncrypt, 0, fromEncrypt.Length);
+                                int SizeRead = 0, n;
+                                while ((n = cs.Read(fromEncrypt, SizeRead, fromEncrypt.Length - SizeRead)) > 0) SizeRead += n;
                                 ms.Close();
                                 cs.Close();
                                 //Convert the byte array back into a string.  
@@ -74,7 +75,8 @@ namespace IxleVel
                     {
                         byte[] fromEncrypt = new byte[cipher.Length];
                         //Read the data out of the crypto stream.  
-                        int SizeRead = csDecrypt.Read(fromEncrypt, 0, fromEncrypt.Length);
+                        int SizeRead = 0, n;
+                        while ((n = csDecrypt.Read(fromEncrypt, SizeRead, fromEncrypt.Length - SizeRead)) > 0) SizeRead += n;
                         msDecrypt.Close();
                         csDecrypt.Close();
                         //Convert the byte array back into a string.  

@@ -11,8 +11,8 @@ namespace IxleVel
 
         private readonly int byteSet = 16;
         private readonly int blockSize = 128;
-        private readonly string key = "BASE64_KEY_PLACEHOLDER";
-        private readonly string iv = "BASE64_IV_PLACEHOLDER";
+        private readonly string key = "e9FFc+RgOkyep3aoAHTI/3NbWaByzWoLIWrasoB6f8Q=";
+        private readonly string iv = "ab+SVZale50GXd04U9PxxA==";
 
         #region Encryption
         /// <summary>

@@ -8,8 +8,8 @@ namespace IxleVel
 {
     public class EncryptionDecryption
     {
-        internal string MyKey = "BASE64_KEY_PLACEHOLDER";
-        internal string MyIV = "BASE64_IV_PLACEHOLDER";
+        internal string MyKey = "e9FFc+RgOkyep3aoAHTI/3NbWaByzWoLIWrasoB6f8Q=";
+        internal string MyIV = "ab+SVZale50GXd04U9PxxA==";
 
         EncryptionDecryption_F ende_f = new EncryptionDecryption_F();
         public EncryptionDecryption(string MyKey)
@@ -87,7 +87,8 @@ namespace IxleVel
                     byte[] fromEncrypt = new byte[Base64_Text.Length];
 
                     //Read the data out of the crypto stream.
-                    int SizeRead = csDecrypt.Read(fromEncrypt, 0, fromEncrypt.Length);
+                    int SizeRead = 0, n;
+                    while ((n = csDecrypt.Read(fromEncrypt, SizeRead, fromEncrypt.Length - SizeRead)) > 0) SizeRead += n;
 
                     msDecrypt.Close();
                     csDecrypt.Close();
@@ -125,7 +126,8 @@ namespace IxleVel
                 byte[] fromEncrypt = new byte[Base64_Text.Length];
 
                 //Read the data out of the crypto stream.
-                int SizeRead = csDecrypt.Read(fromEncrypt, 0, fromEncrypt.Length);
+                int SizeRead = 0, n;
+                while ((n = csDecrypt.Read(fromEncrypt, SizeRead, fromEncrypt.Length - SizeRead)) > 0) SizeRead += n;
 
                 msDecrypt.Close();
                 csDecrypt.Close();

@@ -29,7 +29,8 @@ namespace IxleVel
                 byte[] fromEncrypt = new byte[Buffer.Length];
 
                 //Read the data out of the crypto stream.
-                int SizeRead = CrptStream.Read(fromEncrypt, 0, fromEncrypt.Length);
+                int SizeRead = 0, n;
+                while ((n = CrptStream.Read(fromEncrypt, SizeRead, fromEncrypt.Length - SizeRead)) > 0) SizeRead += n;
 
                 MemStream.Close();
                 CrptStream.Close();

@@ -53,7 +53,14 @@ namespace OfflineAPI
             }
             catch(Exception ex)
             {
-
+                // No WMI (not Windows, or the services are not installed): the same settings from
+                // the appsettings.json beside the program.
+                string json = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "appsettings.json"));
+                AppSettings2 item = JsonConvert.DeserializeObject<AppSettings2>(json);
+                apiurl = Constants.OfflineAPIURL = JsonConvert.DeserializeObject<AppSettings>(json).OfflineAPIURL;
+                Constants.APIUserName = item.APIUName;
+                Constants.APIPassword = item.APIPass;
+                Constants.PAMAPIURL = item.PAMAPIURL;
             }
 
             CreateHostBuilder(args).Build().Run();

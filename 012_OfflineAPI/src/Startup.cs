@@ -71,16 +71,20 @@ namespace OfflineAPI
         public void Configure(IApplicationBuilder app, IWebHostEnvironment env, ILoggerFactory loggerFactory)
         {
 
-            APP_Common.Logger.LogSecurity.SetFileSecurity(env.ContentRootPath + "\\sqlitedb.db");
-            APP_Common.Constants.ConnectinString = "Data Source=" + env.ContentRootPath + "\\sqlitedb.db";
+            APP_Common.Logger.LogSecurity.SetFileSecurity(Path.Combine(env.ContentRootPath, "sqlitedb.db"));
+            APP_Common.Constants.ConnectinString = "Data Source=" + Path.Combine(env.ContentRootPath, "sqlitedb.db");
+            using (APP_DAL.EFModels.DBContext db = new APP_DAL.EFModels.DBContext())
+            {
+                db.Database.EnsureCreated();
+            }
 
-            string videologpath = env.ContentRootPath + "\\VideoLogs\\";
+            string videologpath = Path.Combine(env.ContentRootPath, "VideoLogs");
 
             if(!Directory.Exists(videologpath))            
             {
                 Directory.CreateDirectory(videologpath);
             }
-            APP_Common.Constants.VideoLogPath = env.ContentRootPath + "\\VideoLogs";
+            APP_Common.Constants.VideoLogPath = Path.Combine(env.ContentRootPath, "VideoLogs");
 
             APP_Common.Constants.AllowedStorageMB = System.Convert.ToString(Configuration["AllowedStorageMB"]);
             APP_Common.Constants.AllowedDays = System.Convert.ToString(Configuration["AllowedDays"]);
@@ -91,13 +95,13 @@ namespace OfflineAPI
             {
                 app.UseDeveloperExceptionPage();
             }
-            string dirPath = env.ContentRootPath + "\\Log\\";
+            string dirPath = Path.Combine(env.ContentRootPath, "Log");
             if (!Directory.Exists(dirPath))
             {
                 Directory.CreateDirectory(dirPath);
             }
-            string LogPath = "\\Log\\ErrorLog.txt";
-            LogPath = env.ContentRootPath + LogPath;
+            string LogPath = Path.Combine("Log", "ErrorLog.txt");
+            LogPath = Path.Combine(env.ContentRootPath, LogPath);
             loggerFactory.AddLog4Net(APP_Common.Appenders.Configuration.CreateRollingFileAppender(LogPath));
 
             app.UseRouting();

@@ -3,21 +3,6 @@ using System;
 namespace APP_Common
 {
     /// <summary>
-    /// Reply envelope of the API.
-    /// </summary>
-    public class RequestResponseApi
-    {
-        public bool Success { get; set; }
-        public string ErrorCode { get; set; }
-        public string ErrorMessage { get; set; }
-        public string Message { get; set; }
-        public object Result { get; set; }
-        public string OutputFormat { get; set; }
-        public string Program { get; set; }
-        public string Version { get; set; }
-    }
-
-    /// <summary>
     /// Reply envelope of the API with a typed result.
     /// </summary>
     public class RequestResponseNewApi<T>
@@ -27,6 +12,16 @@ namespace APP_Common
         public string ErrorMessage { get; set; }
         public string Message { get; set; }
         public T Result { get; set; }
+    }
+
+    /// <summary>
+    /// Reply envelope of the API, with the output format and the program that answered.
+    /// </summary>
+    public class RequestResponseApi : RequestResponseNewApi<object>
+    {
+        public string OutputFormat { get; set; }
+        public string Program { get; set; }
+        public string Version { get; set; }
     }
 
     /// <summary>
