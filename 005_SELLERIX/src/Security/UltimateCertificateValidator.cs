@@ -78,7 +78,7 @@ namespace SELLERIX.Security
                         return TlsCertificateAcceptance.UnknownAuthority;
                     else if ((result.Status & (CertificateVerificationStatus.UnknownError 
                         | CertificateVerificationStatus.Malformed)) != 0)
-                        return TlsCertificateAcceptance.UnknownError;
+                        return TlsCertificateAcceptance.Other;
                     else
                         return TlsCertificateAcceptance.UnknownAuthority;
                 }

@@ -9,7 +9,7 @@ namespace SELLERIX.Security.Cryptography
 
         public TlsMD5SHA1()
         {
-            _md5 = new HashingAlgorithm( HashingAlgorithmId.Tls10 ).CreateTransform();
+            _md5 = new HashingAlgorithm( HashingAlgorithmId.MD5 ).CreateTransform();
             _sha1 = new HashingAlgorithm( HashingAlgorithmId.SHA1 ).CreateTransform();
         }
 

@@ -8,7 +8,7 @@ namespace SELLERIX.Security.Cryptography.Pkcs {
 		/// Every child of the encoded set is read as a CertificateRevocationList, regardless of
 		/// type.
 		/// </summary>
-		IAsn1Node IAsn1Node.CreateNode(Security.Cryptography.Asn1Type type, bool constructed, int position) {
+		IAsn1Node IAsn1Node.CreateNode(Asn1Type type, bool constructed, int position) {
 			IAsn1Node node = new CertificateRevocationList();
 			Add(node);
 			return node;

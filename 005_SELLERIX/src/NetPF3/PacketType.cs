@@ -1,0 +1,78 @@
+namespace SELLERIX.NetPF3
+{
+	/// <summary>
+	/// SSH message numbers (RFC 4250, section 4.1; RFC 4419; RFC 4462). The transport messages
+	/// also go by short names. 30 and 31 are shared by the fixed-group and group-exchange key
+	/// exchanges.
+	/// </summary>
+	internal enum PacketType : byte
+	{
+		Disconnect = 1,
+		Ignore = 2,
+		Unknown = 3,
+		Debug = 4,
+		ServiceRequest = 5,
+		ServiceAccept = 6,
+		SSH_MSG_DISCONNECT = Disconnect,
+		SSH_MSG_IGNORE = Ignore,
+		SSH_MSG_UNIMPLEMENTED = Unknown,
+		SSH_MSG_DEBUG = Debug,
+		SSH_MSG_SERVICE_REQUEST = ServiceRequest,
+		SSH_MSG_SERVICE_ACCEPT = ServiceAccept,
+		SSH_MSG_KEXINIT = 20,
+		SSH_MSG_NEWKEYS = 21,
+		SSH_MSG_KEXDH_INIT = 30,
+		SSH_MSG_KEXDH_REPLAY = 31,
+		SSH_MSG_KEX_DH_GEX_REQUEST_OLD = 30,
+		SSH_MSG_KEX_DH_GEX_GROUP = 31,
+		SSH_MSG_KEX_DH_GEX_INIT = 32,
+		SSH_MSG_KEX_DH_GEX_REPLY = 33,
+		SSH_MSG_KEX_DH_GEX_REQUEST = 34,
+		SSH_MSG_USERAUTH_REQUEST = 50,
+		SSH_MSG_USERAUTH_FAILURE = 51,
+		SSH_MSG_USERAUTH_SUCCESS = 52,
+		SSH_MSG_USERAUTH_BANNER = 53,
+		SSH_MSG_USERAUTH_PK_OK = 60,
+		SSH_MSG_USERAUTH_PASSWD_CHANGEREQ = 60,
+		SSH_MSG_USERAUTH_INFO_REQUEST = 60,
+		SSH_MSG_USERAUTH_GSSAPI_RESPONSE = 60,
+		SSH_MSG_USERAUTH_INFO_RESPONSE = 61,
+		SSH_MSG_USERAUTH_GSSAPI_TOKEN = 61,
+		SSH_MSG_USERAUTH_GSSAPI_EXCHANGE_COMPLETE = 63,
+		SSH_MSG_USERAUTH_GSSAPI_ERROR = 64,
+		SSH_MSG_USERAUTH_GSSAPI_ERRTOK = 65,
+		SSH_MSG_USERAUTH_GSSAPI_MIC = 66,
+		SSH_MSG_GLOBAL_REQUEST = 80,
+		SSH_MSG_REQUEST_SUCCESS = 81,
+		SSH_MSG_REQUEST_FAILURE = 82,
+		SSH_MSG_CHANNEL_OPEN = 90,
+		SSH_MSG_CHANNEL_OPEN_CONFIRMATION = 91,
+		SSH_MSG_CHANNEL_OPEN_FAILURE = 92,
+		SSH_MSG_CHANNEL_WINDOW_ADJUST = 93,
+		SSH_MSG_CHANNEL_DATA = 94,
+		SSH_MSG_CHANNEL_EXTENDED_DATA = 95,
+		SSH_MSG_CHANNEL_EOF = 96,
+		SSH_MSG_CHANNEL_CLOSE = 97,
+		SSH_MSG_CHANNEL_REQUEST = 98,
+		SSH_MSG_CHANNEL_SUCCESS = 99,
+		SSH_MSG_CHANNEL_FAILURE = 100,
+	}
+
+	/// <summary>
+	/// The same ids as byte constants, for comparison with a received byte.
+	/// </summary>
+	internal static class DefaultPacket
+	{
+		public const byte SSH_MSG_USERAUTH_FAILURE = (byte)PacketType.SSH_MSG_USERAUTH_FAILURE;
+		public const byte SSH_MSG_USERAUTH_INFO_RESPONSE = (byte)PacketType.SSH_MSG_USERAUTH_INFO_RESPONSE;
+		public const byte SSH_MSG_USERAUTH_GSSAPI_RESPONSE = (byte)PacketType.SSH_MSG_USERAUTH_GSSAPI_RESPONSE;
+		public const byte SSH_MSG_USERAUTH_GSSAPI_TOKEN = (byte)PacketType.SSH_MSG_USERAUTH_GSSAPI_TOKEN;
+		public const byte SSH_MSG_USERAUTH_GSSAPI_MIC = (byte)PacketType.SSH_MSG_USERAUTH_GSSAPI_MIC;
+		public const byte SSH_MSG_GLOBAL_REQUEST = (byte)PacketType.SSH_MSG_GLOBAL_REQUEST;
+		public const byte SSH_MSG_REQUEST_SUCCESS = (byte)PacketType.SSH_MSG_REQUEST_SUCCESS;
+		public const byte SSH_MSG_REQUEST_FAILURE = (byte)PacketType.SSH_MSG_REQUEST_FAILURE;
+		public const byte SSH_MSG_CHANNEL_OPEN_FAILURE = (byte)PacketType.SSH_MSG_CHANNEL_OPEN_FAILURE;
+		public const byte SSH_MSG_CHANNEL_WINDOW_ADJUST = (byte)PacketType.SSH_MSG_CHANNEL_WINDOW_ADJUST;
+		public const byte SSH_MSG_CHANNEL_DATA = (byte)PacketType.SSH_MSG_CHANNEL_DATA;
+	}
+}
