@@ -301,7 +301,7 @@ namespace APP_BLL
                         updateArcosSessionLog.pUserLastLoggedIn = item.dba_last_logged_in;
                         updateArcosSessionLog.pUserLastLoggedOut = item.dba_last_logged_out;
                         updateArcosSessionLog.pUserRegion = item.dba_timestamped_on;
-                        var finalresults = _api.PostRequest(PAMAPIURL + "api/CaptureLogImage/WriteLogImages", JsonConvert.SerializeObject(updateArcosSessionLog), "application/json", GetPAMAPIToken(PAMAPIURL));
+                        var finalresults = _api.PostRequest(PAMAPIURL + "api/Logs/CommandSessionLog", "pAuthKey=" + HttpUtility.UrlEncode(updateArcosSessionLog.pAuthKey) + "&pCommandTyped=" + HttpUtility.UrlEncode(updateArcosSessionLog.pCommandTyped) + "&pCommandResponse=" + HttpUtility.UrlEncode(updateArcosSessionLog.pCommandResponse) + "&pSessionID=" + updateArcosSessionLog.pSessionID + "&pUserLastLoggedIn=" + HttpUtility.UrlEncode(updateArcosSessionLog.pUserLastLoggedIn) + "&pUserLastLoggedOut=" + HttpUtility.UrlEncode(updateArcosSessionLog.pUserLastLoggedOut) + "&pUserRegion=" + HttpUtility.UrlEncode(updateArcosSessionLog.pUserRegion), "application/x-www-form-urlencoded", GetPAMAPIToken(PAMAPIURL));
                         finalresult = finalresults;
                     }
 
@@ -310,7 +310,7 @@ namespace APP_BLL
                     if (finalresult != null && Convert.ToBoolean(finalresult))
                     {
                         APIInputEntity obj2 = new APIInputEntity();
-                        obj2.Data = Convert.ToString(sslogs);
+                        obj2.Data = JsonConvert.SerializeObject(sslogs);
                         DeleteOfflineSSHLog(obj2);
                     }
 

@@ -794,6 +794,7 @@ namespace APP_DAL
 						.FirstOrDefault();
 					dBContext.session_activity_logs.RemoveRange(entity);
 					dBContext.SaveChanges();
+					result = bool.TrueString;
 				}
 			}
 			catch (Exception ex)
@@ -952,9 +953,7 @@ namespace APP_DAL
 				if (obj != null)
 				{
 					using DBContext dBContext = new DBContext();
-					// The whole input object is converted to a string and parsed as a list of SSH
-					// log rows, not obj.Data.
-					List<offline_ssh_logs> list = JsonConvert.DeserializeObject<List<offline_ssh_logs>>(Convert.ToString(obj));
+					List<offline_ssh_logs> list = JsonConvert.DeserializeObject<List<offline_ssh_logs>>(obj.Data);
 					if (list != null)
 					{
 						if (list.Count > 0)

@@ -223,6 +223,7 @@ namespace OfflineAPI.Controllers
             try
             {
                 response.Result = _offlineSyncBLL.OfflineVideoLogSync(filepath);
+                response.Success = true;
             }
             catch (Exception ex)
             {
@@ -240,6 +241,7 @@ namespace OfflineAPI.Controllers
             try
             {
                 response.Result = _offlineSyncBLL.OfflineTextLogSync(filepath);
+                response.Success = true;
             }
             catch (Exception ex)
             {
