@@ -460,15 +460,15 @@ namespace APP_BLL
             {
                 arcossessionlog.SessionID = objencryptiondecryption.EncryptText(dataRows);
 
-                // The last 4 characters are the serial ("0007" gives 7). Everything except the
-                // last 5 characters is parsed as Epcho, so a 15-character name yields a
-                // 10-character Epcho. Non-numeric parts throw, which is logged and rethrown.
+                // The last 4 characters are the serial ("0007" gives 7). Before them stands the
+                // local session id (the folder name), and before that the Epcho. Non-numeric parts
+                // throw, which is logged and rethrown.
                 var srno = Path.GetFileNameWithoutExtension(filepath).Substring(Path.GetFileNameWithoutExtension(filepath).Length - 4);
 
                 arcossessionlog.LogNo = (objencryptiondecryption.EncryptText(Convert.ToString(Convert.ToInt32(srno))));
                 arcossessionlog.IsCommandLogData = false;
                 arcossessionlog.ImageCompressionEnable = true;
-                var result = Path.GetFileNameWithoutExtension(filepath).Substring(0, Path.GetFileNameWithoutExtension(filepath).Length - 5);
+                var result = Path.GetFileNameWithoutExtension(filepath).Substring(0, Path.GetFileNameWithoutExtension(filepath).Length - 4 - Path.GetFileName(Path.GetDirectoryName(filepath)).Length);
 
                 arcossessionlog.Epcho = long.Parse(result);
 
@@ -518,16 +518,16 @@ namespace APP_BLL
                     // serial 7 give "1700000000120007.jpeg".
                     _imagetampermodel.ImageName = Convert.ToString(_imagetampermodel.Epoch.ToString() + _imagetampermodel.SessionID + _imagetampermodel.SrNO.ToString().PadLeft(4, '0')) + ".jpeg";
                 }
-                if (File.Exists(ARCOSLMSetting.BackupFolderPathNFolder + "\\" + _imagetampermodel.SessionID.ToString() + "\\" + _imagetampermodel.ImageName) == true)
+                if (File.Exists(Path.Combine(ARCOSLMSetting.BackupFolderPathNFolder, _imagetampermodel.SessionID.ToString(), _imagetampermodel.ImageName)) == true)
                 {
-                    File.Delete(ARCOSLMSetting.BackupFolderPathNFolder + "\\" + _imagetampermodel.SessionID.ToString() + "\\" + _imagetampermodel.ImageName);
+                    File.Delete(Path.Combine(ARCOSLMSetting.BackupFolderPathNFolder, _imagetampermodel.SessionID.ToString(), _imagetampermodel.ImageName));
                     // The folder and its mapping are removed only when no .jpeg is left.
                     // Directory.Delete is non-recursive, so any other file left in the folder
                     // makes it throw, and the method returns false even though the image was
                     // already deleted.
-                    if (Directory.GetFiles(ARCOSLMSetting.BackupFolderPathNFolder + "\\" + _imagetampermodel.SessionID.ToString(), "*.jpeg", SearchOption.AllDirectories).Length == 0)
+                    if (Directory.GetFiles(Path.Combine(ARCOSLMSetting.BackupFolderPathNFolder, _imagetampermodel.SessionID.ToString()), "*.jpeg", SearchOption.AllDirectories).Length == 0)
                     {
-                        Directory.Delete(ARCOSLMSetting.BackupFolderPathNFolder + "\\" + _imagetampermodel.SessionID.ToString());
+                        Directory.Delete(Path.Combine(ARCOSLMSetting.BackupFolderPathNFolder, _imagetampermodel.SessionID.ToString()));
                         offlineSyncDAL.DeleteSessionIDMapping(Convert.ToString(_imagetampermodel.SessionID));
                     }
                 }
@@ -604,7 +604,7 @@ namespace APP_BLL
         }
 
         /// <summary>
-        /// Deletes empty session folders under VideoLogPath along with their mappings. The numeric
+        /// Deletes empty session folders under the frames' folder along with their mappings. The numeric
         /// names of non-empty folders are passed to DeleteSessionIDMappingList. Errors are logged
         /// and rethrown.
         /// </summary>
@@ -614,7 +614,8 @@ namespace APP_BLL
             try
             {
                 List<string> skipSessionID = new List<string>();
-                string[] dim = Directory.GetDirectories(VideoLogPath);
+                // The folder the frames are written to (LogImageBLL), created like GetTextLogPath's.
+                string[] dim = Directory.GetDirectories(Directory.CreateDirectory(GetVideoLogPath()).FullName);
                 foreach (var item in dim)
                 {
                     if (Directory.GetFiles(item, "*.jpeg", SearchOption.AllDirectories).Length == 0)
@@ -670,7 +671,7 @@ namespace APP_BLL
             try
             {
                 ARCOSLMSetting = new ARCOSLogManagerSettings();
-                string ssoLogPath = ARCOSLMSetting.BackupFolderPath + "\\CommandSessionLog";
+                string ssoLogPath = Path.Combine(ARCOSLMSetting.BackupFolderPath, "CommandSessionLog");
                 if (!Directory.Exists(ssoLogPath))
                 {
                     Directory.CreateDirectory(ssoLogPath);

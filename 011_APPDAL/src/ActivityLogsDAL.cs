@@ -118,6 +118,7 @@ namespace APP_DAL
                     // into a null result.
                     sso_user_activity_log p = new sso_user_activity_log
                     {
+                        al_id = (db.sso_user_activity_log.Select(x => (long?)x.al_id).Max() ?? 0) + 1,
                         sessionid = psrDataAccess.SessionId,
                         al_type = psrDataAccess.LogType,
                         ActionPerformed = psrDataAccess.ActionPerformed,
@@ -152,8 +153,7 @@ namespace APP_DAL
                     };
                     db.sso_user_activity_log.Add(p);
                     db.SaveChanges();
-                    // al_id is read after SaveChanges, when the database-generated key has been
-                    // filled in.
+                    // al_id is the next id after the current maximum (the key is not generated).
                     var chkCmnd = p.al_id;
                     List<AccessControlLogData> res = new List<AccessControlLogData>();
                     AccessControlLogData rs = new AccessControlLogData();

@@ -98,6 +98,7 @@ namespace APP_DAL
                         var Logs = context.Set<offline_ssh_logs>();
                         Logs.Add(new offline_ssh_logs
                         {
+                            id = (Logs.Select(x => (long?)x.id).Max() ?? 0) + 1,
                             pAuthKey = objLog.pAuthKey,
                             pCommandTyped = objLog.pCommandTyped,
                             pCommandResponse = objLog.pCommandResponse,

@@ -99,6 +99,7 @@ namespace OfflineAPI.Controllers
 
                             var controller = new ActivityLogsBLL();
                             AccessControlResponse sessionResponse = controller.PsrInsertLogs(_AccessControls)[0].res;
+                            returnResponse.Result = sessionResponse;
                         }
 
                         bool writesucess = false;
@@ -139,7 +140,7 @@ namespace OfflineAPI.Controllers
                 returnResponse.ErrorCode = 903 + "-SDC-GetChildServiceFieldData";
                 returnResponse.ErrorMessage = "System error has occurred";
                 _Logger.LogError("activityLogController GetKeyGenerateStatus..", ex.ToString());
-                return null;
+                return returnResponse;
             }
         }
 

@@ -107,19 +107,19 @@ namespace OfflineAPI.Controllers
                             {
                                 physicalpath = physicalpath.TrimEnd('\\');
 
-                                physicalpath = physicalpath + "\\" + "CommandSessionLog";
+                                physicalpath = System.IO.Path.Combine(physicalpath, "CommandSessionLog");
                                 if (!System.IO.Directory.Exists(physicalpath))
                                 {
                                     System.IO.Directory.CreateDirectory(physicalpath);
 
                                 }   
-                                string directorypath = physicalpath + "\\" + CommandTextData.SessionId.ToString();
+                                string directorypath = System.IO.Path.Combine(physicalpath, CommandTextData.SessionId.ToString());
                                  if (!System.IO.Directory.Exists(directorypath))
                                 {
                                     System.IO.Directory.CreateDirectory(directorypath);
                                 }
 
-                                string targetFile = directorypath + "\\" + CommandTextData.SessionId.ToString() + "_" + CommandTextData.SequenceId.ToString();
+                                string targetFile = System.IO.Path.Combine(directorypath, CommandTextData.SessionId.ToString() + "_" + CommandTextData.SequenceId.ToString());
 
                                 System.IO.File.WriteAllText(targetFile, CommandTextData.CommandResponse);
                                 CommandTextData.CommandResponse = null;
