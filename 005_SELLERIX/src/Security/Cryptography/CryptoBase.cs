@@ -116,6 +116,12 @@ namespace SELLERIX.Security.Cryptography
 		private static IntPtr GetProvider(string name, int type, uint flags, out int errorCode)
 		{
 			IntPtr csp;
+			if ( !CryptoApi.IsAvailable )
+			{
+				// no advapi32 (Mono on Linux): NTE_PROVIDER_DLL_FAIL
+				errorCode = unchecked ((int)0x8009001D);
+				return IntPtr.Zero;
+			}
 			int ok = CryptoApi.CryptAcquireContext(
 				out csp,			// HCRYPTPROV *phProv
 				null,				// LPCWSTR pszContainer -- default key container
