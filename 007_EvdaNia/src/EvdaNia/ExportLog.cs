@@ -154,7 +154,7 @@ namespace EvdaNia
                             paraCon.ParagraphFormat.HorizontalAlignment = HorizontalAlignment.Center;
 
                             bool tamperExists = false;
-                            List<TalveRel.EvdaNia.ImageDetailsModel> tamper_model = new List<TalveRel.EvdaNia.ImageDetailsModel>();
+                            List<EvdaNia.ImageDetailsModel> tamper_model = new List<EvdaNia.ImageDetailsModel>();
                             if (!TalveRel.CommonFunctions.UseRDP && TalveRel.CommonFunctions.ImageEncryptionType == 2 && TalveRel.CommonFunctions.IsImageEncryption)
                             {
                                 var log_image = new TalveRel.LogImages.LogImage_CL();

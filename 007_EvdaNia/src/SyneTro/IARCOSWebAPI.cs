@@ -134,7 +134,7 @@ namespace SyneTro
             }
         }
 
-        byte[] CompressBytes(byte[] raw)
+        internal static byte[] CompressBytes(byte[] raw)
         {
             if (raw == null)
                 return null;

@@ -5,11 +5,9 @@ using System.Data;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.Data.SqlClient;
-using ComponentPro.Network;
 using System.Linq;
 
 using ARCOSDataAccess;
-using ARCOSPasEntityObjects;
 using EvdaNia;
 
 using System.Management;
@@ -278,12 +276,12 @@ namespace TalveRel
         /// <returns>ARCOSPAM database SqlConnection</returns>
         public static System.Data.SqlClient.SqlConnection GetSqlConnection()
         {
-            return gDBConnection.GetSqlConnection(GetConnectionString);
+            return MSSqlDBConnection.GetSqlConnection(GetConnectionString);
         }
 
         public static System.Data.SqlClient.SqlConnection GetSqlConnectionALT()
         {
-            return gDBConnection.GetSqlConnectionALT(GetConnectionStringALT);
+            return MSSqlDBConnection.GetSqlConnectionALT(GetConnectionStringALT);
         }
 
         /// <summary>

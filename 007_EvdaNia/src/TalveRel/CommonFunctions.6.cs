@@ -9,9 +9,6 @@ using Microsoft.Win32;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using IBM.Data.DB2;
-using Renci.SshNet;
-using Renci.SshNet.Common;
 
 using EvdaNia;
 using ARCOSDataAccess;

@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Windows.Forms;
 using System.Net.Http;
-using System.Net.Http.Formatting;
 using System.Net.Http.Headers;
 using EvdaNia;
 using ARCOSDataAccess;
@@ -12,11 +11,7 @@ using System.Security.Principal;
 using System.Net.Mail;
 
 using Newtonsoft.Json;
-using SELLERIX.Mail;
-using SELLERIX.NetworkSecure;
 using System.Security.Cryptography;
-using TalveRel.ARCONAPIJSON;
-using ARCOSApitojson;
 
 namespace TalveRel
 {

@@ -5,14 +5,8 @@ namespace TalveRel
     using System.Data.SqlClient;
     using System.DirectoryServices;
     using System.Windows.Forms;
-    using Accord.Video.FFMPEG;
     using ARCOSDataAccess;
     using EvdaNia;
-    using ComponentPro.Network;
-    using IBM.Data.DB2;
-    using Oracle.ManagedDataAccess.Client;
-    using Renci.SshNet;
-    using Renci.SshNet.Common;
 
     public static partial class CommonFunctions
     {

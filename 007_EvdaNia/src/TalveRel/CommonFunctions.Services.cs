@@ -1,5 +1,4 @@
 using TalveRel;
-using ARCOSBusinessObjects;
 using EllaVex;
 using DraraRel;
 using EvdaNia;

@@ -1,22 +1,8 @@
-using SELLERIX.Common;
 using ARCOSDataAccess;
 using EvdaNia;
-using EvdaNia.Enums;
-using ARCOSEnitityServerObjects;
-using SELLERIXAuditTrailReportWrapper;
-using TalveRel.Enums;
-using TalveRel.Forms.Others;
-using TalveRel.GlobalLibraries;
-using TalveRel.GlobalLibraries.Enums;
-using SELLERIXCompressione;
-using SELLERIXNetworkTraceReportWrapper;
 using IxleVel;
 
-using ComponentPro.Network;
-using ComponentPro.Security.Cryptography;
-using ComponentPro.Ssh;
 using Microsoft.Win32;
-using Renci.SshNet;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -37,11 +23,8 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Web.Services.Protocols;
 using System.Windows.Forms;
-using ARCONAUTO = SELLERIXBasicTypes;
-using ARCSPRING = ARCOSCryptographyEncrDecrSpringVault;
 using Image = System.Drawing.Image;
 using OleDb = System.Data.OleDb;
-using CPALTSSH = SELLERIX.ALTAPI;
 
 namespace TalveRel
 {

@@ -13,7 +13,6 @@ using System.DirectoryServices;
 
 using Microsoft.Win32;
 
-using Accord.Video.FFMPEG;
 
 using ARCOSDataAccess;
 using TalveRel;

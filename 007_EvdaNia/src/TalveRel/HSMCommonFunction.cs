@@ -1,7 +1,5 @@
 using GartaTro;
-using TalveRel.EvdaNia;
-using TalveRel.Enitity_Classes;
-using SELLERIXImporterCommonFunctions;
+using EvdaNia;
 using IxleVel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -1,4 +1,4 @@
-using TalveRel.EvdaNia;
+using EvdaNia;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -104,7 +104,7 @@ namespace TalveRel
         {
             try
             {
-                return DBConnection.GetSqlConnection(GetConnectionString);
+                return MSSqlDBConnection.GetSqlConnection(GetConnectionString);
             }
             catch (Exception)
             {

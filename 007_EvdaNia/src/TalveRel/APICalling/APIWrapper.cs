@@ -10,7 +10,7 @@ using System.Net.Http.Headers;
 using Newtonsoft.Json.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using MIVENIADataAccess;
+using ARCOSDataAccess;
 
 namespace TalveRel.APICalling
 {

@@ -2,20 +2,20 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 
-namespace TalveRel.MIVENIAWebDT
+namespace TalveRel.ARCOSWebDT
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3062.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://MIVENIA/")]
-    public class MIVENIAWebDTParams
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://ARCOS/")]
+    public class ARCOSWebDTParams
     {
         private int commandTypeValueField;
 
-        private string miveNiaQueryField;
+        private string aRCOSQueryField;
 
-        private MIVENIASqlParameter[] miveNiaSqlParameterField;
+        private ARCOSSqlParameter[] aRCOSSqlParameterField;
 
         public int CommandTypeValue
         {
@@ -29,27 +29,27 @@ namespace TalveRel.MIVENIAWebDT
             }
         }
 
-        public string MIVENIAQuery
+        public string ARCOSQuery
         {
             get
             {
-                return this.miveNiaQueryField;
+                return this.aRCOSQueryField;
             }
             set
             {
-                this.miveNiaQueryField = value;
+                this.aRCOSQueryField = value;
             }
         }
 
-        public MIVENIASqlParameter[] MIVENIASqlParameter
+        public ARCOSSqlParameter[] ARCOSSqlParameter
         {
             get
             {
-                return this.miveNiaSqlParameterField;
+                return this.aRCOSSqlParameterField;
             }
             set
             {
-                this.miveNiaSqlParameterField = value;
+                this.aRCOSSqlParameterField = value;
             }
         }
     }
@@ -58,8 +58,8 @@ namespace TalveRel.MIVENIAWebDT
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://MIVENIA/")]
-    public class MIVENIASqlParameter
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://ARCOS/")]
+    public class ARCOSSqlParameter
     {
         private int dBTypeField;
 
@@ -249,7 +249,7 @@ namespace TalveRel.MIVENIAWebDT
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://MIVENIA/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://ARCOS/")]
     public class ObjectCommonProperties
     {
         private int idField;
@@ -425,7 +425,7 @@ namespace TalveRel.MIVENIAWebDT
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://MIVENIA/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://ARCOS/")]
     public class UserDualFactorOTP
     {
         private string actionTypeField;
@@ -601,8 +601,8 @@ namespace TalveRel.MIVENIAWebDT
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://MIVENIA/")]
-    public class MIVENIASessionLog
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://ARCOS/")]
+    public class ARCOSSessionLog
     {
         private string sessionIDField;
 
@@ -722,8 +722,8 @@ namespace TalveRel.MIVENIAWebDT
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://MIVENIA/")]
-    public class MIVENIAServiceValidationBAParam
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://ARCOS/")]
+    public class ARCOSServiceValidationBAParam
     {
         private string lOBProfileNameField;
 

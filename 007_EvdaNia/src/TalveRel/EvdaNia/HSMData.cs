@@ -1,4 +1,4 @@
-namespace TalveRel.EvdaNia
+namespace EvdaNia
 {
     /// <summary>
     /// Connection settings for one hardware security module; ToString returns the device name so

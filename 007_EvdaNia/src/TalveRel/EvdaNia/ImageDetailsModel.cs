@@ -1,4 +1,4 @@
-namespace TalveRel.EvdaNia
+namespace EvdaNia
 {
     /// <summary>
     /// One stored session image row; EncryptSize and OriginalSize come from the EncryptSize and

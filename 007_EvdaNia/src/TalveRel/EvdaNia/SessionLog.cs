@@ -1,6 +1,6 @@
 using System;
 
-namespace TalveRel.EvdaNia
+namespace EvdaNia
 {
     /// <summary>
     /// Payload for one screenshot or command log upload, serialized whole to JSON.
@@ -19,6 +19,14 @@ namespace TalveRel.EvdaNia
         /// </summary>
         public DateTime LogDateTime = DateTime.Now;
         public bool ParameterEncryption = true;
+        /// <summary>
+        /// Set when ImageLog holds GZip-compressed bytes; the receiving API decompresses them.
+        /// </summary>
+        public bool ImageCompressionEnable = false;
+        /// <summary>
+        /// Capture time in milliseconds since the Unix epoch; zero when not given.
+        /// </summary>
+        public long Epcho = 0;
     }
     /// <summary>
     /// Reply envelope shared by the service calls; Result carries the payload.

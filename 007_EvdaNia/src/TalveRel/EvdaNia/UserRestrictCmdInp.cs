@@ -1,6 +1,6 @@
 using System;
 
-namespace TalveRel.EvdaNia
+namespace EvdaNia
 {
     /// <summary>
     /// Input for a user command restriction request, keyed by the ApsId and ApsSubId pair and a LOB

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace TalveRel.EvdaNia
+namespace EvdaNia
 {
     /// <summary>
     /// One pair of Udek values with a validity window, kept as strings.

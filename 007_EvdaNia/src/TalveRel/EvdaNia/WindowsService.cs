@@ -1,6 +1,6 @@
 using System;
 
-namespace TalveRel.EvdaNia
+namespace EvdaNia
 {
     /// <summary>
     /// Row model for a managed Windows service; public fields named after the table columns so

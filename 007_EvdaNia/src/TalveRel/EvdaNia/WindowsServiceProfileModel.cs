@@ -1,4 +1,4 @@
-namespace TalveRel.EvdaNia
+namespace EvdaNia
 {
     /// <summary>
     /// Which service actions a profile allows for one service, linked by swp_scp_profile_id and
