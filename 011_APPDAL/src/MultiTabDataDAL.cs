@@ -102,7 +102,7 @@ namespace APP_DAL
                                     iPAddress = iPAddress + "[" + ARCOSAppTypeName.GetTypName(ARCOSAppType.ARCOSMultiTab) + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString() + "]";
 
                                     // Determine User Type
-                                    UserType userType = (user.UserType == 1) ? UserType.User : UserType.Admin;
+                                    UserType userType = (user.UserType == Convert.ToInt32(UserType.Admin)) ? UserType.Admin : UserType.User;
 
                                     // Build User Log Entity
                                     sso_user_log usrLog = new sso_user_log();
@@ -364,7 +364,7 @@ namespace APP_DAL
                                         dtFromTime <= DateTime.Now && dtToTime >= DateTime.Now &&
                                         tsRealTime.TotalSeconds > tsFromTime.TotalSeconds &&
                                         tsRealTime.TotalSeconds < tsToTime.TotalSeconds &&
-                                        !list.Any(x => x.ServiceDisplayName.Contains(item.ServiceDisplayName)))
+                                        !list.Any(x => x.ServiceDisplayName == item.ServiceDisplayName))
                                     {
                                         list.Add(item);
                                     }
@@ -380,7 +380,7 @@ namespace APP_DAL
 
                                     if (Convert.ToDateTime(servcifLifeDt.ss_valid_until) > DateTime.Now &&
                                         dtFromTime <= DateTime.Now && dtToTime >= DateTime.Now &&
-                                        !list.Any(x => x.ServiceDisplayName.Contains(item.ServiceDisplayName)))
+                                        !list.Any(x => x.ServiceDisplayName == item.ServiceDisplayName))
                                     {
                                         list.Add(item);
                                     }
@@ -388,7 +388,7 @@ namespace APP_DAL
                                 else if (Convert.ToDateTime(db.sso_services.AsNoTracking()
                                                 .FirstOrDefault(x => x.ss_service_id == serviceId).ss_valid_until) >
                                             DateTime.Now &&
-                                        !list.Any(x => x.ServiceDisplayName.Contains(item.ServiceDisplayName)))
+                                        !list.Any(x => x.ServiceDisplayName == item.ServiceDisplayName))
                                 {
                                     list.Add(item);
                                 }

@@ -55,14 +55,12 @@ namespace APP_DAL
                         int savedLog = obj.SaveChanges();
                         statusCode.Add(Convert.ToString(savedLog));
 
-                        // The user log is matched on sul_id equal to the service log id, and the
-                        // flag written into it is the id string, not LogoutTimeFlag.
-                        sso_user_log user_log = obj.sso_user_log.FirstOrDefault(x => x.sul_id == objNew.ssl_log_id);
+                        sso_user_log user_log = obj.sso_user_log.FirstOrDefault(x => x.sul_id == objNew.ssl_id);
                         if (user_log != null)
                         {
                             // The service log change is already saved, so a failure here leaves
                             // the service log closed and the user log unchanged.
-                            user_log.sul_logout_flag = ServerConnectionLogID;
+                            user_log.sul_logout_flag = LogoutTimeFlag;
                             savedLog = obj.SaveChanges();
                             statusCode.Add(Convert.ToString(savedLog));
                         }

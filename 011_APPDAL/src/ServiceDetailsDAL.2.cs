@@ -80,7 +80,10 @@ namespace APP_DAL
                 {
                     return "";
                 }
-                return returnVPN(Convert.ToString(vpn.avd_isen), vpn.avd_ipaddress, vpn.avd_port, vpn.avd_username, vpn.avd_userpassword, Convert.ToString(vpn.avd_usedfordb));
+                // GetVPNDetails decrypts the address itself, so it goes on as stored.
+                string[] values = returnVPN(Convert.ToString(vpn.avd_isen), vpn.avd_ipaddress, vpn.avd_port, vpn.avd_username, vpn.avd_userpassword, Convert.ToString(vpn.avd_usedfordb)).Split("<AP>");
+                values[1] = vpn.avd_ipaddress;
+                return string.Join("<AP>", values);
             }
         }
     }

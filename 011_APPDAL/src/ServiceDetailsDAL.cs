@@ -342,8 +342,8 @@ namespace APP_DAL
                 var logPath = Constants.VideoLogPath;
                 var maximumAllowedSize = 10;
                 var maximumAllowedDays = 10;
-                int.TryParse(encryptDecrypt.TextDecrypt(Constants.AllowedStorageMB), out maximumAllowedSize);
-                int.TryParse(encryptDecrypt.TextDecrypt(Constants.AllowedDays), out maximumAllowedDays);
+                if (int.TryParse(encryptDecrypt.TextDecrypt(Constants.AllowedStorageMB), out var allowedSize)) maximumAllowedSize = allowedSize;
+                if (int.TryParse(encryptDecrypt.TextDecrypt(Constants.AllowedDays), out var allowedDays)) maximumAllowedDays = allowedDays;
 
                 using (var sso_db = new DBContext())
                 {
@@ -1100,7 +1100,7 @@ namespace APP_DAL
                         details.GatewayServerIp = encryptDecrypt.TextDecrypt(retValues[1]);
                         details.GatewayServerPort = retValues[2];
                         details.GatewayServerUsername = retValues[3];
-                        details.GatewayServerPassword = retValues[4];
+                        details.GatewayServerPassword = retValues.Length > 4 ? retValues[4] : "";
                     }
                     else
                     {
@@ -1158,14 +1158,14 @@ namespace APP_DAL
 
             //Integration for User Lock to Console
             pamSessionsData.IsUserLockToConsole = false;
-            if (selectedTuples.ss_is_user_lock_to_console.ToString().ToLowerInvariant().Equals("True"))
+            if (Convert.ToBoolean(selectedTuples.ss_is_user_lock_to_console))
             {
                 pamSessionsData.IsUserLockToConsole = true;
             }
 
             //Key Based Authentication
             pamSessionsData.IsKeyEnabled = false;
-            if (selectedTuples.ss_iskey_enabled.ToString().ToLowerInvariant().Equals("True"))
+            if (Convert.ToBoolean(selectedTuples.ss_iskey_enabled))
             {
                 pamSessionsData.IsKeyEnabled = true;
             }
@@ -1175,7 +1175,7 @@ namespace APP_DAL
             pamSessionsData.Field2 = encryptDecrypt.TextDecrypt(selectedTuples.ss_field_2);
             pamSessionsData.Field3 = encryptDecrypt.TextDecrypt(selectedTuples.ss_field_3);
             pamSessionsData.Field4 = encryptDecrypt.TextDecrypt(selectedTuples.ss_field_4);
-            
+            pamSessionsData.InstanceName = encryptDecrypt.TextDecrypt(selectedTuples.ss_instance);
             
             pamSessionsData.Description = GetSessionTitle(pamSessionsData.HostName, pamSessionsData.IpAddress, pamSessionsData.ServiceUsername, pamSessionsData.InstanceName, pamSessionsData.ServiceType);
             pamSessionsData.ServiceWindowTitle = pamSessionsData.Description;
@@ -1183,7 +1183,6 @@ namespace APP_DAL
             pamSessionsData.PuttyWebServiceUrl = "";
             pamSessionsData.RDPOptions = Convert.ToBoolean(selectedTuples.ss_RDP_options);
             pamSessionsData.DynamicPort = Convert.ToString(selectedTuples.ss_dynamic_port); 
-            pamSessionsData.InstanceName = encryptDecrypt.TextDecrypt(selectedTuples.ss_instance);
 
             return pamSessionsData;
         }
@@ -1507,7 +1506,7 @@ namespace APP_DAL
                         if (sul != null)
                         {
                             sul.sul_active_till = Convert.ToString(DateTimeNow.ToString("yyyy-MM-dd HH:mm:ss"));
-                            sul.sul_logout_flag = Convert.ToString(ServerConnectionLogID);
+                            sul.sul_logout_flag = Convert.ToString(UpdateLogoutTimeFlag);
                             sso_db.SaveChanges();
                         }
                     }
@@ -1539,7 +1538,7 @@ namespace APP_DAL
                 using (var sso_db = new DBContext())
                 {
                     return sso_db.sso_service_log.Join(sso_db.sso_child_services, e => e.ssl_service_id, d => d.ss_service_id, (e, d) => new { e, d })
-                        .Where(z => Convert.ToInt64(z.e.ssl_log_id) == SessionID &&
+                        .Where(z => z.e.ssl_log_id == SessionID &&
                         z.d.ss_child_service_type_id == z.e.ssl_child_servicetype_id &&
                         z.d.ss_is_Active == 1).Select(h =>
                             new sso_child_services_data

@@ -94,7 +94,7 @@ namespace OfflineAPI.Controllers
                 }
 
                 objRes.Result = _configBLL.GetArcosConfig(objapiconfiguartion);
-                if (objRes != null)
+                if (objRes.Result != null)
                 {
                     objRes.Success = true;
                     objRes.Message = "Record fetched successfully.";
