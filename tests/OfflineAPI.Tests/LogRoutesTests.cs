@@ -80,6 +80,14 @@ namespace OfflineAPI.Tests
             };
         }
 
+        /// <summary>One SSH command as the terminal posts it (form, XML reply).</summary>
+        internal static async Task<string> PostSshLog(long sessionId, string typed)
+        {
+            HttpResponseMessage reply = await ApiHost.Send("api/Logs/CommandSessionLog", new FormUrlEncodedContent(new Dictionary<string, string> {
+                ["pAuthKey"] = "key", ["pCommandTyped"] = typed, ["pCommandResponse"] = "ok", ["pSessionID"] = sessionId.ToString(), ["pUserLastLoggedIn"] = "2026-12-13 10.00.00.00" }), false);
+            return await reply.Content.ReadAsStringAsync();
+        }
+
         [Fact]
         public async Task CommandLinesGoToTheDatabaseOrToAFileUnderCommandSessionLog()
         {
@@ -149,12 +157,8 @@ namespace OfflineAPI.Tests
         public async Task SshCommandLogsAreStoredFromTheFormAndListed()
         {
             SeedSession(405);
-            foreach (string typed in new[] { "SQL> select 1 from dual", "uptime" })
-            {
-                HttpResponseMessage reply = await ApiHost.Send("api/Logs/CommandSessionLog", new FormUrlEncodedContent(new Dictionary<string, string> {
-                    ["pAuthKey"] = "key", ["pCommandTyped"] = typed, ["pCommandResponse"] = "ok", ["pSessionID"] = "405", ["pUserLastLoggedIn"] = "2026-12-13 10.00.00.00" }), false);
-                Assert.Contains("<string>true</string>", await reply.Content.ReadAsStringAsync());
-            }
+            Assert.Equal("<string>true</string>", await PostSshLog(405, "SQL> select 1 from dual"));
+            Assert.Equal("<string>true</string>", await PostSshLog(405, "uptime"));
 
             JArray logs = (JArray)(await ApiHost.Post("api/Logs/GetCommandSessionLog"))["result"];
             Assert.Equal(new[] { "select 1 from dual", "uptime" }, logs.Where(x => (long)x["pSessionID"] == 405).Select(x => ((string)x["pCommandTyped"]).Trim()).ToArray());
