@@ -17,7 +17,7 @@ using Xunit;
 
 namespace Desktop.Tests
 {
-    // One class: both tests set CommonFunctionsDB's static settings, so they must not run in parallel.
+    // One class: these tests set static settings of CommonFunctionsDB and the web API client, so they must not run in parallel.
     public class CommonFunctionsDBTests
     {
         static int FreePort()
@@ -42,33 +42,25 @@ namespace Desktop.Tests
             Assert.True(watch.Elapsed < TimeSpan.FromSeconds(20), watch.Elapsed.ToString());
         }
 
-        [Fact]
-        public void WebServiceModeSendsTheQueryThroughTheSoapProxy()
+        // Answers InitializeConnection with the session key encrypted as the service does, and the
+        // next call with the given result; keeps that call's body and SOAPAction.
+        static string[] ServeSoap(HttpListener listener, string key, string callResult)
         {
-            int port = FreePort();
-            string key = "session-key-123";
-            string received = null, soapAction = null;
-            HttpListener listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
+            string[] received = new string[2];
             Thread server = new Thread(() =>
             {
                 for (int i = 0; i < 2; i++)
                 {
                     HttpListenerContext ctx = listener.GetContext();
                     string body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
-                    string method, result;
-                    if (body.Contains("<InitializeConnection "))
-                    {
-                        method = "InitializeConnection";
+                    string method = XDocument.Parse(body).Root.Elements().Single().Elements().Single().Name.LocalName;
+                    string result = callResult;
+                    if (method == "InitializeConnection")
                         result = new EncryptionDecryption_Web().Encrypt(key);
-                    }
                     else
                     {
-                        received = body;
-                        soapAction = ctx.Request.Headers["SOAPAction"];
-                        method = "ReturnOptimizedDataSet";
-                        result = Convert.ToBase64String(GZipDataSet());
+                        received[0] = body;
+                        received[1] = ctx.Request.Headers["SOAPAction"];
                     }
                     byte[] reply = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><"
                         + method + "Response xmlns=\"http://ARCOS/\"><" + method + "Result>" + result + "</" + method + "Result></" + method + "Response></soap:Body></soap:Envelope>");
@@ -79,10 +71,28 @@ namespace Desktop.Tests
             });
             server.IsBackground = true;
             server.Start();
+            return received;
+        }
+
+        static HttpListener Listen(out string url)
+        {
+            url = "http://127.0.0.1:" + FreePort() + "/";
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add(url);
+            listener.Start();
+            return listener;
+        }
+
+        [Fact]
+        public void WebServiceModeSendsTheQueryThroughTheSoapProxy()
+        {
+            string url, key = "session-key-123";
+            HttpListener listener = Listen(out url);
+            string[] received = ServeSoap(listener, key, Convert.ToBase64String(GZipDataSet()));
             try
             {
                 CommonFunctionsDB.IsUseSyneTroDTForDatabase = true;
-                CommonFunctionsDB.SyneTroDTURL = "http://127.0.0.1:" + port + "/ARCOSWebDT.asmx";
+                CommonFunctionsDB.SyneTroDTURL = url + "ARCOSWebDT.asmx";
                 CommonFunctionsDB.SyneTroDTWSDL = "";
                 CommonFunctionsDB.SyneTroDTWHO = "Desktop.Tests";
                 SqlParameter[] param = { new SqlParameter("@aps_id", SqlDbType.Int) { Value = 37 }, new SqlParameter("@aps_sub", SqlDbType.VarChar, 10) { Value = "1" } };
@@ -90,9 +100,9 @@ namespace Desktop.Tests
                 DataTable table = CommonFunctionsDB.ReturnDataTable(CommandType.StoredProcedure, "usp_GetARCOSConfig", param);
 
                 Assert.Equal("TLS1.2", table.Rows[0]["aps_defaultvalue"]);
-                Assert.Equal("\"http://ARCOS/ReturnOptimizedDataSet\"", soapAction);
+                Assert.Equal("\"http://ARCOS/ReturnOptimizedDataSet\"", received[1]);
                 XNamespace ns = "http://ARCOS/";
-                XElement call = XDocument.Parse(received).Descendants(ns + "ReturnOptimizedDataSet").Single();
+                XElement call = XDocument.Parse(received[0]).Descendants(ns + "ReturnOptimizedDataSet").Single();
                 Assert.Equal("4", call.Descendants(ns + "CommandTypeValue").Single().Value);
                 Assert.Equal("usp_GetARCOSConfig", new EncryptionDecryption_Web(key).Decrypt(call.Descendants(ns + "ARCOSQuery").Single().Value));
                 var sent = call.Descendants(ns + "ARCOSSqlParameter").Where(e => e.Element(ns + "ParameterName") != null)
@@ -102,6 +112,33 @@ namespace Desktop.Tests
             finally
             {
                 CommonFunctionsDB.IsUseSyneTroDTForDatabase = false;
+                listener.Close();
+            }
+        }
+
+        [Fact]
+        public void SessionImageIsSentGZipCompressed()
+        {
+            string url, key = "session-key-456";
+            HttpListener listener = Listen(out url);
+            string[] received = ServeSoap(listener, key, "true");
+            byte[] image = Encoding.ASCII.GetBytes(new string('x', 5000));
+            try
+            {
+                Assert.True(new SyneTro.IARCOSWebAPI(new Uri(url), "Desktop.Tests").SessionLogData(image, "42", "7"));
+
+                XNamespace ns = "http://ARCOS/";
+                XElement log = XDocument.Parse(received[0]).Descendants(ns + "SessionLogData").Single();
+                Assert.Equal("42", new EncryptionDecryption_Web(key).Decrypt(log.Descendants(ns + "SessionID").Single().Value));
+                byte[] packed = Convert.FromBase64String(log.Descendants(ns + "ImageLog").Single().Value);
+                Assert.True(packed.Length < image.Length);
+                MemoryStream unpacked = new MemoryStream();
+                using (GZipStream gzip = new GZipStream(new MemoryStream(packed), CompressionMode.Decompress))
+                    gzip.CopyTo(unpacked);
+                Assert.Equal(image, unpacked.ToArray());
+            }
+            finally
+            {
                 listener.Close();
             }
         }
