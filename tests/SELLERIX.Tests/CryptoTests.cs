@@ -120,6 +120,19 @@ public class CryptoTests
             Assert.Equal((byte)(md5[i] ^ sha1[i]), actual[i]);
     }
 
+    [Fact]
+    public void SecurityBuffersKeepTheirDataInUnmanagedMemory()
+    {
+        var buffers = new SELLERIX.Security.Authentication.SecurityBuffers(2);
+        buffers.SetBuffer(0, 2, new byte[] { 1, 2, 3 });
+        buffers.SetBuffer(1, 2, null);
+        Assert.Equal(new byte[] { 1, 2, 3 }, buffers.GetBuffer(0));
+        Assert.Null(buffers.GetBuffer(1));
+        Assert.Throws<ArgumentOutOfRangeException>(() => buffers.GetBuffer(2));
+        using (var handle = new SELLERIX.Security.Authentication.CredentialHandle())
+            Assert.True(handle.IsZero);   // disposing a zero handle makes no secur32 call
+    }
+
     // RFC 2246, 5: P_hash(secret, seed) = HMAC(secret, A(1) + seed) + HMAC(secret, A(2) + seed) + ...
     private static byte[] PHash(HMAC hmac, byte[] seed, int length)
     {

@@ -64,7 +64,7 @@ namespace SELLERIX.Security.Cryptography.Pkcs
 		public void WriteImplicit(int tag, IAsn1Node node)
 		{
 			byte[] encoding = EncodeChild(node);
-			int pos = 1;
+			int pos = 0;
 			Asn1Decoder.Header h = Asn1Decoder.ReadHeader(encoding, ref pos, encoding.Length);
 			WriteHeader(0x80 | (h.Constructed ? 0x20 : 0), tag, encoding.Length - pos);
 			_output.Write(encoding, pos, encoding.Length - pos);
