@@ -14,11 +14,6 @@ namespace SELLERIX.NetPF3
 			_type = type;
 		}
 
-		public HandshakeType Type
-		{
-			get { return _type; }
-		}
-
 		public virtual int Length
 		{
 			get { return 4; }

@@ -25,16 +25,6 @@ namespace SELLERIX.Security.Cryptography
 			KeySizeValue = 1024;
 		}
 
-		public override string KeyExchangeAlgorithm
-		{
-			get { return null; }
-		}
-
-		public override string SignatureAlgorithm
-		{
-			get { return "http://www.w3.org/2000/09/xmldsig#dsa-sha1"; }
-		}
-
 		private void EnsureKey()
 		{
 			if (_public != null)

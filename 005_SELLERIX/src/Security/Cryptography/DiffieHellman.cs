@@ -32,16 +32,6 @@ namespace SELLERIX.Security.Cryptography
 		private BigInteger _x;
 		private BigInteger _y;
 
-		public override string KeyExchangeAlgorithm
-		{
-			get { return "1.2.840.10046.2.1"; }
-		}
-
-		public override string SignatureAlgorithm
-		{
-			get { return null; }
-		}
-
 		protected virtual RandomNumberGenerator CreateRandomNumberGenerator()
 		{
 			return CryptoHelper.CreateRandomNumberGenerator();

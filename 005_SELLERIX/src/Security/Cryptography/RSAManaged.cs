@@ -33,16 +33,6 @@ namespace SELLERIX.Security.Cryptography
 			KeySizeValue = keySize;
 		}
 
-		public override string KeyExchangeAlgorithm
-		{
-			get { return "RSA-PKCS1-KeyEx"; }
-		}
-
-		public override string SignatureAlgorithm
-		{
-			get { return "http://www.w3.org/2000/09/xmldsig#rsa-sha1"; }
-		}
-
 		private void EnsureKey()
 		{
 			if (_public != null)
@@ -96,18 +86,6 @@ namespace SELLERIX.Security.Cryptography
 		{
 			EnsureKey();
 			return Process(CreateEncoding(padding), false, PrivateKey, data);
-		}
-
-		public override byte[] EncryptValue(byte[] rgb)
-		{
-			EnsureKey();
-			return Process(new RsaEngine(), true, _public, rgb);
-		}
-
-		public override byte[] DecryptValue(byte[] rgb)
-		{
-			EnsureKey();
-			return Process(new RsaEngine(), false, PrivateKey, rgb);
 		}
 
 		private ICipherParameters PrivateKey
