@@ -13,9 +13,11 @@ namespace SELLERIX.NetPF3
 	{
 		private readonly string _keyAlgorithmId;
 		private readonly AsymmetricAlgorithm _key;
+		private readonly byte[] _blob;
 
 		public SecureShellPublicKey(byte[] blob)
 		{
+			_blob = blob;
 			var parser = new PacketParser(blob, 0, blob.Length, EncodingTools.ASCII);
 			_keyAlgorithmId = parser.ReadString();
 			switch (_keyAlgorithmId)
@@ -51,6 +53,14 @@ namespace SELLERIX.NetPF3
 		public string KeyAlgorithmId
 		{
 			get { return _keyAlgorithmId; }
+		}
+
+		/// <summary>
+		/// The key blob as received.
+		/// </summary>
+		internal byte[] GetKeyBlob()
+		{
+			return _blob;
 		}
 
 		/// <summary>

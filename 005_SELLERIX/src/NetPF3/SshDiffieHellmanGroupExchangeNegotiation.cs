@@ -25,19 +25,25 @@ namespace SELLERIX.NetPF3
             byte[] data;
 
             var nbits = 1024;
-            // The size enters the exchange hash as a 32-bit big-endian integer, so the bytes are
-            // reversed on little-endian hosts; 1024 becomes 00 00 04 00.
-            var nbitsBytes = BitConverter.GetBytes(nbits);
-            if (BitConverter.IsLittleEndian)
-                Array.Reverse(nbitsBytes, 0, nbitsBytes.Length);
+            // min, n and max enter the exchange hash as 32-bit big-endian integers, so the bytes
+            // are reversed on little-endian hosts; 1024 becomes 00 00 04 00.
+            var sizes = new[] { 1024, nbits, 8192 };
+            var sizeBytes = new byte[12];
+            for (int i = 0; i < sizes.Length; i++)
+            {
+                var bytes = BitConverter.GetBytes(sizes[i]);
+                if (BitConverter.IsLittleEndian)
+                    Array.Reverse(bytes, 0, bytes.Length);
+                bytes.CopyTo(sizeBytes, 4 * i);
+            }
 
             session.Log(TraceEventType.Verbose, LogCategory.Info, "Group exchange.");
 
-            // Send the diffie-hellman group exchange request.
-            var msgKexReqOld = new TransportKexDhGexRequestOld(nbits);
-            // The old-style request carries only the preferred size, which is why the hash below
-            // includes n alone rather than min, n and max.
-            session.SendPacket(msgKexReqOld, true);
+            // Send the diffie-hellman group exchange request. Servers no longer answer the
+            // old-style request that carries the preferred size alone (OpenSSH ignores it), so
+            // the request states min, n and max (RFC 4419, section 3), and the hash includes all three.
+            var msgKexReq = new TransportKexDhGexRequest(sizes[0], sizes[1], sizes[2]);
+            session.SendPacket(msgKexReq, true);
 
             // Receive the diffie-hellman group exchange group.
             data = session.ReceivePacket(SshLayer.Transport);
@@ -82,15 +88,15 @@ namespace SELLERIX.NetPF3
             }
             session.Log(TraceEventType.Verbose, LogCategory.Info, "Validating signature.");
 
-            // H = hash( V_C || V_S || I_C || I_S || K_S || n || p || g || e || f || K )
+            // H = hash( V_C || V_S || I_C || I_S || K_S || min || n || max || p || g || e || f || K )
             TransformBlock(_hashAlgorithm, V_C);
             TransformBlock(_hashAlgorithm, V_S);
             TransformBlock(_hashAlgorithm, I_C);
             TransformBlock(_hashAlgorithm, I_S);
             TransformBlock(_hashAlgorithm, key);
-            // n is hashed as its raw four bytes, not through TransformBlock like the other fields,
-            // keeping the order V_C, V_S, I_C, I_S, K_S, n, p, g, e, f, K.
-            _hashAlgorithm.Process(nbitsBytes, 0, nbitsBytes.Length);
+            // min, n and max are hashed as their raw four bytes each, not through TransformBlock
+            // like the other fields.
+            _hashAlgorithm.Process(sizeBytes, 0, sizeBytes.Length);
             TransformBlock(_hashAlgorithm, p);
             TransformBlock(_hashAlgorithm, g);
             TransformBlock(_hashAlgorithm, e);
