@@ -79,6 +79,27 @@ namespace OfflineAPI.Tests
         }
 
         [Fact]
+        public async Task UnreadableQuotaSettingsFallBackToTenMegabytesAndTenDays()
+        {
+            await ApiHostData.Seed();
+            string size = APP_Common.Constants.AllowedStorageMB, days = APP_Common.Constants.AllowedDays;
+            string small = Path.Combine(APP_Common.Constants.VideoLogPath, "quota.bin");
+            File.WriteAllBytes(small, new byte[1024 * 1024]);
+            APP_Common.Constants.AllowedStorageMB = APP_Common.Constants.AllowedDays = "";
+            try
+            {
+                Assert.True((bool)(await StartSession())["ValidateUserSession"]);
+                Assert.True((bool)(await StartSession())["ValidateUserSession"]);
+            }
+            finally
+            {
+                APP_Common.Constants.AllowedStorageMB = size;
+                APP_Common.Constants.AllowedDays = days;
+                File.Delete(small);
+            }
+        }
+
+        [Fact]
         public async Task SessionLookupsAnswerFromTheSyncedTables()
         {
             await ApiHostData.Seed();
