@@ -33,6 +33,18 @@ namespace CYSALIOImageCompressionV3
             }
         }
 
+        /// <summary>
+        /// The image saved in the given format.
+        /// </summary>
+        public static byte[] ConvertImageToByteArray(Image image, ImageFormat format)
+        {
+            using (MemoryStream stream = new MemoryStream())
+            {
+                image.Save(stream, format);
+                return stream.ToArray();
+            }
+        }
+
         public static Bitmap ConvertToGrayscale(Bitmap bitmap)
         {
             return Draw(bitmap, null);
