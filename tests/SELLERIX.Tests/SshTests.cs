@@ -30,10 +30,11 @@ public class SshTests
     private static string ReadToEnd(SecureShellChannel channel)
     {
         var text = new StringBuilder();
-        byte[] buffer = new byte[1000];
+        byte[] buffer = new byte[10000];
         int count;
-        while ((count = channel.Receive(buffer, 0, buffer.Length)) > 0)
+        while ((count = channel.Receive(buffer, 0, buffer.Length, 20000)) > 0)
             text.Append(Encoding.UTF8.GetString(buffer, 0, count));
+        Assert.Equal(0, count);
         return text.ToString();
     }
 
@@ -56,6 +57,33 @@ public class SshTests
             ssh.Disconnect();
         }
         Assert.False(ssh.IsConnected);
+    }
+
+    [Theory]
+    [InlineData(SecureShellKeyExchangeAlgorithm.DiffieHellmanGroup14SHA1, SecureShellEncryptionAlgorithm.AES, SecureShellEncryptionMode.CBC, false)]
+    [InlineData(SecureShellKeyExchangeAlgorithm.DiffieHellmanGroup1SHA1, SecureShellEncryptionAlgorithm.TripleDES, SecureShellEncryptionMode.CBC, true)]
+    [InlineData(SecureShellKeyExchangeAlgorithm.DiffieHellmanGroupExchangeSHA1, SecureShellEncryptionAlgorithm.AES, SecureShellEncryptionMode.CTR, true)]
+    public void KeyExchangesCiphersAndCompressionCarryMoreThanTheWindow(SecureShellKeyExchangeAlgorithm kex, SecureShellEncryptionAlgorithm cipher, SecureShellEncryptionMode mode, bool compression)
+    {
+        var ssh = new SshClient { Timeout = 20000 };
+        ssh.Config.KeyExchangeAlgorithms = kex;
+        ssh.Config.EncryptionAlgorithms = cipher;
+        ssh.Config.EncryptionModes = mode;
+        ssh.Config.CompressionEnabled = compression;
+        ssh.Connect(Host, Port);
+        try
+        {
+            ssh.Authenticate(User, Password);
+            SecureShellChannel channel = ssh.Connection.OpenSession();
+            channel.Request(ChannelRequest.Exec, true, "head -c 3000000 /dev/zero | tr '\\0' x; echo end");
+            string output = ReadToEnd(channel);
+            Assert.Equal(3000004, output.Length);
+            Assert.EndsWith("xxend\n", output);
+        }
+        finally
+        {
+            ssh.Disconnect();
+        }
     }
 
     [Fact]

@@ -212,8 +212,8 @@ namespace SELLERIX.NetPF3
 			SshHashAlgorithm macS2C = serverKex.GetServerToClientMac(clientKex);
 			if (negotiation == null || cipherC2S == null || cipherS2C == null || macC2S == null || macS2C == null)
 				throw new SecureShellException(SshDisconnectReason.KeyExchangeFailed, SshStrings.NoCommonAlgorithms);
-			Log(TraceEventType.Verbose, LogCategory.Info, string.Format(CultureInfo.InvariantCulture, "Key exchange {0}, host key {1}, ciphers {2}/{3}, MACs {4}/{5}.",
-				kex, hostKeyAlgorithm, cipherC2S.Name, cipherS2C.Name, macC2S.Name, macS2C.Name));
+			Log(TraceEventType.Verbose, LogCategory.Info, string.Format(CultureInfo.InvariantCulture, "Key exchange {0}, host key {1}, ciphers {2}/{3}, MACs {4}/{5}, compression {6}.",
+				kex, hostKeyAlgorithm, cipherC2S.Name, cipherS2C.Name, macC2S.Name, macS2C.Name, serverKex.GetClientToServerCompression(clientKex) ?? "none"));
 
 			// A wrong guess of the server's first key exchange packet is discarded.
 			if (serverKex.FirstKexPacketFollows && !serverKex.WasCorrectGuess(clientKex))
