@@ -153,7 +153,7 @@ namespace SELLERIX.NetPF3
 			}
 			catch (Exception e)
 			{
-				throw Fail(e);
+				throw Fail(e as SecureShellException ?? new SecureShellException(SshDisconnectReason.ConnectionLost, SshStrings.ConnectionFailed, e));
 			}
 		}
 
@@ -657,15 +657,14 @@ namespace SELLERIX.NetPF3
 
 		internal void Authenticate(string userName, string password, EventHandler<KeyboardInteractiveAuthenticationEventArgs> keyboardInteractiveHandler)
 		{
-			bool success;
-			string[] methods;
+			string refusal = null;
 			lock (_readLock)
 			{
+				CheckOpen();
+				if (_authenticated)
+					throw new InvalidOperationException(SshStrings.AlreadyAuthenticated);
 				try
 				{
-					CheckOpen();
-					if (_authenticated)
-						throw new InvalidOperationException(SshStrings.AlreadyAuthenticated);
 					if (!_serviceAccepted)
 					{
 						SendPacket(new TransportServiceRequest("ssh-userauth"));
@@ -677,14 +676,22 @@ namespace SELLERIX.NetPF3
 					Log(TraceEventType.Information, LogCategory.Command, "Password authentication of " + userName + ".");
 					SendPacket(new UserAuthRequest(userName, "ssh-connection", "password", false, password));
 					byte[] reply = ReceivePacket(SshLayer.Authentication);
+					bool success = reply[0] == (byte)PacketType.SSH_MSG_USERAUTH_SUCCESS;
+					string[] methods = null;
 					if (reply[0] == (byte)PacketType.SSH_MSG_USERAUTH_PASSWD_CHANGEREQ)
-						throw new SecureShellException(SshDisconnectReason.NoMoreAuthMethodsAvailable, SshStrings.MustChangePassword);
-					success = reply[0] == (byte)PacketType.SSH_MSG_USERAUTH_SUCCESS;
-					methods = success ? null : new UserAuthFailure(reply, 0, reply.Length, _encoding).Authentications;
-					if (!success && Array.IndexOf(methods, "keyboard-interactive") >= 0)
+						refusal = SshStrings.MustChangePassword;
+					else if (!success)
 					{
-						Log(TraceEventType.Information, LogCategory.Command, "Keyboard-interactive authentication of " + userName + ".");
-						success = KeyboardInteractive(userName, keyboardInteractiveHandler, out methods);
+						methods = new UserAuthFailure(reply, 0, reply.Length, _encoding).Authentications;
+						if (Array.IndexOf(methods, "keyboard-interactive") >= 0)
+						{
+							Log(TraceEventType.Information, LogCategory.Command, "Keyboard-interactive authentication of " + userName + ".");
+							success = KeyboardInteractive(userName, keyboardInteractiveHandler, out methods);
+						}
+						if (!success)
+							refusal = Array.IndexOf(methods, "password") >= 0 || Array.IndexOf(methods, "keyboard-interactive") >= 0
+								? SshStrings.InvalidPassword
+								: string.Format(CultureInfo.InvariantCulture, SshStrings.NoSuitableAuthenticationMethods, string.Join(",", methods));
 					}
 					if (success)
 					{
@@ -696,16 +703,12 @@ namespace SELLERIX.NetPF3
 				}
 				catch (Exception e)
 				{
-					if (e is InvalidOperationException || (e is SecureShellException && ((SecureShellException)e).Reason == SshDisconnectReason.NoMoreAuthMethodsAvailable))
-						throw;
 					throw Fail(e);
 				}
 			}
-			if (!success)
-				throw new SecureShellException(SshDisconnectReason.NoMoreAuthMethodsAvailable,
-					Array.IndexOf(methods, "password") >= 0 || Array.IndexOf(methods, "keyboard-interactive") >= 0
-						? SshStrings.InvalidPassword
-						: string.Format(CultureInfo.InvariantCulture, SshStrings.NoSuitableAuthenticationMethods, string.Join(",", methods)));
+			// A refusal leaves the connection open for another attempt.
+			if (refusal != null)
+				throw new SecureShellException(SshDisconnectReason.NoMoreAuthMethodsAvailable, refusal);
 			Log(TraceEventType.Information, LogCategory.Response, "Authenticated.");
 		}
 
