@@ -134,6 +134,41 @@ public class SshTests
     }
 
     [Fact]
+    public void ChannelSocketConnectsThroughTheTunnel()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        Task server = Task.Factory.StartNew(() =>
+        {
+            using (TcpClient client = listener.AcceptTcpClient())
+            {
+                byte[] data = new byte[4];
+                int read = client.GetStream().Read(data, 0, data.Length);
+                client.GetStream().Write(data, 0, read);
+            }
+        }, TaskCreationOptions.LongRunning);
+        SshClient ssh = Login();
+        try
+        {
+            var socket = new SshChannelSocket(ssh.Connection);
+            IAsyncResult connect = socket.BeginConnect(IPAddress.Loopback.ToString(), ((IPEndPoint)listener.LocalEndpoint).Port, null, null);
+            socket.EndConnect(connect);
+            Assert.True(socket.Connected);
+            socket.Send(Encoding.ASCII.GetBytes("ping"), 0, 4, SocketFlags.None);
+            Assert.True(socket.Poll(10000000, SelectMode.SelectRead));
+            Assert.Equal(4, socket.Available);
+            byte[] reply = new byte[10];
+            Assert.Equal("ping", Encoding.ASCII.GetString(reply, 0, socket.Receive(reply, 0, reply.Length, SocketFlags.None)));
+            socket.Close();
+        }
+        finally
+        {
+            ssh.Disconnect();
+            listener.Stop();
+        }
+    }
+
+    [Fact]
     public void TunnelToAClosedPortIsRefused()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
