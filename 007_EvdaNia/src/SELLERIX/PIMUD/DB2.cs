@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Net.Sockets;
 using System.DirectoryServices;
-using System.Management;
 using SELLERIX.NetworkSecure;
 using IxleVel;
 using IBM.Data.DB2;

@@ -100,7 +100,7 @@ namespace SELLERIX.PIMUD
 
             public string StartPasswordReconciliation(EllaVex.ServerConnectionProperties ConProperties, string pProtocolType)
             {
-                ARCOSCommonResource.PIMPRStatus objPIMStatus = new ARCOSCommonResource.PIMPRStatus();
+                PIMPRStatus objPIMStatus = new PIMPRStatus();
                 string strReturn = objPIMStatus.ConnectionFailed;
                 OnProcessLog(new PIMUDEventArgs("Initializing Process......", false));
                 OnProcessLog(new PIMUDEventArgs("Process Initialized.............", false));

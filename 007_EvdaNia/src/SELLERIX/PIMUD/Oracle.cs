@@ -1,17 +1,11 @@
 using System;
 using Oracle.ManagedDataAccess.Client;
-using Oracle.ManagedDataAccess.Types;
 using System.Net;
-using System.Net.Http.Headers;
-using System.Net.Http;
 using Newtonsoft.Json;
 using System.Linq;
 using System.Security.Cryptography;
-using SELLERIX.PIMRPR;
 using System.Windows.Forms;
 using SELLERIX.PIMUD;
-using SELLERIX.WinRM;
-using SELLERIX.PIMRPR.Common;
 
 
 namespace SELLERIX.PIMUD

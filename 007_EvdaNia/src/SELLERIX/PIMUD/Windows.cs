@@ -6,7 +6,6 @@ using System.Data;
 using EllaVex;
 using System.Net.Sockets;
 using System.Net;
-using static SELLERIX.PIMUD.PIMProcessReconciliationStatusStrings;
 using System.DirectoryServices;
 using System.DirectoryServices.AccountManagement;
 using TalveRel;
