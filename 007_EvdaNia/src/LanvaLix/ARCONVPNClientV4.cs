@@ -1,5 +1,5 @@
 using System;
-using ComponentPro.Net;
+using SecureShellConnection = SELLERIX.NetPF3.SecureShellConnection;
 using Renci.SshNet;
 using System.Net;
 using System.Runtime.InteropServices;
