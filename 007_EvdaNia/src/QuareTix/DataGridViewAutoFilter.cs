@@ -688,7 +688,7 @@ namespace QuareTix
                     updatedIndex.RemoveAt(intLp);
                     intDirectFilter = true;
                 }
-                if (updatedIndex.Count > 0)
+                if (intLp < updatedIndex.Count)
                 {
                     if (intDirectFilter || Convert.ToInt32(updatedIndex[intLp].ToString()) > index)
                     {

@@ -1,0 +1,100 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using LanraVio;
+using QuareTix;
+using Xunit;
+
+namespace Desktop.Tests
+{
+    // WinForms under xvfb: the filter bars act only while they are visible, so each test shows its form.
+    public class AutoFilterTests
+    {
+        static readonly string[][] People =
+        {
+            new[] { "10", "Asha", "Pune" }, new[] { "9", "Ravi", "Mumbai" }, new[] { "100", "Meera", "pune" },
+            new[] { "42", "John", "Delhi" }, new[] { "7", "Kiran", "Pune East" },
+        };
+
+        // The user's way to apply: the bar's options menu, "Apply Filter".
+        static void ApplyFilter(Control bar)
+        {
+            ((ToolStripMenuItem)bar.GetType().GetField("applyFilterToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(bar)).PerformClick();
+        }
+
+        static void SetBox(Control bar, int column, string text)
+        {
+            bar.Controls.Find(column.ToString(), false).Single().Text = text;
+        }
+
+        [Fact]
+        public void GridFilterShowsMatchingRowsAndSurvivesDeletingTheLastEditedRow()
+        {
+            using (Form form = new Form { Width = 600, Height = 300 })
+            {
+                DataGridView grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false };
+                grid.Columns.Add("Id", "Id");
+                grid.Columns.Add("Name", "Name");
+                grid.Columns.Add("City", "City");
+                foreach (string[] p in People) grid.Rows.Add(p);
+                DataGridViewAutoFilter bar = new DataGridViewAutoFilter { Dock = DockStyle.Top };
+                form.Controls.Add(grid);
+                form.Controls.Add(bar);
+                form.Show();
+                bar.SetFilterDataGridView(ref grid);
+
+                SetBox(bar, 2, "pune");
+                ApplyFilter(bar);
+                Assert.Equal(new[] { "Asha", "Meera", "Kiran" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
+
+                // The first two shown rows are tracked as edited; deleting the last tracked one.
+                bar.updatedIndex.Add(0);
+                bar.updatedIndex.Add(1);
+                grid.Rows.RemoveAt(1);
+                bar.DeletingRowFromDataGridViewAutoFilters(ref grid, 1);
+                Assert.Equal(4, bar.DataGridViewForAutoFilterAll.Rows.Count);
+
+                SetBox(bar, 2, "");
+                ApplyFilter(bar);
+                Assert.Equal(new[] { "Asha", "Ravi", "John", "Kiran" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
+            }
+        }
+
+        [Fact]
+        public void ListFilterCountsDeletesAndSortsNumerically()
+        {
+            using (Form form = new Form { Width = 600, Height = 300 })
+            {
+                ListView list = new ListView { View = View.Details, Dock = DockStyle.Fill };
+                list.Columns.Add("Id", 60);
+                list.Columns.Add("Name", 100);
+                list.Columns.Add("City", 100);
+                foreach (string[] p in People) list.Items.Add(new ListViewItem(p));
+                ListViewAutoFiler bar = new ListViewAutoFiler { Dock = DockStyle.Top };
+                form.Controls.Add(list);
+                form.Controls.Add(bar);
+                form.Show();
+                bar.SetFilterListView(ref list);
+
+                SetBox(bar, 2, "!mumbai");
+                ApplyFilter(bar);
+                Assert.Equal(4, list.Items.Count);
+                Assert.True(bar.IsDataFiltered);
+
+                list.BeginUpdate();
+                list.Items.RemoveAt(2);
+                ListViewFunctions.DeletingRowFromListviewAutoFilter(ref list, ref bar, 2);
+                Assert.Equal(4, bar.ListViewForAutoFilterAll.Items.Count);
+
+                list.ListViewItemSorter = new ListViewComparer(0, SortOrder.Ascending);
+                Assert.Equal(new[] { "7", "10", "100" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+                SetBox(bar, 2, "");
+                ApplyFilter(bar);
+                Assert.Equal(new[] { "Asha", "Ravi", "Meera", "Kiran" }, bar.ListViewForAutoFilterAll.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+                Assert.Equal(4, list.Items.Count);
+            }
+        }
+    }
+}
