@@ -763,21 +763,21 @@ namespace TalveRel
 					// These approval-status and per-level approver columns fall back to 0 when the
 					// value compares equal to "". The other integer columns are converted
 					// directly.
-					ticket.ApprovalStatusId = Convert.ToInt32(row["tsd_sas_id"] == "" ? 0 : row["tsd_sas_id"]);
-					ticket.Approver1UserID = Convert.ToInt32(row["tsd_approver_l1_id"] == "" ? 0 : row["tsd_approver_l1_id"]);
-					ticket.Approver1Status = Convert.ToInt32(row["tsd_approver_l1_status"] == "" ? 0 : row["tsd_approver_l1_status"]);
+					ticket.ApprovalStatusId = Convert.ToInt32(Convert.ToString(row["tsd_sas_id"]) == "" ? 0 : row["tsd_sas_id"]);
+					ticket.Approver1UserID = Convert.ToInt32(Convert.ToString(row["tsd_approver_l1_id"]) == "" ? 0 : row["tsd_approver_l1_id"]);
+					ticket.Approver1Status = Convert.ToInt32(Convert.ToString(row["tsd_approver_l1_status"]) == "" ? 0 : row["tsd_approver_l1_status"]);
 					ticket.Approver1UserName = Convert.ToString(row["tsd_approver_l1_user"]);
-					ticket.Approver2UserID = Convert.ToInt32(row["tsd_approver_l2_id"] == "" ? 0 : row["tsd_approver_l2_id"]);
-					ticket.Approver2Status = Convert.ToInt32(row["tsd_approver_l2_status"] == "" ? 0 : row["tsd_approver_l2_status"]);
+					ticket.Approver2UserID = Convert.ToInt32(Convert.ToString(row["tsd_approver_l2_id"]) == "" ? 0 : row["tsd_approver_l2_id"]);
+					ticket.Approver2Status = Convert.ToInt32(Convert.ToString(row["tsd_approver_l2_status"]) == "" ? 0 : row["tsd_approver_l2_status"]);
 					ticket.Approver2UserName = Convert.ToString(row["tsd_approver_l2_user"]);
-					ticket.Approver3UserID = Convert.ToInt32(row["tsd_approver_l3_id"] == "" ? 0 : row["tsd_approver_l3_id"]);
-					ticket.Approver3Status = Convert.ToInt32(row["tsd_approver_l3_status"] == "" ? 0 : row["tsd_approver_l3_status"]);
+					ticket.Approver3UserID = Convert.ToInt32(Convert.ToString(row["tsd_approver_l3_id"]) == "" ? 0 : row["tsd_approver_l3_id"]);
+					ticket.Approver3Status = Convert.ToInt32(Convert.ToString(row["tsd_approver_l3_status"]) == "" ? 0 : row["tsd_approver_l3_status"]);
 					ticket.Approver3UserName = Convert.ToString(row["tsd_approver_l3_user"]);
-					ticket.Approver4UserID = Convert.ToInt32(row["tsd_approver_l4_id"] == "" ? 0 : row["tsd_approver_l4_id"]);
-					ticket.Approver4Status = Convert.ToInt32(row["tsd_approver_l4_status"] == "" ? 0 : row["tsd_approver_l4_status"]);
+					ticket.Approver4UserID = Convert.ToInt32(Convert.ToString(row["tsd_approver_l4_id"]) == "" ? 0 : row["tsd_approver_l4_id"]);
+					ticket.Approver4Status = Convert.ToInt32(Convert.ToString(row["tsd_approver_l4_status"]) == "" ? 0 : row["tsd_approver_l4_status"]);
 					ticket.Approver4UserName = Convert.ToString(row["tsd_approver_l4_user"]);
-					ticket.Approver5UserID = Convert.ToInt32(row["tsd_approver_l5_id"] == "" ? 0 : row["tsd_approver_l5_id"]);
-					ticket.Approver5Status = Convert.ToInt32(row["tsd_approver_l5_status"] == "" ? 0 : row["tsd_approver_l5_status"]);
+					ticket.Approver5UserID = Convert.ToInt32(Convert.ToString(row["tsd_approver_l5_id"]) == "" ? 0 : row["tsd_approver_l5_id"]);
+					ticket.Approver5Status = Convert.ToInt32(Convert.ToString(row["tsd_approver_l5_status"]) == "" ? 0 : row["tsd_approver_l5_status"]);
 					ticket.Approver5UserName = Convert.ToString(row["tsd_approver_l5_user"]);
 					// The wda_approval_level and wda_approver_id columns must be present in every
 					// result set mapped here. Otherwise the row lookup throws.

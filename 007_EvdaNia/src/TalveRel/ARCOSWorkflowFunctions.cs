@@ -1901,7 +1901,7 @@ namespace TalveRel
 
                 if (strObjectRef.Trim() == "" && strOldValue.Trim() == "" && strNewValue.Trim() == "")
                 {
-                    if (Convert.ToString(objType) == "Services" && Convert.ToString(oprType) == "Created")
+                    if (objType == ARCOSObjectTypes.Services && Convert.ToString(oprType) == "Created")
                     {
                         if (strNewValue != "EvdaNia.ARCOSWorkFlowMatrix")
                         {

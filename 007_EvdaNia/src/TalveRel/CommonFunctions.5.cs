@@ -617,12 +617,11 @@ namespace TalveRel
                 }
                 else if (ActionType == "update" || ActionType == "delete")
                 {
-                    // For update and delete only OperationBy is set, and the call goes to
-                    // usp_GetORSetSMTPConfig rather than the message board procedure. It returns 1
-                    // whenever that call does not throw.
-                    objSqlParameter[21].Value = OperationBy;
+                    // For update and delete only OperationBy is set. It returns 1 whenever the
+                    // call does not throw.
+                    objSqlParameter[12].Value = OperationBy;
 
-                    ARCOSDataAccess.SqlHelper.ExecuteDataset(GetSqlConnection(), System.Data.CommandType.StoredProcedure, "usp_GetORSetSMTPConfig", objSqlParameter);
+                    ARCOSDataAccess.SqlHelper.ExecuteDataset(GetSqlConnection(), System.Data.CommandType.StoredProcedure, "usp_GetORSetARCOSMB", objSqlParameter);
 
                     return 1;
                 }
@@ -893,8 +892,8 @@ namespace TalveRel
                 }
                 else if (ActionType == "update" || ActionType == "delete")
                 {
-                    objSqlParameter[21].Value = OperationBy;
-                    ARCOSDataAccess.SqlHelper.ExecuteDataset(GetSqlConnection(), System.Data.CommandType.StoredProcedure, "usp_GetORSetSMTPConfig", objSqlParameter);
+                    objSqlParameter[23].Value = OperationBy;
+                    ARCOSDataAccess.SqlHelper.ExecuteDataset(GetSqlConnection(), System.Data.CommandType.StoredProcedure, "usp_GetORSetSMSGateway", objSqlParameter);
                     return 1;
                 }
 

@@ -620,13 +620,12 @@ namespace TalveRel
                 }
 
                 // Interval schedules store asm_interval in hours, and the constructor takes
-                // milliseconds, so the value is multiplied by 3,600,000; for example, 2 hours
-                // becomes 7,200,000 ms. An interval above 596 hours overflows Int32 and ends in
-                // the catch, which returns null.
+                // seconds, so the value is multiplied by 3,600; for example, 2 hours becomes
+                // 7,200 s.
                 if (pDataRow["asm_scheduletype"].ToString() == "4") //Interval
                 {
-                    //Here Convert 1 hour to Milliseconds
-                    objSchedule = new IntervalSchedule(pDataRow["asm_schedulename"].ToString(), ConvertToDateTime(pDataRow["asm_starttime"].ToString()), pDataRow["asm_description"].ToString(), ConvertToDateTime(pDataRow["asm_stoptime"].ToString()), (GetInt32Value(pDataRow["asm_interval"].ToString()) * 3600000), TimeSpan.Parse(pDataRow["asm_fromtime"].ToString()), TimeSpan.Parse(pDataRow["asm_totime"].ToString()));
+                    //Here Convert 1 hour to Seconds
+                    objSchedule = new IntervalSchedule(pDataRow["asm_schedulename"].ToString(), ConvertToDateTime(pDataRow["asm_starttime"].ToString()), pDataRow["asm_description"].ToString(), ConvertToDateTime(pDataRow["asm_stoptime"].ToString()), (GetInt32Value(pDataRow["asm_interval"].ToString()) * 3600), TimeSpan.Parse(pDataRow["asm_fromtime"].ToString()), TimeSpan.Parse(pDataRow["asm_totime"].ToString()));
                 }
 
                 if (pDataRow["asm_scheduletype"].ToString() == "2")
