@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using ComponentPro.Net;
-using ComponentPro.Net.Terminal;
+using SELLERIX.NetPF3;
 using System.Net;
 
 namespace SELLERIX.PIMUD
@@ -26,7 +25,7 @@ namespace SELLERIX.PIMUD
                     OnProcessLog(new PIMUDEventArgs("Connecting To Server " + ConProperties.HostIP_Original.ToString() + ".............", false));
 
                     TelnetClient TelnetClient1;
-                    IPEndPoint iPEndPoint = new IPEndPoint(System.Net.IPAddress.Parse(ConProperties.HostIP), SELLERIX.TalveRel.CommonFunctions.GetInt32Value(ConProperties.ConnectionPort));
+                    IPEndPoint iPEndPoint = new IPEndPoint(System.Net.IPAddress.Parse(ConProperties.HostIP), TalveRel.CommonFunctions.GetInt32Value(ConProperties.ConnectionPort));
                     if (CheckTargetConnection.Connect(iPEndPoint, 2000))
                     {
                         TelnetClient1 = new TelnetClient(ConProperties.HostIP, Convert.ToInt32(ConProperties.ConnectionPort));
@@ -189,10 +188,10 @@ namespace SELLERIX.PIMUD
                     objSSH.Config.EncryptionAlgorithms = SecureShellEncryptionAlgorithm.Any;
                     objSSH.Config.HostKeyAlgorithms = SecureShellHostKeyAlgorithm.Any;
                     objSSH.Timeout = 10000;
-                    IPEndPoint iPEndPoint = new IPEndPoint(System.Net.IPAddress.Parse(ConProperties.HostIP), SELLERIX.TalveRel.CommonFunctions.GetInt32Value(ConProperties.ConnectionPort));
+                    IPEndPoint iPEndPoint = new IPEndPoint(System.Net.IPAddress.Parse(ConProperties.HostIP), TalveRel.CommonFunctions.GetInt32Value(ConProperties.ConnectionPort));
                     if (CheckTargetConnection.Connect(iPEndPoint, 2000))
                     {
-                        objSSH.Connect(ConProperties.HostIP, SELLERIX.TalveRel.CommonFunctions.GetInt32Value(ConProperties.ConnectionPort));
+                        objSSH.Connect(ConProperties.HostIP, TalveRel.CommonFunctions.GetInt32Value(ConProperties.ConnectionPort));
                     }
                     else
                     {
@@ -292,7 +291,7 @@ namespace SELLERIX.PIMUD
 
             public string StartPasswordReconciliation(EllaVex.ServerConnectionProperties ConProperties, string pProtocolType)
             {
-                ARCOSCommonResource.PIMPRStatus objPIMStatus = new ARCOSCommonResource.PIMPRStatus();
+                PIMPRStatus objPIMStatus = new PIMPRStatus();
                 string strReturn = objPIMStatus.ConnectionFailed;
                 OnProcessLog(new PIMUDEventArgs("Initializing Process......", false));
                 OnProcessLog(new PIMUDEventArgs("Process Initialized.............", false));
@@ -300,10 +299,10 @@ namespace SELLERIX.PIMUD
                 {
                     OnProcessLog(new PIMUDEventArgs("Connecting To Server " + ConProperties.HostIP_Original.ToString() + ".............", false));
                     SshClient objSSH = new SshClient();
-                    IPEndPoint iPEndPoint = new IPEndPoint(System.Net.IPAddress.Parse(ConProperties.HostIP), SELLERIX.TalveRel.CommonFunctions.GetInt32Value(ConProperties.ConnectionPort));
+                    IPEndPoint iPEndPoint = new IPEndPoint(System.Net.IPAddress.Parse(ConProperties.HostIP), TalveRel.CommonFunctions.GetInt32Value(ConProperties.ConnectionPort));
                     if (CheckTargetConnection.Connect(iPEndPoint, 2000))
                     {
-                        objSSH.Connect(ConProperties.HostIP, SELLERIX.TalveRel.CommonFunctions.GetInt32Value(ConProperties.ConnectionPort));
+                        objSSH.Connect(ConProperties.HostIP, TalveRel.CommonFunctions.GetInt32Value(ConProperties.ConnectionPort));
                     }
                     else
                     {
@@ -353,7 +352,7 @@ namespace SELLERIX.PIMUD
         #endregion
 
         #region TelnetSessionVer2
-            private string GetComponentProTerminalResponse(ComponentPro.Net.Terminal.TelnetTerminalControl _ObjVirtualTeminal, string strLastLine, string strpass, int waittime)
+            private string GetComponentProTerminalResponse(TelnetTerminalControl _ObjVirtualTeminal, string strLastLine, string strpass, int waittime)
             {
                 string line;
                 strLastLine = "";
@@ -365,7 +364,7 @@ namespace SELLERIX.PIMUD
                 return strLastLine;
             }
 
-            private string GetComponentProTerminalResponse(ComponentPro.Net.Terminal.VirtualTerminal _ObjVirtualTeminal,string strLastLine, string strpass, int waittime)
+            private string GetComponentProTerminalResponse(VirtualTerminal _ObjVirtualTeminal,string strLastLine, string strpass, int waittime)
             {
                 string line;
                 strLastLine = "";

@@ -1,8 +1,7 @@
 using System;
 using System.Threading;
 using System.Collections.Generic;
-using ComponentPro.Net;
-using ComponentPro.Net.Terminal;
+using SELLERIX.NetPF3;
 using System.Data;
 using System.Net;
 using TalveRel;
