@@ -270,14 +270,15 @@ namespace ZenriBex
             string filepath = "";
             try
             {
-                if (!Directory.Exists(CommonFunctions.ApplicationPath + "\\ErrorLog\\"))
+                string errorLogFolder = Path.Combine(CommonFunctions.ApplicationPath, "ErrorLog");
+                if (!Directory.Exists(errorLogFolder))
                 {
-                    Directory.CreateDirectory(CommonFunctions.ApplicationPath + "\\ErrorLog\\");
+                    Directory.CreateDirectory(errorLogFolder);
                 }
 
                 // The date in the name gives one file per day, and entries from the same day are
                 // appended to it.
-                filepath = CommonFunctions.ApplicationPath + "\\ErrorLog\\" + "ErrorLog_" + DateTime.Now.ToString("ddMMyyy") + ".log";
+                filepath = Path.Combine(errorLogFolder, "ErrorLog_" + DateTime.Now.ToString("ddMMyyy") + ".log");
 
                 if (!File.Exists(filepath))
                 {
