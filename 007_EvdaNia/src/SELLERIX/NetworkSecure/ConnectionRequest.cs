@@ -3,7 +3,7 @@
 // requests in turn, the agent answers a version request and command lines, and command output comes
 // back as the console printed it (CRLF line breaks). Not known, so not made up: the agent's request
 // encoding and any cipher. Here a request is one line, the function name and its arguments separated by
-// tabs, in plain UTF-8; a reply is what arrives until the agent has been silent for a second.
+// tabs, in plain UTF-8; a reply is what arrives until the agent has been silent for half a second.
 using System;
 using System.IO;
 using System.Net;
@@ -110,7 +110,7 @@ namespace SELLERIX.NetworkSecure
                 if (count == 0)
                     break;
                 reply.Write(buffer, 0, count);
-                intWait = 1000;
+                intWait = 500;
             }
             return Encoding.UTF8.GetString(reply.ToArray());
         }

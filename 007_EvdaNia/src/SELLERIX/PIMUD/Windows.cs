@@ -84,14 +84,14 @@ namespace SELLERIX.PIMUD
                         {
                             if (IsSendData("%%fsst%%4"))
                             {
-                                strServiceVersion = GetUsers(@"net user");
-                                if (strServiceVersion != "")
+                                string strUserList = GetUsers(@"net user");
+                                if (strUserList != "")
                                 {
                                     // The user names start after the last dashed separator line of
                                     // the net user output. If no "---\r\n" is present, LastIndexOf
                                     // gives -1 and the +5 skips the first 4 characters instead of
                                     // failing.
-                                    string lsResponseData2 = strServiceVersion.Substring(strServiceVersion.LastIndexOf("---\r\n") + 5);
+                                    string lsResponseData2 = strUserList.Substring(strUserList.LastIndexOf("---\r\n") + 5);
                                     string FilterData = lsResponseData2;
                                     if (lsResponseData2.LastIndexOf("\r\nThe command completed successfully.\r\n\r\n") >= 0)
                                     {
