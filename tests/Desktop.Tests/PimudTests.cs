@@ -281,5 +281,69 @@ namespace Desktop.Tests
             Assert.Equal("Not Found", users[1].LastLogon);
             Assert.Contains(events, e => e.ProcessLog == "Total No of Users Found - 2");
         }
+
+        // The vaulting clients' replies put "∞" where the console output had a line break.
+        static string VaultAgent(string request)
+        {
+            string dashes = new string('-', 79);
+            if (request == "%%rcmd%%chcp 437 & net user ")
+                return "Active code page: 437∞∞User accounts for \\\\WIN01∞∞" + dashes + "∞Administrator            jdoe                     ∞The command completed successfully.∞∞";
+            if (request == "%%rcmd%%chcp 437 & net localgroup administrators ")
+                return "Active code page: 437∞Alias name     administrators∞Comment        Administrators have complete and unrestricted access∞∞Members∞∞"
+                    + dashes + "∞Administrator∞CORP\\jdoe∞The command completed successfully.∞∞";
+            if (request.StartsWith("%%rcmd%%net user \"jdoe\""))
+                return WindowsAgent("%%rcmd%%net user \"jdoe\" | findstr").Replace("\r\n", "∞");
+            if (request.StartsWith("%%rcmd%%net user \""))
+                return WindowsAgent("%%rcmd%%net user \"x\"").Replace("\r\n", "∞");
+            if (request == "%%rcmd%%wmic service get displayname,startname,state,systemname")
+                return "DisplayName               StartName                  State    SystemName  ∞"
+                    + "Print Spooler             LocalSystem                Running  WIN01       ∞"
+                    + "SQL Server (MSSQLSERVER)  NT Service\\MSSQLSERVER     Running  WIN01       ∞"
+                    + "Windows Update            LocalSystem                Stopped  WIN01       ∞"
+                    + "Backup Agent              CORP\\svc_backup            Running  WIN01       ∞∞";
+            return "";
+        }
+
+        [Fact]
+        public void WindowsVaultingDiscoveryListsLocalUsersThenAdministrators()
+        {
+            using (FakeAgent agent = new FakeAgent(VaultAgent, true))
+            {
+                List<PIMUDEventArgs> events = new List<PIMUDEventArgs>();
+                Windows windows = new Windows();
+                windows.ProcessLogReceived += (s, e) => events.Add(e);
+
+                Assert.True(windows.StartUserDiscovery_WinVaulting(Target(agent.Port, "WIN01"), "Windows", false));
+
+                List<PIMUDEventArgs> users = events.Where(e => e.IsUserFound).ToList();
+                Assert.Equal(new[] { "Administrator", "jdoe", "Administrator", "jdoe" }, users.Select(u => u.UserName));
+                PIMUDEventArgs jdoe = users[1];
+                Assert.Equal("John Doe", jdoe.UserDisplayName);
+                Assert.Equal("No", jdoe.IsActive);
+                Assert.Equal("12/1/2026 9:00:00 AM", jdoe.LastLogon);
+                Assert.Equal("administrators,users", jdoe.PrivilegeLevel);
+                Assert.Equal("CORP", users[3].DomainName);
+                Assert.Contains(agent.Requests, r => r.StartsWith("%%rcmd%%net user \"jdoe\" /domain | findstr"));
+            }
+        }
+
+        [Fact]
+        public void WindowsServiceDiscoveryReportsEveryServiceOfTheWmicList()
+        {
+            using (FakeAgent agent = new FakeAgent(VaultAgent, true))
+            {
+                List<PIMSDEventArgs> services = new List<PIMSDEventArgs>();
+                Windows windows = new Windows();
+                windows.ProcessLogReceivedForService += (s, e) => { if (e.ServiceName != "") services.Add(e); };
+
+                Assert.True(windows.StartServiceDiscovery_WinVaulting(Target(agent.Port, "localhost"), "Windows", false));
+
+                Assert.Equal(new[] { "Print Spooler", "SQL Server (MSSQLSERVER)", "Windows Update", "Backup Agent" }, services.Select(e => e.ServiceName));
+                PIMSDEventArgs backup = services[3];
+                Assert.Equal("Running", backup.State);
+                Assert.Equal("CORP\\svc_backup", backup.ServiceLoggedOnAccount);
+                Assert.Equal("WIN01", backup.HostName);
+            }
+        }
     }
 }

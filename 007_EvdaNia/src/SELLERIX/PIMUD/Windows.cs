@@ -1134,7 +1134,7 @@ namespace SELLERIX.PIMUD
                         // The first four tokens are the wmic column headers, so data starts at
                         // index 4 and each row consumes four tokens.
                         int iCountData = 4;
-                        for (Int32 i = 0; i <= iUserCount / 4; i++)
+                        for (Int32 i = 0; i < (strService.Length - 4) / 4; i++)
                         {
                             string strDisplayName = strService[iCountData]; iCountData++;
                             string strState = strService[iCountData]; iCountData++;
