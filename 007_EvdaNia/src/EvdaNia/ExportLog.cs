@@ -444,7 +444,7 @@ namespace EvdaNia
             {
                 try
                 {
-                    imgl = SELLERIX.EncryptDescryptFile.DecryptBytesImage(DownloadBytes(dsptSrcURL), pTillLength);
+                    imgl = TalveRel.SELLERIX.EncryptDescryptFile.DecryptBytesImage(DownloadBytes(dsptSrcURL), pTillLength);
                 }
                 catch (Exception)
                 {
@@ -455,7 +455,7 @@ namespace EvdaNia
             {
                 try
                 {
-                    imgl = SELLERIX.EncryptDescryptFile.DecryptBytesImage_AES(DownloadBytes(dsptSrcURL), SessionID);
+                    imgl = TalveRel.SELLERIX.EncryptDescryptFile.DecryptBytesImage_AES(DownloadBytes(dsptSrcURL), SessionID);
                 }
                 catch (Exception)
                 {
@@ -489,7 +489,7 @@ namespace EvdaNia
             string dsptSrcURL = url + "/GetFile.aspx?getfilepath=" + HttpUtility.UrlEncode(TalveRel.CommonFunctions.EncryptText_F(filename));
             try
             {
-                imgl = SELLERIX.EncryptDescryptFile.DecryptBytesImage_AES(DownloadBytes(dsptSrcURL), SessionID);
+                imgl = TalveRel.SELLERIX.EncryptDescryptFile.DecryptBytesImage_AES(DownloadBytes(dsptSrcURL), SessionID);
             }
             catch (Exception)
             {
