@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using log4net;
 using System.Data;
 using System.IO;
 using EvdaNia;
@@ -12,11 +11,7 @@ using System.IO.Compression;
 using System.Net.Mail;
 using System.Net;
 using System.Web.Security;
-using Renci.SshNet;
 
-using CTS = TalveRel.ClientToolConstants;
-using SELLERIX.NetworkPF3;
-using ComponentPro.Network;
 using System.Web.UI.WebControls;
 using System.Linq;
 using Microsoft.Win32;

@@ -12,12 +12,11 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Timers;
 
-using SELLERIX.PF2;
 using TalveRel;
 using GartaTro;
 using EvdaNia;
-using SELLERIX.NetworkPF2;
-using SELLERIX.NetworkPF3;
+using LanvaLix;
+using CYSALIOImageCompressionV3;
 using IxleVel;
 
 using Microsoft.Win32;
@@ -519,7 +518,7 @@ namespace ZenriBex
                 for (i = 0; i <= RestrictedCommands.GetUpperBound(0); i++)
                 {
                     arr = RestrictedCommands[i].Split('|');
-                    if (arr.Length > 1)
+                    if (arr.Length > 3)
                     {
                         tmpArrStartDate = arr[1].Split(' ');
                         tmpArrEndDate = arr[2].Split(' ');
@@ -528,7 +527,7 @@ namespace ZenriBex
                     RestrictedCommandValue = arr[0];
                     if (CurrentCommand.ToString().Trim().ToLower().IndexOf(RestrictedCommandValue.Trim().ToLower()) >= 0 && CurrentCommand.ToString().Trim().ToLower().IndexOf(RestrictedCommandValue.Trim().ToLower()) >= 0)
                     {
-                        if (arr.Length > 1)
+                        if (arr.Length > 3)
                         {
                             try
                             {
@@ -628,7 +627,7 @@ namespace ZenriBex
                 for (i = 0; i <= CriticalwithApprovalCommands.GetUpperBound(0); i++)
                 {
                     arr = CriticalwithApprovalCommands[i].Split('|');
-                    if (arr.Length > 1)
+                    if (arr.Length > 3)
                     {
                         tmpArrStartDate = arr[1].Split(' ');
                         tmpArrEndDate = arr[2].Split(' ');
@@ -645,13 +644,14 @@ namespace ZenriBex
                     {
                         try
                         {
-                            int RestPos = CurrentCommand.ToLower().LastIndexOf(RestrictedCommandValue.ToString().Trim());
+                            int RestPos = CurrentCommand.ToLower().LastIndexOf(RestrictedCommandValue.ToString().Trim().ToLower());
                             if (RestPos > 0)
                             {
                                 string preChar = CurrentCommand.Substring(RestPos - 1, 1);
                                 if (preChar == "\n" || preChar == " " || preChar == ">" || preChar == "#" || preChar == "$" || preChar == ":" || preChar == "|" || preChar == ";")
                                 {
                                     IsAllowed = false;
+                                    break;
                                 }
                                 else
                                 {
@@ -693,13 +693,14 @@ namespace ZenriBex
                     {
                         try
                         {
-                            int RestPos = CurrentCommand.ToLower().LastIndexOf(CriticalCommands[i].ToString().Trim());
+                            int RestPos = CurrentCommand.ToLower().LastIndexOf(CriticalCommands[i].ToString().Trim().ToLower());
                             if (RestPos > 0)
                             {
                                 string preChar = CurrentCommand.Substring(RestPos - 1, 1);
                                 if (preChar == "\n" || preChar == " " || preChar == ">" || preChar == "#" || preChar == "$" || preChar == ":" || preChar == "|" || preChar == ";")
                                 {
                                     IsAllowed = false;
+                                    break;
                                 }
                                 else
                                 {

@@ -10,13 +10,8 @@ using System.Net.NetworkInformation;
 using System.Net;
 using System.Net.Sockets;
 using TalveRel;
-using TalveRel.PasswordAging;
 using IxleVel;
 using ARCOSDataAccess;
-using SELLERIX.NetworkPF3;
-using ComponentPro.Network;
-using EvdaNia.DirectoryServices_DTO;
-using ZenriBex.DTO;
 using SyneTro;
 using TalveRel.LogImages;
 
@@ -169,7 +164,7 @@ namespace ZenriBex
                 {
                     EncryptionDecryption objED = new EncryptionDecryption("");
 
-                    TalveRel.EvdaNia.ImageSessionLog objISL = new TalveRel.EvdaNia.ImageSessionLog();
+                    EvdaNia.ImageSessionLog objISL = new EvdaNia.ImageSessionLog();
 
                     objISL.ImageLog = objLogImage_CL.CompressBytes(pImage); ;
                     objISL.SessionID = objED.EncryptText(pSessionID);
@@ -229,7 +224,7 @@ namespace ZenriBex
                         }
 
                         long epcho = (long)(DateTime.UtcNow.Subtract(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc))).TotalMilliseconds;
-                        if (!objIARCOSWebAPI.SessionLogData(pImage, pSessionID, imagecounter.ToString(), ARCOSModeConn, epcho))
+                        if (!objIARCOSWebAPI.SessionLogData(pImage, pSessionID, imagecounter.ToString(), new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(epcho), ARCOSModeConn))
                         {
                             ARCOSModeConn = "";
                             return -1;

@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Globalization;
 using System.Windows.Forms;
 using EvdaNia;
+using LanvaLix;
 using TalveRel;
 using System.Web;
 using Newtonsoft.Json.Linq;
@@ -11,11 +12,7 @@ using System.Net;
 using System.IO;
 using System.Web.UI;
 using System.Text;
-using SCGWManager;
-using SCGWEnitityObjects;
 using System.Data.Common;
-using Renci.SshNet.Common;
-using SELLERIX.PF2;
 using System.Security.Cryptography;
 
 
@@ -336,7 +333,7 @@ namespace ZenriBex
         {
             try
             {
-                EvriVo.LanvaLix.frmLanvaLixV4 objfrmLanvaLixV4 = new EvriVo.LanvaLix.frmLanvaLixV4(pValue, "");
+                LanvaLix.frmLanvaLixV4 objfrmLanvaLixV4 = new LanvaLix.frmLanvaLixV4(pValue, "");
                 // Pumps the message queue so the newly built client form can process pending
                 // messages before its silent-start state is read.
                 Application.DoEvents();
@@ -442,7 +439,7 @@ namespace ZenriBex
             }
         }
 
-        public static int SetARCOSCWAWFM(string pActionType, ARCOSCRITICALWFM pValue, string Command, string transid)
+        public static int SetARCOSCWAWFM(string pActionType, ARCOSPRAWFM pValue, string Command, string transid)
         {
             try
             {
@@ -450,8 +447,7 @@ namespace ZenriBex
                 // whatever defaults the master supplies.
                 SqlParameter[] sqlParameter = objUSPSqlParameterMaster.GetSqlParameter_usp_Set_Requisition_for_CWA();
                 sqlParameter[0].Value = pActionType;
-                // UserID is written to two slots, 1 and 6.
-                sqlParameter[1].Value = UserID;
+                sqlParameter[1].Value = SessionID;
                 sqlParameter[2].Value = Command;
                 sqlParameter[3].Value = pValue.Description;
                 sqlParameter[4].Value = pValue.LOBID;
@@ -592,11 +588,11 @@ namespace ZenriBex
         /// <param name="pDataRow">The p data row.</param>
         /// <returns></returns>
         /// <exception cref="System.Exception"></exception>
-        public static ARCOSCRITICALWFM _GetARCOSPRAWFM_EntityObject(DataRow pDataRow)
+        public static ARCOSPRAWFM _GetARCOSPRAWFM_EntityObject(DataRow pDataRow)
         {
             try
             {
-                ARCOSCRITICALWFM pValue = new ARCOSCRITICALWFM();
+                ARCOSPRAWFM pValue = new ARCOSPRAWFM();
                 pValue.ID = GetInt32Value(pDataRow["wfc_id"].ToString());
                 pValue.Description = pDataRow["wfc_description"].ToString();
                 pValue.LOBID = GetInt32Value(pDataRow["wfc_sls_id"].ToString());
@@ -666,9 +662,9 @@ namespace ZenriBex
         }
 
         /// <param name="pDataRow"></param>
-        /// <returns>ARCOSCRITICALWFM</returns>
+        /// <returns>ARCOSPRAWFM</returns>
         /// <exception cref="System.Exception"></exception>
-        public static ARCOSCRITICALWFM GetARCOSPRAWFM_EntityObject(DataRow pDataRow)
+        public static ARCOSPRAWFM GetARCOSPRAWFM_EntityObject(DataRow pDataRow)
         {
             try
             {

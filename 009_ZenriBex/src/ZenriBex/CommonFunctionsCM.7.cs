@@ -20,7 +20,6 @@ namespace ZenriBex
     using System.Windows.Forms;
     using System.Data.Sql;
     using System.Security.Principal;
-    using ARCOS_Conn_Mmge_App_V4._8._5_Src.common;
     using System.Security.Cryptography;
     using Newtonsoft.Json;
 

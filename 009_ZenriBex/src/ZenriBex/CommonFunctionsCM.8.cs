@@ -7,20 +7,13 @@ namespace ZenriBex
     using System.Windows.Forms;
     using EvdaNia;
     using System.Timers;
-    using EvriVo.ARCOSServiceViewer;
-    using EvriVo.ARCOSServiceViewerRealTime;
-    using EvriVo.ARCOSVisualViewer;
     using System.Web;
-    using EvriVo.LanvaLix;
+    using LanvaLix;
     using System.Net.NetworkInformation;
-    using EvriVo.ARCOSClientServerMessages;
-    using Renci.SshNet.Common;
     using System.Diagnostics;
     using FenvoNor;
-    using EvriVo.ARCOSAdminWindows;
     using System.Net;
     using System.Management;
-    using ARCOSClientServerMessages;
     using System.Runtime.InteropServices;
     using Microsoft.Win32.SafeHandles;
 
@@ -233,7 +226,6 @@ namespace ZenriBex
         static bool IsTimeBasedSessionExpiryNotifiedAt05 = false;
 
         delegate void SessionFreezeSessionWindowDelegate(string pMessage, bool pIsShow, bool pMergeSessionDetailsInTitle, bool pShowTerminateButton, string pTerminateButtonText);
-        delegate void ShowTimeBasedSessionExpiryWarningDelegate(int pTimeElapsed);
 
         #endregion
 

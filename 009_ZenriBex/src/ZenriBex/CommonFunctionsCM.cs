@@ -8,10 +8,8 @@ using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using System.Drawing.Drawing2D;
 
-using SELLERIX.PF2;
 using EvdaNia;
-using SELLERIX.PF3;
-using ARCOSCMCommon;
+using LanvaLix;
 
 namespace ZenriBex
 {
@@ -523,7 +521,7 @@ namespace ZenriBex
                         // These service types need extra fixed ports forwarded after the main
                         // channel is up. Each port is forwarded to the same port number locally,
                         // and the form shows progress while this runs.
-                        if (objServer.ServerServiceType == ServiceType.AS400 ||
+                        if (objServer.ServerServiceType == ServiceType.IBMAS400 ||
                             objServer.ServerServiceType == ServiceType.OraclePLSQL)
                         {
                             if (objARCOSVPNDetails.IsConnected)
