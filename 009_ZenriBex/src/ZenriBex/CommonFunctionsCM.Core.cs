@@ -161,22 +161,12 @@ namespace ZenriBex
         }
 
         /// <summary>
-        /// As above, limited to the services the user may use.
+        /// As above: usp_GetAllActiveServers takes no user, so the service row is the same for
+        /// every user.
         /// </summary>
         public static DataTable GetAllActiveServers(string pServiceID, string pUserID)
         {
-            try
-            {
-                List<SqlParameter> spparams = new List<SqlParameter>(objUSPSqlParameterMaster.GetSqlParameter_usp_GetAllActiveServers());
-                spparams[0].Value = "active_user";
-                spparams[1].Value = GetInt32Value(pServiceID);
-                spparams.Add(new SqlParameter("@UserID", SqlDbType.BigInt) { Value = GetInt32Value(pUserID) });
-                return ReturnDataTable(CommandType.StoredProcedure, "usp_GetAllActiveServers", spparams.ToArray());
-            }
-            catch
-            {
-                return null;
-            }
+            return GetAllActiveServers(pServiceID);
         }
 
         public static void ShowDatabaseError(Exception ex)
