@@ -31,3 +31,11 @@ if [ -f "$DIR/sshd.pid" ] && kill -0 "$(cat "$DIR/sshd.pid")" 2>/dev/null; then
   kill "$(cat "$DIR/sshd.pid")"; sleep 1
 fi
 /usr/sbin/sshd -f "$DIR/sshd_config"
+# Issue 14 (tests/Desktop.Tests): sshsu, a second user with a known password and a non-bash login shell, for the su
+# reconciliation and the plain passwd listing; the Cisco-style show/section scripts on sshtest's PATH (~/bin, which
+# Debian's .profile adds) for the network-device discovery, and a .hushlogin so that its logins print no motd (as a device's).
+id sshsu >/dev/null 2>&1 || useradd -m -s /bin/sh sshsu
+echo 'sshsu:Sshsu#456' | chpasswd
+install -d -o sshtest -g sshtest /home/sshtest/bin
+install -m 755 -o sshtest -g sshtest "$(dirname "$0")/../tests/Desktop.Tests/cisco/show" "$(dirname "$0")/../tests/Desktop.Tests/cisco/section" /home/sshtest/bin/
+install -m 644 -o sshtest -g sshtest /dev/null /home/sshtest/.hushlogin

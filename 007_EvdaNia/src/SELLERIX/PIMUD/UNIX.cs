@@ -102,9 +102,8 @@ namespace SELLERIX.PIMUD
                             }
                             else
                             {
-                                // Without groups the output has at most four fields, so the
-                                // result.Length >= 4 branch below reads result[4] from a missing
-                                // index on these hosts.
+                                // Without groups the output has at most four fields, and the
+                                // four-field lines take the branch without a group list below.
                                 strGetUsers = "paste -d: /etc/passwd | cut -d: -f1,2,5,7,8";
                             }
 
@@ -337,7 +336,7 @@ namespace SELLERIX.PIMUD
                                         #endregion
 
 
-                                        if (result.Length >= 4)
+                                        if (result.Length >= 5)
                                         {
                                             OnParentRefresh(new PIMUDEventArgs());
                                             PIMUDEventArgs poArg = new PIMUDEventArgs();
@@ -798,7 +797,7 @@ namespace SELLERIX.PIMUD
 
                                             #endregion
 
-                                            if (result.Length >= 4)
+                                            if (result.Length >= 5)
                                             {
                                                 OnParentRefresh(new PIMUDEventArgs());
                                                 PIMUDEventArgs poArg = new PIMUDEventArgs();
@@ -995,7 +994,8 @@ namespace SELLERIX.PIMUD
                                 if ((strResponse_PassRec.ToLower().IndexOf("password") >= 0))
                                 {
                                     virtTermSSOUser.SendCommand(ConProperties.UserPassword);
-                                    strResponse_PassRec = GetComponentProTerminalResponse(virtTermSSOUser, strResponse_PassRec, "", 500);
+                                    // su answers a wrong password only after the PAM fail delay (about 2 s).
+                                    strResponse_PassRec = GetComponentProTerminalResponse(virtTermSSOUser, strResponse_PassRec, "", 4000);
                                 }
                                 else if (strResponse_PassRec.IndexOf(ConProperties.UserName) >= 0 || ConProperties.UserName.ToLower().ToString().Trim() == "root")
                                 {
@@ -1018,11 +1018,12 @@ namespace SELLERIX.PIMUD
                                 {
                                     virtTermSSOUser.SendCommand(ConProperties.UserPassword);
                                 }
-                                // Any mention of incorrect, wrong or error in the su reply marks
-                                // the password as wrong.
+                                // Any mention of incorrect, wrong, error or failure (Linux su:
+                                // "Authentication failure") in the su reply marks the password as wrong.
                                 if ((strResponse_PassRec.ToLower().IndexOf("incorrect") >= 0) ||
                                     (strResponse_PassRec.ToLower().IndexOf("wrong") >= 0) ||
-                                    (strResponse_PassRec.ToLower().IndexOf("error") >= 0))
+                                    (strResponse_PassRec.ToLower().IndexOf("error") >= 0) ||
+                                    (strResponse_PassRec.ToLower().IndexOf("failure") >= 0))
                                 {
                                     OnProcessLog(new PIMUDEventArgs("User " + ConProperties.UserName + " Password is wrong ...."));
                                     OnProcessLog(new PIMUDEventArgs("Privileged User Discovery Aborted By SELLERIX PAM..."));
