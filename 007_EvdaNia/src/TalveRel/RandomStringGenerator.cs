@@ -627,9 +627,12 @@ namespace TalveRel
                         else if (i1 == length - 1)
                         {
                             //last and sp condition
-                            if (chr.ToString() == "@" || chr.ToString() == "#" || chr.ToString() == "$" || chr.ToString() == "&"
+                            // A symbol is taken here only under a last-symbol rule. Under any other
+                            // rule it is handled below like every character that does not fit: when
+                            // it is the only one left, one of the required class replaces it.
+                            if ((chr.ToString() == "@" || chr.ToString() == "#" || chr.ToString() == "$" || chr.ToString() == "&"
                                    || chr.ToString() == "`" || chr.ToString() == "!" || chr.ToString() == "*" || chr.ToString() == "-"
-                                   || chr.ToString() == "_" || chr.ToString() == "?")
+                                   || chr.ToString() == "_" || chr.ToString() == "?") && mbolIsLastSymbols)
                             //chk for symbol@#$&`!*-_
                             {
                                 // The break leaves the do-while directly, so the k1 > 10000 check
@@ -643,8 +646,8 @@ namespace TalveRel
 
                                     break;
                                 }
-                                // When the only character left is a symbol that cannot go last, it
-                                // is swapped for a fresh symbol and tested again.
+                                // Not reached since symbols come here only under the last-symbol
+                                // rule, which takes them above.
                                 if (TempRanNum == 0 && exists.Count == 1 && allowedSpecialChars.Length != 0)
                                 {
                                     chr = GetRandomCharFromArray(allowedSpecialChars, exists);

@@ -11,8 +11,8 @@ namespace TalveRel
     {
         ActionType = 0, ID = 1, ServiceType_ID = 2, ServiceUserName = 3, ServicePassword = 4, ServiceHost = 5,
         ServiceIP = 6, validUntil = 7, CreatedBy = 8, Domain = 9, InstanceName = 10, Port = 11, ConsoleInRDP = 12,
-        LockUserToAnConsole = 13, UseServerID = 14, Field1 = 15, Field2 = 16, Field3 = 17, Field4 = 18, Output = 19,
-        LOBID = 20, NamedService = 21, IsActive = 22, DynamicPort = 23, ServiceUserDisplayName = 24,
+        LockUserToAnConsole = 13, UseServerID = 14, Field1 = 15, Field2 = 16, Field3 = 17, Field4 = 18, IsActive = 19,
+        LOBID = 20, NamedService = 21, IsVaultService = 22, DynamicPort = 23, ServiceUserDisplayName = 24,
         ServiceUserDescription = 25, IsKeyEnabled = 26, IsRoboticProcess = 27, AllowXwdReq = 28, ServiceTypeString = 29
     }
 
