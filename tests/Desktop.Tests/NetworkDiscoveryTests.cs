@@ -1,5 +1,9 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using SELLERIX.PIMUD;
 using Xunit;
 using static Desktop.Tests.UnixDiscoveryTests;
@@ -28,6 +32,47 @@ namespace Desktop.Tests
         public void CredentialCheck(string password, string status)
         {
             Assert.Equal(status, new Network().StartPasswordReconciliation(Target("sshtest", password), "SSH"));
+        }
+
+        // Telnet: a device on 127.0.0.1 asks for the user name and password; the enable account comes from SQL Server,
+        // which is not here, so the job stops after the login with "en User Not Found".
+        [Fact]
+        public void TelnetDiscoveryLogsInAndStopsWithoutTheEnableAccount()
+        {
+            TcpListener device = new TcpListener(IPAddress.Loopback, 0);
+            device.Start();
+            List<string> typed = new List<string>();
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    try
+                    {
+                        TcpClient client = device.AcceptTcpClient(); // the first is the reachability probe
+                        StreamReader reader = new StreamReader(client.GetStream());
+                        StreamWriter writer = new StreamWriter(client.GetStream()) { AutoFlush = true };
+                        writer.Write("Username: ");
+                        typed.Add(reader.ReadLine());
+                        writer.Write("Password: ");
+                        typed.Add(reader.ReadLine());
+                        writer.Write("\r\nrouter>");
+                    }
+                    catch (IOException) { }
+                    catch (SocketException) { return; }
+                }
+            }) { IsBackground = true }.Start();
+
+            Network network = new Network();
+            List<string> log = new List<string>();
+            network.ProcessLogReceived += (s, e) => log.Add(e.ProcessLog);
+            EllaVex.ServerConnectionProperties target = Target("admin", "Adm#1");
+            target.ConnectionPort = ((IPEndPoint)device.LocalEndpoint).Port.ToString();
+            target.ID = "7";
+
+            Assert.False(network.StartUserDiscoveryTelnetNetwork(target, "Telnet"));
+            Assert.Equal(new[] { "admin", "Adm#1" }, typed.Where(t => t != null));
+            Assert.Equal(new[] { "User Validated.......", "en User Not Found...." }, log.Skip(log.Count - 2));
+            device.Stop();
         }
     }
 }
