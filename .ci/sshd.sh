@@ -39,3 +39,5 @@ echo 'sshsu:Sshsu#456' | chpasswd
 install -d -o sshtest -g sshtest /home/sshtest/bin
 install -m 755 -o sshtest -g sshtest "$(dirname "$0")/../tests/Desktop.Tests/cisco/show" "$(dirname "$0")/../tests/Desktop.Tests/cisco/section" /home/sshtest/bin/
 install -m 644 -o sshtest -g sshtest /dev/null /home/sshtest/.hushlogin
+# sudo rights for sshtest (the discovery through sudo), where sudo is installed
+if [ -d /etc/sudoers.d ]; then echo 'sshtest ALL=(ALL:ALL) ALL' > /etc/sudoers.d/sshtest; chmod 440 /etc/sudoers.d/sshtest; fi

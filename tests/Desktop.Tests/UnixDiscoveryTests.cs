@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using EllaVex;
 using SELLERIX.PIMUD;
 using Xunit;
@@ -47,6 +49,36 @@ namespace Desktop.Tests
             Assert.Equal(privilegeLevel, users[user].PrivilegeLevel);
             Assert.Contains("(" + user + ")", users[user].GroupIDName);
             Assert.Equal(Env("SSH_TEST_PORT", "2222"), users[user].Port);
+        }
+
+        // Through sudo (sshtest may sudo, .ci/sshd.sh): the stored password is looked up in SQL Server first, which is not
+        // here, so the job shows its "Database Error" box (closed here as a user would) and answers sudo with the given one.
+        [Fact]
+        public void DiscoveryThroughSudo()
+        {
+            UNIX unix = new UNIX();
+            List<PIMUDEventArgs> events = Events(unix);
+            bool done = false;
+            new Thread(() =>
+            {
+                while (!done)
+                {
+                    Thread.Sleep(200);
+                    try
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Text.StartsWith("Database Error")).ToList())
+                            box.BeginInvoke((Action)box.Close);
+                    }
+                    catch (Exception) { }
+                }
+            }) { IsBackground = true }.Start();
+
+            Assert.True(unix.StartUserDiscoveryUsingSudo(Target("sshtest", "Sshtest#123"), "SSH"));
+            done = true;
+
+            Dictionary<string, PIMUDEventArgs> users = events.Where(e => e.IsUserFound).ToDictionary(e => e.UserName);
+            Assert.Contains("sshlocked", users.Keys);
+            Assert.Equal("sshtest", users["sshtest"].PrivilegeLevel); // the bash listing: sudo's password prompt was answered
         }
 
         [Fact]
