@@ -61,7 +61,7 @@ namespace Desktop.Tests
                 "psskha_new_passphrase=@sskha_new_passphrase psskha_startedby=@sskha_startedby psskha_alert_emailID=@sskha_alert_emailID " +
                 "psskha_freefield1=@sskha_freefield1 psskha_freefield2=@sskha_freefield2 psskha_freefield3=@sskha_freefield3 psskha_id=@sskha_id"),
             (Master.GetSqlParameter_usp_GetOrSetServiceParam, typeof(USPSqlParameterMaster.usp_GetOrSetServiceParam.Param),
-                "pActionType=@ActionType pserv_id=@ssp_sso_services_id pspc_id=@ssp_stv_id pspc_freefield2=@ssp_freefield2 " +
+                "pActionType=@ActionType pserv_id=@ssp_sso_services_id pspc_id=@ssp_freefield1 pspc_freefield2=@ssp_freefield2 " +
                 "pOperationBy=@OperationBy pOutput=@Output pLOBID=@LOBID"),
             // filled by number: CreateAMBConfiguration and CreateSMSConfiguration (OperationBy), GetorSetAppSettings,
             // SetPasswordResetFailureAlertEmail / CreatePasswordHistoryIDAlert, GetHostName

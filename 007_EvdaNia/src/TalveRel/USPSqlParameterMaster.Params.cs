@@ -91,11 +91,12 @@ namespace TalveRel
 
         public static class usp_GetOrSetServiceParam
         {
-            /// <summary>GetSqlParameter_usp_GetOrSetServiceParam (22 slots).</summary>
+            /// <summary>GetSqlParameter_usp_GetOrSetServiceParam (22 slots); the parameter-config id
+            /// travels in the first free field, as CommonFunctionsCM.GetServiceParamConfig sends it.</summary>
             public enum Param
             {
-                pActionType = 0, pserv_id = 1, pspc_id = 2, pallow_pwd_change = 3, pmin_pwd_age = 4, pmax_pwd_age = 5,
-                puseglobal_pwd_policy = 6, ppwd_policy = 7, pspc_freefield1 = 8, pspc_freefield2 = 9,
+                pActionType = 0, pserv_id = 1, pstv_id = 2, pallow_pwd_change = 3, pmin_pwd_age = 4, pmax_pwd_age = 5,
+                puseglobal_pwd_policy = 6, ppwd_policy = 7, pspc_id = 8, pspc_freefield2 = 9,
                 pspc_freefield3 = 10, pspc_freefield4 = 11, pspc_freefield5 = 12, pspc_freefield6 = 13,
                 pspc_freefield7 = 14, pspc_freefield8 = 15, plast_pwd_change_on = 16, pcurrent_pwd_age = 17,
                 pOperationBy = 18, pOutput = 19, pLOBID = 20, pallow_pwd_change_on_session_Disconnection = 21
