@@ -446,10 +446,9 @@ namespace ZenriBex
             _sessionID = pSessionID;
             _raiseDataCaptured = pRaiseDataCaptured;
 
-            // The constructor already starts capturing, so calling StartMonitorPacket afterwards
-            // creates a second monitor and drops the reference to the first, which is never
-            // stopped. IPAddress.Parse throws FormatException on an empty or malformed address, so
-            // the object is never built in that case.
+            // The constructor already starts capturing; StartMonitorPacket stops that monitor
+            // before it starts a new one. IPAddress.Parse throws FormatException on an empty or
+            // malformed address, so the object is never built in that case.
             _packetMonitors = new SELLERIX.Packet.PacketMonitor(System.Net.IPAddress.Parse(_ipAddressToBeMonitor));
             _packetMonitors.NewPacket += new SELLERIX.Packet.NewPacketEventHandler(OnNewPacket);
             _packetMonitors.Start();
@@ -463,6 +462,7 @@ namespace ZenriBex
         }
         public bool StartMonitorPacket()
         {
+            StopMonitorPacket();
             _packetMonitors = new SELLERIX.Packet.PacketMonitor(System.Net.IPAddress.Parse(_ipAddressToBeMonitor));
             _packetMonitors.NewPacket += new SELLERIX.Packet.NewPacketEventHandler(OnNewPacket);
             _packetMonitors.Start();
