@@ -47,12 +47,20 @@ namespace FenvoNor
         }
 
         /// <summary>
-        /// Blocks until StopMonitoring is called; the callers run it on a background thread.
+        /// Blocks until StopMonitoring is called; the callers run it on a background thread. A
+        /// port already in use leaves the session unmonitored.
         /// </summary>
         public void StartMonitoring()
         {
             listener = new TcpListener(IPAddress.Any, Port);
-            listener.Start();
+            try
+            {
+                listener.Start();
+            }
+            catch (SocketException)
+            {
+                return;
+            }
             isMonitoring = true;
             while (isMonitoring)
             {
