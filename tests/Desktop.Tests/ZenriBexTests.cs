@@ -1,6 +1,3 @@
-// Compiled once 009's CommonFunctionsCM is in the build (it waits for two 007 additions, see README):
-// then delete this #if and its #endif.
-#if ZENRIBEX_CORE
 using System;
 using System.Data;
 using System.Diagnostics;
@@ -270,4 +267,3 @@ namespace Desktop.Tests
         }
     }
 }
-#endif

@@ -253,6 +253,23 @@ namespace EvdaNia
         /// <summary>
         /// 221 is declared last but falls between 220 and 222.
         /// </summary>
-        AppEMSModule = 221
+        AppEMSModule = 221,
+        /// <summary>
+        /// Names the client tools (009) use that no id above stands for; 1001-1014 collide with none.
+        /// </summary>
+        WebApplicationForm = 1001,
+        PFSenseManagementInterface = 1002,
+        OraclePLSQL = 1003,
+        MSSQLClient = 1004,
+        MSSQLServerManagementStudio = 1005,
+        MySQLServer = 1006,
+        Telnet = 1007,
+        TelnetApplication = 1008,
+        SecureShell = 1009,
+        Tectia = 1010,
+        HTTPS = 1011,
+        Spart = 1012,
+        File = 1013,
+        VNCClientV2 = 1014
     }
 }

@@ -12,6 +12,16 @@ namespace LanvaLix
     {
         private readonly ARCONVPNClientV4 objVPNClient;
 
+        /// <summary>
+        /// The client program that uses the tunnel (009 CommonFunctionsCM.IsSetProcess).
+        /// </summary>
+        public System.Diagnostics.Process ProcessDetails;
+
+        /// <summary>
+        /// Ids of the processes started through the tunnel (009 CommonFunctionsCM.IsSetProcessVPNList).
+        /// </summary>
+        public System.Collections.Generic.List<int> SshTunnelprocesslist = new System.Collections.Generic.List<int>();
+
         public frmLanvaLixV4(ARCOSVPNDetails pVPNDetails, string pVPNKey)
         {
             objVPNClient = new ARCONVPNClientV4(pVPNDetails, pVPNKey);
