@@ -1,7 +1,7 @@
 using System.Threading;
 using System.Net;
 using System.Net.Sockets;
-using ComponentPro.Net;
+using SELLERIX.NetPF3;
 
 namespace EvriVo.LanvaLix
 {

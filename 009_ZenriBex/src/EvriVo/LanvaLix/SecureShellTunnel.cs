@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Net.Sockets;
-using ComponentPro.Net;
+using SELLERIX.NetPF3;
 
 namespace EvriVo.LanvaLix
 {
@@ -66,6 +66,7 @@ namespace EvriVo.LanvaLix
             // The foreach holds _syncLock, so a relay thread woken by a close blocks in Close
             // until the loop ends. The list therefore never changes during enumeration.
             lock (_syncLock)
+            {
                 // Close all client/server tunneling sockets
                 foreach (Socket connectedSocket in _connectedSockets)
                     try
@@ -77,6 +78,10 @@ namespace EvriVo.LanvaLix
                     catch (SocketException)
                     {
                     }
+                // Taken out of the list as they are closed, so their sender threads take the
+                // failed Receive as the end.
+                _connectedSockets.Clear();
+            }
         }
 
         /// <summary>
@@ -126,11 +131,10 @@ namespace EvriVo.LanvaLix
             }
             catch (SecureShellException e)
             {
-                // On this side only status None is treated as a normal end. The sender side
-                // accepts ConnectionClosed instead.
+                // A closed connection is a normal end, as on the sender side.
                 Close(socket, channel);
                 // When tunneling has completed, this exception may be raised but can safely be ignored
-                if (e.Status != SecureShellExceptionStatus.None)
+                if (e.Status != SecureShellExceptionStatus.ConnectionClosed)
                     // An error occurred when attempting to access the SecureShell channel.
                     throw;
             }
@@ -172,8 +176,13 @@ namespace EvriVo.LanvaLix
             catch (ObjectDisposedException) { }
             catch (SocketException e)
             {
+                // A socket no longer in the list was closed under the blocking Receive by the
+                // receiver or by StopTunnelling: the end of the pair, whatever code Receive gives.
+                bool closedByTunnel;
+                lock (_syncLock)
+                    closedByTunnel = !_connectedSockets.Contains(socket);
                 // When tunneling has completed, this exception may be raised but can safely be ignored
-                if (e.ErrorCode != 10054 && e.ErrorCode != 10053)
+                if (e.ErrorCode != 10054 && e.ErrorCode != 10053 && !closedByTunnel)
                     // An error occurred when attempting to access the socket.
                     throw;
             }
@@ -197,6 +206,16 @@ namespace EvriVo.LanvaLix
         /// <param name="channel">SecureShell tunnel channel object.</param>
         private void Close(Socket socket, SecureShellChannel channel)
         {
+            // Removed before it is closed, so the sender thread woken by the close finds it gone.
+            lock (_syncLock)
+            {
+                // Remove the socket from the list of connected sockets
+                int indexOfSocket = _connectedSockets.IndexOf(socket);
+                // -1 when the other relay thread or an earlier call already removed the socket.
+                if (indexOfSocket != -1)
+                    _connectedSockets.RemoveAt(indexOfSocket);
+            }
+
             // Locking on the socket lets only one relay thread close the pair at a time, so the
             // socket and channel are closed together.
             lock (socket)
@@ -205,15 +224,6 @@ namespace EvriVo.LanvaLix
                 socket.Close();
                 // Close the SecureShell channel and underyling SecureShell streams.
                 channel.Close();
-            }
-
-            lock (_syncLock)
-            {
-                // Remove the socket from the list of connected sockets
-                int indexOfSocket = _connectedSockets.IndexOf(socket);
-                // -1 when the other relay thread or an earlier call already removed the socket.
-                if (indexOfSocket != -1)
-                    _connectedSockets.RemoveAt(indexOfSocket);
             }
         }
     }
