@@ -171,6 +171,89 @@ namespace Desktop.Tests
             }
         }
 
+        [Fact]
+        public void SessionImageGoesToTheStagingLogServerAsTheServiceReceivesIt()
+        {
+            int port = FreePort();
+            HttpListener service = new HttpListener();
+            service.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            service.Start();
+            string logData = null;
+            Task serving = Task.Run(() =>
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    HttpListenerContext context = service.GetContext();
+                    string action = context.Request.Headers["SOAPAction"].Trim('"');
+                    string result = "true";
+                    if (action == "http://ARCOS/InitializeConnection")
+                        result = new IxleVel.EncryptionDecryption_Web().Encrypt("staging-key");
+                    else
+                        logData = new StreamReader(context.Request.InputStream).ReadToEnd();
+                    string method = action.Substring("http://ARCOS/".Length);
+                    byte[] reply = System.Text.Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><" +
+                        method + "Response xmlns=\"http://ARCOS/\"><" + method + "Result>" + result + "</" + method + "Result></" + method + "Response></soap:Body></soap:Envelope>");
+                    context.Response.ContentType = "text/xml; charset=utf-8";
+                    context.Response.OutputStream.Write(reply, 0, reply.Length);
+                    context.Response.Close();
+                }
+            });
+            SetField("IsUseARCOSStagingLogServer", true);
+            SetField("objIARCOSSLS", null);
+            CommonFunctionsCM.ARCOSStagingLogServerURL = "http://127.0.0.1:" + port + "/ARCOSSLS/ARCOSSLS001.asmx";
+            byte[] image = { 0xFF, 0xD8, 1, 2, 3, 0xFF, 0xD9 };
+            try
+            {
+                Assert.Equal(1, CommonFunctionsCM.RDPImageSessionLog(image, "41", 3));
+                Assert.True(serving.Wait(10000));
+            }
+            finally
+            {
+                SetField("IsUseARCOSStagingLogServer", false);
+                SetField("objIARCOSSLS", null);
+                service.Close();
+            }
+
+            System.Xml.Linq.XNamespace arcos = "http://ARCOS/";
+            System.Xml.Linq.XElement log = System.Xml.Linq.XDocument.Parse(logData).Descendants(arcos + "pMIVENIASessionLog").Single();
+            IxleVel.EncryptionDecryption_Web key = new IxleVel.EncryptionDecryption_Web("staging-key");
+            Assert.Equal("41", key.Decrypt((string)log.Element(arcos + "SessionID")));
+            Assert.Equal("3", key.Decrypt((string)log.Element(arcos + "LogNo")));
+            Assert.Equal("false", (string)log.Element(arcos + "IsCommandLogData"));
+            MemoryStream unzipped = new MemoryStream();
+            new System.IO.Compression.GZipStream(new MemoryStream(Convert.FromBase64String((string)log.Element(arcos + "ImageLog"))), System.IO.Compression.CompressionMode.Decompress).CopyTo(unzipped);
+            Assert.Equal(image, unzipped.ToArray());
+        }
+
+        [Fact]
+        public void QuickSearchOpensAndClosingItPicksNoService()
+        {
+            Servers picked = new Servers();
+            Thread host = new Thread(() => picked = new frmServicesQuickSearch("41").SearchService) { IsBackground = true };
+            host.SetApartmentState(ApartmentState.STA);
+            host.Start();
+            frmServicesQuickSearch dialog = null;
+            for (int i = 0; i < 100 && dialog == null; i++)
+            {
+                Thread.Sleep(100);
+                dialog = Application.OpenForms.OfType<frmServicesQuickSearch>().FirstOrDefault(f => f.Visible);
+            }
+            Assert.NotNull(dialog);
+            Assert.Equal("Services - Quick Search", (string)dialog.Invoke(new Func<string>(() => dialog.Text)));
+            dialog.Invoke(new MethodInvoker(() => ((Button)dialog.Controls.Find("btnClose", true).Single()).PerformClick()));
+            Assert.True(host.Join(10000));
+            Assert.Null(picked);
+        }
+
+        static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
         /// <summary>
         /// Puts the settings table where GetARCOSConfig keeps it, with the given aps_ids set to value.
         /// </summary>

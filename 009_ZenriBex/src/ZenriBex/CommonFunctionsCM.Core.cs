@@ -87,6 +87,12 @@ namespace ZenriBex
             ProcessLevelRestrictionEnabled = ProcessLevelRestrictionCommand.Length > 0;
             FillTextLogSettings();
             FillVideoLogSettings();
+            // The staging log server of this machine's address range, if one is active, takes the
+            // session's images (RDPImageSessionLog) through its session-log service.
+            ARCOSStagingLogServerURL = GetARCOSSStagingLogServerURL("", true);
+            IsUseARCOSStagingLogServer = ARCOSStagingLogServerURL != "";
+            if (IsUseARCOSStagingLogServer)
+                ARCOSStagingLogServerURL += ARCOSStagingLogServerAPI;
             return true;
         }
 
