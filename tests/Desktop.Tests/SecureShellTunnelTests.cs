@@ -17,10 +17,7 @@ namespace Desktop.Tests
         {
             TcpListener target = new TcpListener(IPAddress.Loopback, 0);
             target.Start();
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            IPEndPoint local = (IPEndPoint)probe.LocalEndpoint;
-            probe.Stop();
+            IPEndPoint local = new IPEndPoint(IPAddress.Loopback, VpnTests.FreePort());
             SecureShellConnection ssh = new SecureShellConnection();
             ssh.Connect(Env("SSH_TEST_HOST", "127.0.0.1"), int.Parse(Env("SSH_TEST_PORT", "2222")));
             ssh.Authenticate("sshtest", "Sshtest#123");
@@ -29,7 +26,6 @@ namespace Desktop.Tests
             try
             {
                 use(target, () => new TcpClient("127.0.0.1", local.Port) { ReceiveTimeout = 10000 }, tunnel);
-                Thread.Sleep(500);
             }
             finally
             {

@@ -10,7 +10,7 @@ namespace Desktop.Tests
     // ARCONVPNClientV4: a local port forward through the private sshd (SSH_TEST_HOST/PORT) to a listener of the test.
     public class VpnTests
     {
-        static int FreePort()
+        internal static int FreePort()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();

@@ -174,7 +174,7 @@ namespace Desktop.Tests
         [Fact]
         public void SessionImageGoesToTheStagingLogServerAsTheServiceReceivesIt()
         {
-            int port = FreePort();
+            int port = VpnTests.FreePort();
             HttpListener service = new HttpListener();
             service.Prefixes.Add("http://127.0.0.1:" + port + "/");
             service.Start();
@@ -229,7 +229,8 @@ namespace Desktop.Tests
         public void QuickSearchOpensAndClosingItPicksNoService()
         {
             Servers picked = new Servers();
-            Thread host = new Thread(() => picked = new frmServicesQuickSearch("41").SearchService) { IsBackground = true };
+            Exception failed = null;
+            Thread host = new Thread(() => { try { picked = new frmServicesQuickSearch("41").SearchService; } catch (Exception e) { failed = e; } }) { IsBackground = true };
             host.SetApartmentState(ApartmentState.STA);
             host.Start();
             frmServicesQuickSearch dialog = null;
@@ -238,20 +239,11 @@ namespace Desktop.Tests
                 Thread.Sleep(100);
                 dialog = Application.OpenForms.OfType<frmServicesQuickSearch>().FirstOrDefault(f => f.Visible);
             }
-            Assert.NotNull(dialog);
+            Assert.True(dialog != null, "no dialog; " + failed + "; " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.Name + ":" + f.Visible)));
             Assert.Equal("Services - Quick Search", (string)dialog.Invoke(new Func<string>(() => dialog.Text)));
             dialog.Invoke(new MethodInvoker(() => ((Button)dialog.Controls.Find("btnClose", true).Single()).PerformClick()));
             Assert.True(host.Join(10000));
             Assert.Null(picked);
-        }
-
-        static int FreePort()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
         }
 
         /// <summary>
