@@ -30,6 +30,8 @@ CFG
 if [ -f "$DIR/sshd.pid" ] && kill -0 "$(cat "$DIR/sshd.pid")" 2>/dev/null; then
   kill "$(cat "$DIR/sshd.pid")"; sleep 1
 fi
+# sshd records a terminal login in utmp only when the file exists (a container may lack it); SyncUsers reads it
+[ -e /var/run/utmp ] || install -m 664 -g utmp /dev/null /var/run/utmp
 /usr/sbin/sshd -f "$DIR/sshd_config"
 # Issue 14 (tests/Desktop.Tests): sshsu, a second user with a known password and a non-bash login shell, for the su
 # reconciliation and the plain passwd listing; the Cisco-style show/section scripts on sshtest's PATH (~/bin, which
