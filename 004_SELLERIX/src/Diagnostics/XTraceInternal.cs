@@ -13,8 +13,6 @@ using System.Security.Principal;
 /// </summary>
 internal static class XTraceInternal
 {
-	static TraceEventCache _eventCache;
-
 	/// <summary>
 	/// Each thread has its own level, but the listeners are shared, so they show the level of
 	/// whichever thread changed it last.
@@ -50,16 +48,13 @@ internal static class XTraceInternal
 	}
 
 	/// <summary>
-	/// One cache object is reused by every TraceEvent call.
+	/// Each read returns a new cache object, so every event records its own time and thread.
 	/// </summary>
 	internal static TraceEventCache EventCache
 	{
 		get
 		{
-			if (_eventCache == null)
-				_eventCache = new TraceEventCache();
-
-			return _eventCache;
+			return new TraceEventCache();
 		}
 	}
 
