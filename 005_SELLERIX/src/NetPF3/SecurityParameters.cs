@@ -36,8 +36,9 @@ namespace SELLERIX.NetPF3
 			{
 				_hash.Reset();
 				_hash.Process(_kh, 0, _kh.Length);
-				_hash.Process(seed, 0, seed.Length);
-				// Every round hashes _kh with the previous output; the first round uses X followed
+				if (n == 0) _hash.Process(seed, 0, seed.Length);
+				else _hash.Process(temp, 0, n);
+				// Every round hashes _kh with all previous output; the first round uses X followed
 				// by the session id.
 				seed = (byte[])_hash.GetHash().Clone();
 				seed.CopyTo(temp, n);
