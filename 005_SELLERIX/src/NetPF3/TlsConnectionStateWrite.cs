@@ -61,7 +61,7 @@ namespace SELLERIX.NetPF3
 					case TlsSslProtocol.TLS11:
 						// Shifts the payload and MAC one block to the right, so that a random
 						// explicit IV can take the first block.
-						Array.Copy(data, 5, data, 5 + _blockSize, count + hash.Length);
+						Array.Copy(data, 5, data, 5 + _blockSize, count - 5 + hash.Length);
 						count += _blockSize;
 						total += _blockSize;
 						Utils.RandomFill(data, 5, _blockSize);
