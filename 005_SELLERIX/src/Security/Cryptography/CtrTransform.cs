@@ -76,7 +76,7 @@ namespace SELLERIX.Security.Cryptography
 
                 // Encrypting the counter blocks in place turns the buffer into keystream. XOR with
                 // this keystream both encrypts and decrypts.
-                _encryptor.TransformBlock(_buffer, 0, blockCount, _buffer, 0);
+                _encryptor.TransformBlock(_buffer, 0, bufferOffset, _buffer, 0);
                 for (int i = 0; i < blockCount; i++)
                     outputBuffer[outputOffset++] = (byte) (inputBuffer[inputOffset++] ^ _buffer[i]);
 
