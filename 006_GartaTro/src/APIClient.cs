@@ -74,8 +74,7 @@ namespace GartaTro
             {
                 // Response is null when no HTTP reply arrived, for example on DNS or connection
                 // failures, hence the null check.
-                HttpWebResponse exResponse = (HttpWebResponse)ex.Response;
-
+                using (HttpWebResponse exResponse = (HttpWebResponse)ex.Response)
                 if (exResponse != null)
                 {
                     if (exResponse.StatusCode == HttpStatusCode.Unauthorized)
