@@ -37,6 +37,7 @@ namespace EvdaNia
 
         public LOBConfig(int LOBID, int LOBConfigMasterID)
         {
+            LOB.CommonDetails.ID = LOBID;
             LOBConfiguration.ID = LOBConfigMasterID;
         }
 
