@@ -398,7 +398,7 @@ namespace EvdaNia
         /// </summary>
         public bool WeekDayActive(DayOfWeek day)
         {
-            if (m_Weekdays.Length > 0)
+            if (!string.IsNullOrEmpty(m_Weekdays))
             {
 
                 // Empty entries are dropped before indexing, so a string set directly through
