@@ -153,6 +153,7 @@ namespace LanraVio
                 for (int c = 0; c <= (lstViewForAutoFilter.Items.Count - 1); c++)
                 {
                     lstViewForAutoFilterAll.Items.Add((ListViewItem)lstViewForAutoFilter.Items[c].Clone());
+                    filteredIndices.Add(c + "-" + c);
                 }
 
                 // Only the two buttons exist before the first call, so the combo boxes are built
@@ -265,7 +266,7 @@ namespace LanraVio
                     // Edited visible rows are copied back into the full copy before ClearData
                     // empties the visible list and the mappings. Reversing this order would lose
                     // the edits.
-                    if (IsDataFiltered)
+                    if (filteredIndices.Count > 0)
                     {
                         UpdatingListViewAutoFilters();
                     }
@@ -312,6 +313,7 @@ namespace LanraVio
                     for (int c = 0; c <= (lstViewForAutoFilterAll.Items.Count - 1); c++)
                     {
                         lstViewForAutoFilter.Items.Add((ListViewItem)lstViewForAutoFilterAll.Items[c].Clone());
+                        filteredIndices.Add(c + "-" + c);
                     }
 
                     IsFilterFired = false;
@@ -380,7 +382,6 @@ namespace LanraVio
             int r;
             int updatedRowNumber = -1;
             int updatedItemNumber = -1;
-            bool isRemoved;
 
             for (i = index; i < filteredIndices.Count; i++)
             {
@@ -389,23 +390,18 @@ namespace LanraVio
                 filteredIndices[i] = (updatedRowNumber-=1) + "-" + (updatedItemNumber-=1);
             }
 
-            // An entry equal to index is dropped. Once one is dropped, every later entry is
-            // decremented, as well as any entry above index.
-            isRemoved = false;
+            // An entry equal to index is dropped, and any entry above index is decremented.
             for (r=0;r< updatedIndex.Count; r++)
             {
                 if (Convert.ToInt32(updatedIndex[r])==index)
                 {
                     updatedIndex.RemoveAt(r);
-                    isRemoved = true;
+                    r--;
                 }
-                if (r < updatedIndex.Count)
+                else if (Convert.ToInt32(updatedIndex[r]) > index)
                 {
-                    if (isRemoved || Convert.ToInt32(updatedIndex[r]) > index)
-                    {
-                        updatedRowNumber = Convert.ToInt32(updatedIndex[r]);
-                        updatedIndex[r] = (updatedRowNumber-=1);
-                    }
+                    updatedRowNumber = Convert.ToInt32(updatedIndex[r]);
+                    updatedIndex[r] = (updatedRowNumber-=1);
                 }
             }
 
@@ -548,17 +544,26 @@ namespace LanraVio
         }
 
         /// <summary>
-        /// Restores all rows from the full copy but leaves filteredIndices, updatedIndex and
-        /// IsDataFiltered as they were.
+        /// Writes visible edits back, then restores all rows from the full copy and maps each
+        /// row to itself.
         /// </summary>
         private void showAllRecordsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
-                lstViewForAutoFilter.Items.Clear();
+                if (filteredIndices.Count > 0)
+                {
+                    UpdatingListViewAutoFilters();
+                }
+                if (IsCheckbox)
+                {
+                    UpdatingListViewAutoFiltersForCheckBoxes();
+                }
+                ClearData(false);
                 for (int c = 0; c <= (lstViewForAutoFilterAll.Items.Count - 1); c++)
                 {
                     lstViewForAutoFilter.Items.Add((ListViewItem)lstViewForAutoFilterAll.Items[c].Clone());
+                    filteredIndices.Add(c + "-" + c);
                 }
                 PostFilterActions();
             }
