@@ -28,13 +28,14 @@ namespace SELLERIX.PIMUD
         public bool StartUserDiscovery(EllaVex.ServerConnectionProperties ConProperties, string pProtocolType)
         {
             bool isUserDiscoverySucceeded = false;
+            DB2DBConnection objDBConnection = null;
             OnProcessLog(new PIMUDEventArgs("Initializing Process......", false));
             OnProcessLog(new PIMUDEventArgs("Process Initialized.............", false));
             try
             {
                 // Description4 is passed as the last constructor argument but the connection class
                 // never stores or uses it.
-                DB2DBConnection objDBConnection = new DB2DBConnection(ConProperties.InstanceName, ConProperties.HostIP, ConProperties.UserName, ConProperties.UserPassword, ConProperties.ConnectionPort, ConProperties.Description4);
+                objDBConnection = new DB2DBConnection(ConProperties.InstanceName, ConProperties.HostIP, ConProperties.UserName, ConProperties.UserPassword, ConProperties.ConnectionPort, ConProperties.Description4);
                 OnProcessLog(new PIMUDEventArgs("Connecting To Server " + ConProperties.HostIP_Original.ToString() + ".............", false));
                 if (objDBConnection.IsConnectionOpen())
                 {
@@ -105,6 +106,11 @@ namespace SELLERIX.PIMUD
                 OnProcessLog(new PIMUDEventArgs("Privileged User Discovery Aborted By SELLERIX PAM..."));
                 isUserDiscoverySucceeded = false;
             }
+            finally
+            {
+                if (objDBConnection != null)
+                    objDBConnection.CloseConnection();
+            }
             return isUserDiscoverySucceeded;
         }
 
@@ -118,11 +124,12 @@ namespace SELLERIX.PIMUD
             PIMPRStatus objPIMPRStatus = new PIMPRStatus();
             // The default stays ConnectionFailed only if no branch below assigns a status.
             string strPasswordReconciliationStatus = objPIMPRStatus.ConnectionFailed;
+            DB2DBConnection objDBConnection = null;
             OnProcessLog(new PIMUDEventArgs("Initializing Process......", false));
             OnProcessLog(new PIMUDEventArgs("Process Initialized.............", false));
             try
             {
-                DB2DBConnection objDBConnection = new DB2DBConnection(ConProperties.InstanceName, ConProperties.HostIP, ConProperties.UserName, ConProperties.UserPassword, ConProperties.ConnectionPort, ConProperties.Description4);
+                objDBConnection = new DB2DBConnection(ConProperties.InstanceName, ConProperties.HostIP, ConProperties.UserName, ConProperties.UserPassword, ConProperties.ConnectionPort, ConProperties.Description4);
                 OnProcessLog(new PIMUDEventArgs("Connecting To Server " + ConProperties.HostIP_Original.ToString() + ".............", false));
                 // Being able to open a connection with the stored user name and password is the
                 // only authentication check made; no query is run.
@@ -144,6 +151,11 @@ namespace SELLERIX.PIMUD
                 OnProcessLog(new PIMUDEventArgs("Connection Failed To Server...."));
                 OnProcessLog(new PIMUDEventArgs("Privileged User Discovery Aborted By SELLERIX PAM..."));
                 strPasswordReconciliationStatus = ex.Message;
+            }
+            finally
+            {
+                if (objDBConnection != null)
+                    objDBConnection.CloseConnection();
             }
             return strPasswordReconciliationStatus;
         }
@@ -167,8 +179,8 @@ namespace SELLERIX.PIMUD
         }
 
         /// <summary>
-        /// A thin wrapper around one DB2Connection. The connection is left open after use, because
-        /// neither public method shown calls CloseConnection.
+        /// A thin wrapper around one DB2Connection. Both public methods shown close it through
+        /// CloseConnection when they finish.
         /// </summary>
         private class DB2DBConnection
         {
