@@ -102,6 +102,7 @@ namespace SELLERIX.PIMUD
                             }
                             tcTelnet1.SendCommand(strCommand);
                             strResult = GetComponentProTerminalResponse(tcTelnet1, strResult, "", 3000);
+                            strResult = strResult.Substring(strResult.IndexOf("\n") + 1);
 
                             int iIndex = strResult.LastIndexOf("\r\n");
                             int iLen = strResult.Length;
