@@ -21,9 +21,10 @@ namespace SELLERIX.PIMUD
             bool Flag = false;                    
             OnProcessLog(new PIMUDEventArgs("Initializing Process......", false));
             OnProcessLog(new PIMUDEventArgs("Process Initialized.............", false));
+            OracleDBConnection db = null;
             try
             {
-                var db = new OracleDBConnection(ConProperties.InstanceName,ConProperties.HostIP, ConProperties.UserName, ConProperties.UserPassword, ConProperties.ConnectionPort, ConProperties.Description4);
+                db = new OracleDBConnection(ConProperties.InstanceName,ConProperties.HostIP, ConProperties.UserName, ConProperties.UserPassword, ConProperties.ConnectionPort, ConProperties.Description4);
 
                 OnProcessLog(new PIMUDEventArgs("Connecting To Server " + ConProperties.HostIP_Original.ToString() + ".............", false));
 
@@ -99,6 +100,10 @@ namespace SELLERIX.PIMUD
                 // and gives false.
                 Flag = false;
             }
+            finally
+            {
+                if (db != null) db.CloseConnection();
+            }
             return Flag;
         }
 
@@ -111,10 +116,11 @@ namespace SELLERIX.PIMUD
             OnProcessLog(new PIMUDEventArgs("Initializing Process......", false));
             OnProcessLog(new PIMUDEventArgs("Process Initialized.............", false));
 
+            OracleDBConnection db = null;
             try
             {
                 OnProcessLog(new PIMUDEventArgs("Connecting To Server " + ConProperties.HostIP_Original.ToString() + ".............", false));
-                var db = new OracleDBConnection(ConProperties.InstanceName,ConProperties.HostIP, ConProperties.UserName, ConProperties.UserPassword, ConProperties.ConnectionPort, ConProperties.Description4);
+                db = new OracleDBConnection(ConProperties.InstanceName,ConProperties.HostIP, ConProperties.UserName, ConProperties.UserPassword, ConProperties.ConnectionPort, ConProperties.Description4);
                 if (db.IsConnectionOpen())
                 {
                     OnProcessLog(new PIMUDEventArgs("User Validated.......", false));
@@ -135,6 +141,10 @@ namespace SELLERIX.PIMUD
                 // On an exception the result is the exception message instead of a PIMPRStatus
                 // value, so callers must accept free text here.
                 Flag = ex.Message;
+            }
+            finally
+            {
+                if (db != null) db.CloseConnection();
             }
             return Flag;
         }
