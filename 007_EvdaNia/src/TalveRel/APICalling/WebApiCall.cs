@@ -113,7 +113,7 @@ namespace TalveRel.APICalling
             }
             catch (WebException oEx)
             {
-                HttpWebResponse _errorResponse = (HttpWebResponse)oEx.Response;
+                using (HttpWebResponse _errorResponse = (HttpWebResponse)oEx.Response)
                 if (_errorResponse != null)
                 {
                     if (_errorResponse.StatusCode == HttpStatusCode.Unauthorized)
@@ -156,7 +156,7 @@ namespace TalveRel.APICalling
                 URLWithAction = url +  "/sellerixToken";
                 request = (HttpWebRequest)WebRequest.Create(URLWithAction);
                 request.Method = "POST";
-                request.ContentType = "application/json";
+                request.ContentType = "application/x-www-form-urlencoded";
                 // ContentLength counts characters, so it equals the written byte count only while
                 // the body is ASCII, which holds for Base64 text and the fixed field names.
                 request.ContentLength = PostData.Length;
@@ -192,9 +192,8 @@ namespace TalveRel.APICalling
                 request = (HttpWebRequest)WebRequest.Create(URLWithAction);
                 request.Method = MethodType;
                 request.ContentType = ContentType;
-                // ContentLength counts characters; a body with non-ASCII characters writes more
-                // UTF-8 bytes than declared.
-                request.ContentLength = PostData.Length;
+                // ContentLength is the UTF-8 byte count of the body as written.
+                request.ContentLength = System.Text.Encoding.UTF8.GetByteCount(PostData);
                 if (Token != "")
                 {
                     request.Headers.Add("Authorization", "Bearer " + Token);
