@@ -78,7 +78,7 @@ namespace TalveRel
 				paramArray[13].Value = FileStorage.FileDeleteOn;
 
 				CommonFunctionsDB.ExecuteNonQuery(CommandType.StoredProcedure, "usp_GetORSetARCOSFileStorage", paramArray);
-				FileStorageID = Convert.ToInt32(paramArray[paramArray.Length - 2].Value);
+				FileStorageID = Convert.ToInt32(paramArray[9].Value);
 				return FileStorageID;
 			}
 			catch (Exception ex)
