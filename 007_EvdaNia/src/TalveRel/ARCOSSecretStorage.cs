@@ -69,10 +69,8 @@ namespace TalveRel
                 paramSetARCOSSecretStorage[8].Value = SecretStorage.SasDescription;
                 paramSetARCOSSecretStorage[9].Value = SecretStorage.SasSingleUpload;
                 paramSetARCOSSecretStorage[10].Value = SecretStorage.SasBulkUpload;
-                // UserID is narrowed to Int16. An id above 32767 throws OverflowException before
-                // the procedure runs, and that exception reaches the caller through the rethrow
-                // below.
-                paramSetARCOSSecretStorage[11].Value = Convert.ToInt16(SecretStorage.UserID);
+                // UserID is converted to Int32 to match the Int parameter.
+                paramSetARCOSSecretStorage[11].Value = Convert.ToInt32(SecretStorage.UserID);
                 paramSetARCOSSecretStorage[12].Direction = ParameterDirection.Output;
 
                 CommonFunctionsDB.ExecuteNonQuery(CommandType.StoredProcedure, "usp_GetORSetARCOSSecretStorage", paramSetARCOSSecretStorage);
@@ -123,7 +121,7 @@ namespace TalveRel
                 paramUpdateARCOSSecretStorage[9].Value = SecretStorage.SasDescription;
                 paramUpdateARCOSSecretStorage[10].Value = SecretStorage.SasSingleUpload;
                 paramUpdateARCOSSecretStorage[11].Value = SecretStorage.SasBulkUpload;
-                paramUpdateARCOSSecretStorage[12].Value = Convert.ToInt16(SecretStorage.UserID);
+                paramUpdateARCOSSecretStorage[12].Value = Convert.ToInt32(SecretStorage.UserID);
                 paramUpdateARCOSSecretStorage[13].Direction = ParameterDirection.Output;
 
                 CommonFunctionsDB.ExecuteNonQuery(CommandType.StoredProcedure, "usp_GetORSetARCOSSecretStorage", paramUpdateARCOSSecretStorage);
@@ -151,9 +149,8 @@ namespace TalveRel
             new SqlParameter("@UserID",SqlDbType.BigInt),
             new SqlParameter("@Output",SqlDbType.VarChar,1000)};
                 paramGetARCOSSecretStorage[0].Value = "selectall";
-                // The parameter is declared BigInt, but the value is still narrowed to Int16
-                // first. The Int16 limit, not BigInt, sets the largest usable id.
-                paramGetARCOSSecretStorage[1].Value = Convert.ToInt16(SecretStorage.UserID);
+                // The parameter is declared BigInt, and the value is converted to Int64 to match.
+                paramGetARCOSSecretStorage[1].Value = Convert.ToInt64(SecretStorage.UserID);
                 paramGetARCOSSecretStorage[2].Direction = ParameterDirection.Output;
                 DataTable dtResult = CommonFunctionsDB.ReturnDataTable(CommandType.StoredProcedure, "usp_GetORSetARCOSSecretStorage", paramGetARCOSSecretStorage);
                 return GetARCOSSecretStorageDataTable(dtResult);
@@ -183,9 +180,8 @@ namespace TalveRel
                 // than failing.
                 seSecretStorageEntity.SasSecret_type_Name = Enum.GetName(typeof(SecretType), Convert.ToInt16(dr["sas_secret_type"]));
                 seSecretStorageEntity.SassecretVault_type_Name = Enum.GetName(typeof(SecretVautType), Convert.ToInt16(dr["sas_secret_vault_type"]));
-                // sas_id is narrowed to Int16, so ids above 32767 throw while the list is being
-                // read.
-                seSecretStorageEntity.SasId = Convert.ToInt16(dr["sas_id"]);
+                // sas_id is read as Int32.
+                seSecretStorageEntity.SasId = Convert.ToInt32(dr["sas_id"]);
                 seSecretStorageEntity.SasHostName = CommonFunctions.DecryptText(Convert.ToString(dr["sas_host_name"]));
                 seSecretStorageEntity.SasIpaddress = CommonFunctions.DecryptText(Convert.ToString(dr["sas_ipaddress"]));
                 seSecretStorageEntity.SasDomain = CommonFunctions.DecryptText(Convert.ToString(dr["sas_domain"]));
@@ -222,8 +218,8 @@ namespace TalveRel
             new SqlParameter("@sas_id",SqlDbType.BigInt),
             new SqlParameter("@Output",SqlDbType.VarChar,1000)};
                 paramGetARCOSSecretStorage[0].Value = "select";
-                paramGetARCOSSecretStorage[1].Value = Convert.ToInt16(SecretStorage.UserID);
-                paramGetARCOSSecretStorage[2].Value = Convert.ToInt16(SecretStorage.SasId);
+                paramGetARCOSSecretStorage[1].Value = Convert.ToInt64(SecretStorage.UserID);
+                paramGetARCOSSecretStorage[2].Value = Convert.ToInt64(SecretStorage.SasId);
                 paramGetARCOSSecretStorage[3].Direction = ParameterDirection.Output;
                 DataTable dtResult = CommonFunctionsDB.ReturnDataTable(CommandType.StoredProcedure, "usp_GetORSetARCOSSecretStorage", paramGetARCOSSecretStorage);
                 return GetARCOSSecretStorageDataTableById(dtResult);
@@ -247,7 +243,7 @@ namespace TalveRel
                 seSecretStorageEntity.SassecretVault_type = Convert.ToInt16(dr["sas_secret_vault_type"]);
                 seSecretStorageEntity.SasSecret_type_Name = Enum.GetName(typeof(SecretType), Convert.ToInt16(dr["sas_secret_type"]));
                 seSecretStorageEntity.SassecretVault_type_Name = Enum.GetName(typeof(SecretVautType), Convert.ToInt16(dr["sas_secret_vault_type"]));
-                seSecretStorageEntity.SasId = Convert.ToInt16(dr["sas_id"]);
+                seSecretStorageEntity.SasId = Convert.ToInt32(dr["sas_id"]);
                 seSecretStorageEntity.SasHostName = CommonFunctions.DecryptText(Convert.ToString(dr["sas_host_name"]));
                 seSecretStorageEntity.SasIpaddress = CommonFunctions.DecryptText(Convert.ToString(dr["sas_ipaddress"]));
                 seSecretStorageEntity.SasDomain = CommonFunctions.DecryptText(Convert.ToString(dr["sas_domain"]));
@@ -311,7 +307,7 @@ namespace TalveRel
                 seSecretStorageEntity.SassecretVault_type = Convert.ToInt16(dr["sas_secret_vault_type"]);
                 seSecretStorageEntity.SasSecret_type_Name = Enum.GetName(typeof(SecretType), Convert.ToInt16(dr["sas_secret_type"]));
                 seSecretStorageEntity.SassecretVault_type_Name = Enum.GetName(typeof(SecretVautType), Convert.ToInt16(dr["sas_secret_vault_type"]));
-                seSecretStorageEntity.SasId = Convert.ToInt16(dr["sas_id"]);
+                seSecretStorageEntity.SasId = Convert.ToInt32(dr["sas_id"]);
                 seSecretStorageEntity.SasHostName = CommonFunctions.DecryptText(Convert.ToString(dr["sas_host_name"]));
                 seSecretStorageEntity.SasIpaddress = CommonFunctions.DecryptText(Convert.ToString(dr["sas_ipaddress"]));
                 seSecretStorageEntity.SasDomain = CommonFunctions.DecryptText(Convert.ToString(dr["sas_domain"]));
@@ -345,8 +341,8 @@ namespace TalveRel
             new SqlParameter("@sas_id",SqlDbType.Int,100),
             new SqlParameter("@Output",SqlDbType.VarChar,1000)};
                 paramUpdateARCOSSecretStorage[0].Value = "shareddelete";
-                paramUpdateARCOSSecretStorage[1].Value = Convert.ToInt16(SecretStorage.UserID);
-                paramUpdateARCOSSecretStorage[2].Value = Convert.ToInt16(SecretStorage.SasId);
+                paramUpdateARCOSSecretStorage[1].Value = Convert.ToInt64(SecretStorage.UserID);
+                paramUpdateARCOSSecretStorage[2].Value = Convert.ToInt32(SecretStorage.SasId);
                 paramUpdateARCOSSecretStorage[3].Direction = ParameterDirection.Output;
 
                 CommonFunctionsDB.ExecuteNonQuery(CommandType.StoredProcedure, "usp_GetORSetARCOSSecretStorage", paramUpdateARCOSSecretStorage);
@@ -373,8 +369,8 @@ namespace TalveRel
             new SqlParameter("@sas_id",SqlDbType.Int,100),
             new SqlParameter("@Output",SqlDbType.VarChar,1000)};
                 paramUpdateARCOSSecretStorage[0].Value = "deletesecretdata";
-                paramUpdateARCOSSecretStorage[1].Value = Convert.ToInt16(SecretStorage.UserID);
-                paramUpdateARCOSSecretStorage[2].Value = Convert.ToInt16(SecretStorage.SasId);
+                paramUpdateARCOSSecretStorage[1].Value = Convert.ToInt64(SecretStorage.UserID);
+                paramUpdateARCOSSecretStorage[2].Value = Convert.ToInt32(SecretStorage.SasId);
                 paramUpdateARCOSSecretStorage[3].Direction = ParameterDirection.Output;
 
                 CommonFunctionsDB.ExecuteNonQuery(CommandType.StoredProcedure, "usp_GetORSetARCOSSecretStorage", paramUpdateARCOSSecretStorage);
@@ -408,8 +404,8 @@ namespace TalveRel
                 // reverse of the delete methods. Parameters are matched by name, so the order only
                 // matters to the index-based filling below.
                 paramARCOSSecretStorage[0].Value = "downloadsecretdata";
-                paramARCOSSecretStorage[1].Value = Convert.ToInt16(SecretStorage.SasId);
-                paramARCOSSecretStorage[2].Value = Convert.ToInt16(SecretStorage.UserID);
+                paramARCOSSecretStorage[1].Value = Convert.ToInt64(SecretStorage.SasId);
+                paramARCOSSecretStorage[2].Value = Convert.ToInt64(SecretStorage.UserID);
                 paramARCOSSecretStorage[3].Direction = ParameterDirection.Output;
 
                 CommonFunctionsDB.ExecuteNonQuery(CommandType.StoredProcedure, "usp_GetORSetARCOSSecretStorage", paramARCOSSecretStorage);
@@ -440,8 +436,8 @@ namespace TalveRel
             new SqlParameter("@UserID",SqlDbType.BigInt),
             new SqlParameter("@Output",SqlDbType.VarChar,1000)};
                 paramARCOSSecretStorage[0].Value = "viewsecretdata";
-                paramARCOSSecretStorage[1].Value = Convert.ToInt16(SecretStorage.SasId);
-                paramARCOSSecretStorage[2].Value = Convert.ToInt16(SecretStorage.UserID);
+                paramARCOSSecretStorage[1].Value = Convert.ToInt64(SecretStorage.SasId);
+                paramARCOSSecretStorage[2].Value = Convert.ToInt64(SecretStorage.UserID);
                 paramARCOSSecretStorage[3].Direction = ParameterDirection.Output;
 
                 CommonFunctionsDB.ExecuteNonQuery(CommandType.StoredProcedure, "usp_GetORSetARCOSSecretStorage", paramARCOSSecretStorage);
@@ -470,7 +466,7 @@ namespace TalveRel
             new SqlParameter("@UserID",SqlDbType.BigInt),
             new SqlParameter("@Output",SqlDbType.VarChar,1000)};
                 paramGetARCOSSecretStorage[0].Value = "select_user";
-                paramGetARCOSSecretStorage[1].Value = Convert.ToInt16(SecretStorage.UserID);
+                paramGetARCOSSecretStorage[1].Value = Convert.ToInt64(SecretStorage.UserID);
                 paramGetARCOSSecretStorage[2].Direction = ParameterDirection.Output;
                 DataTable dtResult = CommonFunctionsDB.ReturnDataTable(CommandType.StoredProcedure, "usp_GetORSetARCOSSecretStorage", paramGetARCOSSecretStorage);
                 return dtResult;
@@ -493,8 +489,8 @@ namespace TalveRel
             new SqlParameter("@sas_id",SqlDbType.BigInt),
             new SqlParameter("@Output",SqlDbType.VarChar,1000)};
                 paramGetARCOSSecretStorage[0].Value = "select_user_share";
-                paramGetARCOSSecretStorage[1].Value = Convert.ToInt16(SecretStorage.UserID);
-                paramGetARCOSSecretStorage[2].Value = Convert.ToInt16(SecretStorage.SasId);
+                paramGetARCOSSecretStorage[1].Value = Convert.ToInt64(SecretStorage.UserID);
+                paramGetARCOSSecretStorage[2].Value = Convert.ToInt64(SecretStorage.SasId);
                 paramGetARCOSSecretStorage[3].Direction = ParameterDirection.Output;
                 DataTable dtResult = CommonFunctionsDB.ReturnDataTable(CommandType.StoredProcedure, "usp_GetORSetARCOSSecretStorage", paramGetARCOSSecretStorage);
                 return dtResult;
@@ -518,9 +514,8 @@ namespace TalveRel
                 paramSetARCOSSecretStorage[0].Value = "sharedsecretdata";
                 paramSetARCOSSecretStorage[1].Value = SecretStorage.SasId;
                 paramSetARCOSSecretStorage[2].Value = SecretStorage.SassSharedTo;
-                // UserID is still narrowed to Int16 before being sent as VarChar. Ids above 32767
-                // throw here as well.
-                paramSetARCOSSecretStorage[3].Value = Convert.ToInt16(SecretStorage.UserID);
+                // UserID is converted to Int32 before being sent as VarChar.
+                paramSetARCOSSecretStorage[3].Value = Convert.ToInt32(SecretStorage.UserID);
                 paramSetARCOSSecretStorage[4].Direction = ParameterDirection.Output;
 
                 CommonFunctionsDB.ExecuteNonQuery(CommandType.StoredProcedure, "usp_GetORSetARCOSSecretStorage", paramSetARCOSSecretStorage);
