@@ -862,11 +862,13 @@ namespace TalveRel
                 // The input is expected as "h:mm:ss AM/PM". For example, "1:30:00 PM" splits to
                 // "1", "30", "00 PM"; the hour becomes 13 and the result is 13:30.
                 string[] strArrayValue = strValue.Split(':');
-                // The PM check looks at the second segment, which matches only when there is no
-                // seconds part, as in "1:30 PM". With seconds, "PM" sits in the third segment and
-                // the hour is left as 1. 12 AM is not changed to 0.
-                if (strArrayValue[1].Contains("PM") && Convert.ToInt32(strArrayValue[0].ToString()) != 12)
+                // The AM/PM marker is read from the last segment, with or without a seconds part,
+                // as in "1:30 PM" or "1:30:00 PM". 12 AM is changed to 0.
+                string strMarker = strArrayValue[strArrayValue.Length - 1];
+                if (strMarker.Contains("PM") && Convert.ToInt32(strArrayValue[0].ToString()) != 12)
                     strArrayValue[0] = Convert.ToString(Convert.ToInt32(strArrayValue[0]) + 12);
+                else if (strMarker.Contains("AM") && Convert.ToInt32(strArrayValue[0].ToString()) == 12)
+                    strArrayValue[0] = "0";
                 // Only the first two characters of the minutes segment are kept, and seconds are
                 // dropped.
                 return System.TimeSpan.Parse(strArrayValue[0] + ":" + strArrayValue[1].Substring(0, 2));
