@@ -669,7 +669,8 @@ namespace TalveRel
                 parameterArray[7].Value = 0;
                 parameterArray[7].Direction = ParameterDirection.Output;
 
-                SqlHelper.ExecuteReader(GetSqlConnection(), CommandType.StoredProcedure, "usp_InsertGroup", parameterArray);
+                using (var sqlConnection = GetSqlConnection())
+                using (SqlHelper.ExecuteReader(sqlConnection, CommandType.StoredProcedure, "usp_InsertGroup", parameterArray)) { }
 
 
                 if (GetInt32Value(parameterArray[7].Value) > 0)
@@ -714,7 +715,8 @@ namespace TalveRel
                 parameterArray[7].Value = 0;
                 parameterArray[7].Direction = ParameterDirection.Output;
 
-                SqlHelper.ExecuteReader(GetSqlConnection(), CommandType.StoredProcedure, "usp_UpdateGroup", parameterArray);
+                using (var sqlConnection = GetSqlConnection())
+                using (SqlHelper.ExecuteReader(sqlConnection, CommandType.StoredProcedure, "usp_UpdateGroup", parameterArray)) { }
 
                 if (GetInt32Value(parameterArray[7].Value) > 0)
                     return (true);
