@@ -357,9 +357,12 @@ namespace TalveRel
 
                 // ExecuteReader is called only to run the procedure. The reader it returns is not
                 // used.
-                ARCOSDataAccess.SqlHelper.ExecuteReader(GetSqlConnection(),
+                using (var sqlConnection = GetSqlConnection())
+                using (ARCOSDataAccess.SqlHelper.ExecuteReader(sqlConnection,
                                                         CommandType.StoredProcedure,
-                                                        "usp_ServerAndGroupTransaction", _SqlPara);
+                                                        "usp_ServerAndGroupTransaction", _SqlPara))
+                {
+                }
 
                 // 1 means only that no exception was thrown. It does not reflect what the
                 // procedure put in @Output.
@@ -476,9 +479,12 @@ namespace TalveRel
                 _SqlPara[4].Value = 0;
                 _SqlPara[4].Direction = ParameterDirection.Output;
 
-                ARCOSDataAccess.SqlHelper.ExecuteReader(GetSqlConnection(),
+                using (var sqlConnection = GetSqlConnection())
+                using (ARCOSDataAccess.SqlHelper.ExecuteReader(sqlConnection,
                                                         CommandType.StoredProcedure,
-                                                        "usp_ServerGroupAndUserGroupTransaction", _SqlPara);
+                                                        "usp_ServerGroupAndUserGroupTransaction", _SqlPara))
+                {
+                }
 
                 return 1;
 
@@ -576,9 +582,12 @@ namespace TalveRel
                 _SqlPara[4].Value = 0;
                 _SqlPara[4].Direction = ParameterDirection.Output;
 
-                ARCOSDataAccess.SqlHelper.ExecuteReader(GetSqlConnection(),
+                using (var sqlConnection = GetSqlConnection())
+                using (ARCOSDataAccess.SqlHelper.ExecuteReader(sqlConnection,
                                                         CommandType.StoredProcedure,
-                                                        "usp_UserAndServerTransaction", _SqlPara);
+                                                        "usp_UserAndServerTransaction", _SqlPara))
+                {
+                }
 
                 return 1;
 
@@ -814,7 +823,7 @@ namespace TalveRel
 
                 DataTable dataTable = ARCOSDataAccess.SqlHelper.ExecuteDataset(GetSqlConnection(),
                                                     CommandType.StoredProcedure,
-                                                    "usp_CreateORUpdateRestrictedCommandProfile", Params).Tables[0];
+                                                    "usp_CreateORUpdateRestrictedCommandProfileTimeBased", Params).Tables[0];
 
                 return GetInt32Value(dataTable.Rows[0][0].ToString());
             }
@@ -849,9 +858,12 @@ namespace TalveRel
                 _SqlPara[3] = new SqlParameter("@CommandID", SqlDbType.VarChar, 20);
                 _SqlPara[3].Value = 0;
 
-                ARCOSDataAccess.SqlHelper.ExecuteReader(GetSqlConnection(),
+                using (var sqlConnection = GetSqlConnection())
+                using (ARCOSDataAccess.SqlHelper.ExecuteReader(sqlConnection,
                                                     CommandType.StoredProcedure,
-                                                    "usp_GetORSetProfileRestrictedCommands", _SqlPara);
+                                                    "usp_GetORSetProfileRestrictedCommands", _SqlPara))
+                {
+                }
 
 
                 // Unchecked items are simply not inserted again after the delete. With no checked
@@ -875,9 +887,12 @@ namespace TalveRel
                         // -1, after the delete has already run.
                         _SqlPara[3].Value = lstValue.Items[i].Tag.ToString();
 
-                        ARCOSDataAccess.SqlHelper.ExecuteReader(GetSqlConnection(),
+                        using (var sqlConnection = GetSqlConnection())
+                        using (ARCOSDataAccess.SqlHelper.ExecuteReader(sqlConnection,
                                                     CommandType.StoredProcedure,
-                                                    "usp_GetORSetProfileRestrictedCommands", _SqlPara);
+                                                    "usp_GetORSetProfileRestrictedCommands", _SqlPara))
+                        {
+                        }
 
                     }
                 }
@@ -920,9 +935,12 @@ namespace TalveRel
                 _SqlPara[3] = new SqlParameter("@CommandID", SqlDbType.VarChar, 20);
                 _SqlPara[3].Value = 0;
 
-                ARCOSDataAccess.SqlHelper.ExecuteReader(GetSqlConnection(),
+                using (var sqlConnection = GetSqlConnection())
+                using (ARCOSDataAccess.SqlHelper.ExecuteReader(sqlConnection,
                                                     CommandType.StoredProcedure,
-                                                    "usp_GetORSetProfileRestrictedCommands", _SqlPara);
+                                                    "usp_GetORSetProfileRestrictedCommands", _SqlPara))
+                {
+                }
 
 
                 // _krestricted and the three radio flags are declared outside the loop and are not
@@ -1027,9 +1045,12 @@ namespace TalveRel
 
                         // The value returned by each insert is not read. The method returns 1 when
                         // no call threw, and -1 from the catch for any exception.
-                        ARCOSDataAccess.SqlHelper.ExecuteReader(GetSqlConnection(),
+                        using (var sqlConnection = GetSqlConnection())
+                        using (ARCOSDataAccess.SqlHelper.ExecuteReader(sqlConnection,
                                                     CommandType.StoredProcedure,
-                                                    "usp_GetORSetProfileRestrictedCommands", _SqlPara);
+                                                    "usp_GetORSetProfileRestrictedCommands", _SqlPara))
+                        {
+                        }
 
                     }
 
