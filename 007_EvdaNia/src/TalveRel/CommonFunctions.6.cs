@@ -422,7 +422,10 @@ namespace TalveRel
                 paramMST[0].Value = "UNMAPCMDProfileTouserGroup";
                 // The reader result is not read. The call is made only for its side effect in the
                 // stored procedure.
-                ARCOSDataAccess.SqlHelper.ExecuteReader(GetSqlConnection(), CommandType.StoredProcedure, "usp_GetOrSetServiceParam", paramMST);
+                using (var sqlConnection = GetSqlConnection())
+                using (ARCOSDataAccess.SqlHelper.ExecuteReader(sqlConnection, CommandType.StoredProcedure, "usp_GetOrSetServiceParam", paramMST))
+                {
+                }
 
                 // The action type is restored here because paramMST[0] was overwritten for the
                 // unmap call above.
