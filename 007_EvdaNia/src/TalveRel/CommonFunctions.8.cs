@@ -160,9 +160,9 @@ namespace TalveRel
         /// <summary>
         /// Writes an approver entry through the config-approval procedure. The parameter array is
         /// built by the factory named for usp_GetOrSetApproverDetails, but it is run against
-        /// usp_GetOrSetARCOSConfigApprovalDetails. Index 1 is never set. Index 3 takes
-        /// ApprovalLevel here, while SetARCOSConfigApproverDetails puts WorkflowType at 3 and the
-        /// level at 4, so the slot meanings differ between these two callers.
+        /// usp_GetOrSetARCOSConfigApprovalDetails. Index 1 is never set. Index 3 is left unset
+        /// here, and the level goes to 4 and the user fields from 5 onward, as in
+        /// SetARCOSConfigApproverDetails.
         /// </summary>
         public static int SetPreviousWorkflowConfigDetails(string pActionType, ARCOSApproverDetails pValue)
         {
@@ -172,18 +172,18 @@ namespace TalveRel
                 objSqlParameter[0].Value = pActionType;
 
                 objSqlParameter[2].Value = pValue.WorkflowConfigID;
-                objSqlParameter[3].Value = pValue.ApprovalLevel;
-                objSqlParameter[4].Value = pValue.UserID;
-                objSqlParameter[5].Value = pValue.UserName;
-                objSqlParameter[6].Value = pValue.UserDisplayName;
-                objSqlParameter[7].Value = pValue.Email;
-                objSqlParameter[8].Value = pValue.Mobile;
-                objSqlParameter[9].Value = pValue.Mode;
-                objSqlParameter[10].Value = pValue.FreeField1;
-                objSqlParameter[11].Value = pValue.FreeField2;
-                objSqlParameter[12].Value = pValue.FreeField3;
-                objSqlParameter[13].Value = pValue.FreeField4;
-                objSqlParameter[14].Value = pValue.FreeField5;
+                objSqlParameter[4].Value = pValue.ApprovalLevel;
+                objSqlParameter[5].Value = pValue.UserID;
+                objSqlParameter[6].Value = pValue.UserName;
+                objSqlParameter[7].Value = pValue.UserDisplayName;
+                objSqlParameter[8].Value = pValue.Email;
+                objSqlParameter[9].Value = pValue.Mobile;
+                objSqlParameter[10].Value = pValue.Mode;
+                objSqlParameter[11].Value = pValue.FreeField1;
+                objSqlParameter[12].Value = pValue.FreeField2;
+                objSqlParameter[13].Value = pValue.FreeField3;
+                objSqlParameter[14].Value = pValue.FreeField4;
+                objSqlParameter[15].Value = pValue.FreeField5;
 
                 DataSet objDataset = SqlHelper.ExecuteDataset(CommonFunctions.GetSqlConnection(), CommandType.StoredProcedure,
                    "usp_GetOrSetARCOSConfigApprovalDetails", objSqlParameter);
@@ -441,9 +441,9 @@ namespace TalveRel
                         // and are run through DecryptText. The lookup procedure must therefore
                         // return those columns, or the column indexer throws.
                         pValue = CommonFunctions.GetARCOSWorkFlowMatrix_EntityObject_EmailID(pValue, objDataTable.Rows[0]);
-                        // The loop runs once per returned row, but every pass loads approvers for
-                        // the same pValue.ID. With more than one row, ApproverDetails gets the
-                        // same approvers added again each time.
+                        // Approvers are loaded for pValue.ID in the first pass only; the loop
+                        // stops after that, so extra rows do not add the same approvers
+                        // again.
                         foreach (DataRow drARCOSWorkFlowMatrix in objDataTable.Rows)
                         {
                             DataTable dt = CommonFunctions.GetARCOSConfigApproverDetails("select", pValue.ID);
@@ -455,6 +455,7 @@ namespace TalveRel
 
                             }
 
+                            break;
                         }
                     }
                 }
@@ -513,6 +514,7 @@ namespace TalveRel
 
                             }
 
+                            break;
                         }
                     }
                 }
@@ -568,6 +570,7 @@ namespace TalveRel
 
                             }
 
+                            break;
                         }
                     }
                 }
@@ -628,6 +631,7 @@ namespace TalveRel
 
                             }
 
+                            break;
                         }
                     }
                 }
