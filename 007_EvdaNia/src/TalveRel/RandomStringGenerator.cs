@@ -9,8 +9,8 @@ namespace TalveRel
     /// <summary>
     /// Builds random passwords from upper case, lower case, numeric and special character pools. It
     /// can apply per-class minimum counts, required classes at the first, middle and last
-    /// positions, and a no-repeat mode. Later calls see state left by earlier ones: the Min counts,
-    /// the pools and the list of earlier results.
+    /// positions, and a no-repeat mode. Later calls see state left by earlier ones: the upper case
+    /// minimum and the list of earlier results.
     /// </summary>
     public class RandomStringGenerator
     {
@@ -63,7 +63,8 @@ namespace TalveRel
             m_UseSpecialCharacters = UseSpecialCharacters;            
             // The general pool holds letters only, so the filler characters added after the
             // minimum counts are never digits or symbols.
-            CurrentGeneralCharacters = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz".ToCharArray();            
+            string general = (UseUpperCaseCharacters ? "ABCDEFGHIJKLMNOPQRSTUVWXYZ" : "") + (UseLowerCaseCharacters ? "abcdefghijklmnopqrstuvwxyz" : "");
+            CurrentGeneralCharacters = (general.Length > 0 ? general : "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz").ToCharArray();            
             UpperCaseCharacters = "ABCDEFGHIJKLMNOPQRSTUVWXYZ".ToCharArray();
             LowerCaseCharacters = "abcdefghijklmnopqrstuvwxyz".ToCharArray();
             NumericCharacters = "0123456789".ToCharArray();
@@ -240,10 +241,10 @@ namespace TalveRel
                 {
                     result = GenerateAlgoWithLimits(length);
                 }
-            // With UniqueStrings on, a result already seen makes it generate again by recursion.
-            // Every returned string is recorded, including an empty string returned after a
-            // failure.
-            if (UniqueStrings && ExistingStrings.Contains(result))
+            // With UniqueStrings on, a non-empty result already seen makes it generate again by
+            // recursion. Every returned string is recorded, including an empty string returned
+            // after a failure.
+            if (UniqueStrings && result.Length > 0 && ExistingStrings.Contains(result))
                 return GenerateString(length);
             else
             {
@@ -318,6 +319,8 @@ namespace TalveRel
         /// </summary>
         private string GenerateAlgoWithLimits(int length)
         {
+            int savedMinNumeric = MinNumericCharacters;
+            int savedMinSpecial = MinSpecialCharacters;
             try
             {
 
@@ -359,9 +362,10 @@ namespace TalveRel
                 char[] allowedUpperCharacters = (new string(UpperCaseCharacters)).ToCharArray();
                 char[] allowedLowerCharacters = (new string(LowerCaseCharacters)).ToCharArray();
                 char[] allowedNumericCharacters = (new string(NumericCharacters)).ToCharArray();
+                char[] allowedGeneralCharacters = (new string(CurrentGeneralCharacters)).ToCharArray();
                 // Each position that allows only digits adds one to the numeric minimum. A
-                // digit-only first and last position add 2 in total. These increments remain in
-                // MinNumericCharacters for later calls.
+                // digit-only first and last position add 2 in total. These increments last only
+                // until this call returns.
                 if (mbolIsLastNumeric == true && mbolIsLastLowerCase == false && mbolIsLastUpperCase == false && mbolIsLastSymbols == false)
                 {
                     MinNumericCharacters = MinNumericCharacters + 1;
@@ -449,22 +453,21 @@ namespace TalveRel
                         if (i == 0)
                         {
                             // On the first filler draw, removes every character already collected
-                            // from the general pool. This field keeps its reduced contents after
-                            // the call returns.
+                            // from the working copy of the general pool.
                             for (int j = 0; j < exists.Count; j++)
                             {
-                                int index = Array.IndexOf(CurrentGeneralCharacters, Convert.ToChar(exists[j]));
+                                int index = Array.IndexOf(allowedGeneralCharacters, Convert.ToChar(exists[j]));
 
                                 if (index >= 0)
-                                    CurrentGeneralCharacters = (new string(CurrentGeneralCharacters)).Remove(index, 1).ToCharArray();
+                                    allowedGeneralCharacters = (new string(allowedGeneralCharacters)).Remove(index, 1).ToCharArray();
                             }
                         }
-                        char chartoremove = GetRandomCharFromArray(CurrentGeneralCharacters, exists);
+                        char chartoremove = GetRandomCharFromArray(allowedGeneralCharacters, exists);
 
-                        int indexremoveUC = Array.IndexOf(CurrentGeneralCharacters, Convert.ToChar(chartoremove));
+                        int indexremoveUC = Array.IndexOf(allowedGeneralCharacters, Convert.ToChar(chartoremove));
                         exists.Add(chartoremove);
-                        // Shrinks the shared general pool by one for each filler character drawn.
-                        CurrentGeneralCharacters = (new string(CurrentGeneralCharacters)).Remove(indexremoveUC, 1).ToCharArray();
+                        // Shrinks the working general pool by one for each filler character drawn.
+                        allowedGeneralCharacters = (new string(allowedGeneralCharacters)).Remove(indexremoveUC, 1).ToCharArray();
 
 
                     }
@@ -473,22 +476,25 @@ namespace TalveRel
                         exists.Add(GetRandomCharFromArray(CurrentGeneralCharacters, exists));
                     }
                 }
-                // k1 counts attempts across all positions. From 150 to 10000 a new chr is not
-                // drawn, so the same character is tested again. Above 10000 the partial result is
-                // returned.
+                // k1 counts attempts across all positions. From 150 to 10000 a new chr is drawn
+                // only once per position, so the same character is tested again. Above 10000 the
+                // partial result is returned.
                 int k1 = 0;
                 bool chktrue = false;
                 for (int i1 = 0; i1 < length; i1++)
                 {
                     char chr = ' ';
+                    int TempRanNum = 0;
                     do
                     {
                         k1++;
-                        int TempRanNum = GetRandomInt() % exists.Count;
-                        // TempRanNum is still drawn on every attempt. Outside this window it
-                        // selects chr; inside it, chr stays as it was.
-                        if (k1 < 150 || k1 > 10000)
+                        // Outside this window, and on the first attempt at each position, a new
+                        // TempRanNum selects chr; inside it, chr and TempRanNum stay as they were.
+                        if (k1 < 150 || k1 > 10000 || chr == ' ')
+                        {
+                            TempRanNum = GetRandomInt() % exists.Count;
                             chr = exists[TempRanNum];
+                        }
                         if (i1 == 0)
                         {
                             // A first-position symbol rule applies only when no symbol is required
@@ -884,6 +890,11 @@ namespace TalveRel
                 // Any failure inside, including the argument checks above, ends as an empty
                 // string. The caller cannot tell which rule failed.
                 return "";
+            }
+            finally
+            {
+                MinNumericCharacters = savedMinNumeric;
+                MinSpecialCharacters = savedMinSpecial;
             }
         }
         #endregion
