@@ -388,7 +388,7 @@ namespace TalveRel
                     new SqlParameter("@aob_subject",  SqlDbType.VarChar,1000),
                     new SqlParameter("@aob_bodytext",  SqlDbType.VarChar,8000),
                     new SqlParameter("@aob_is_attachment",  SqlDbType.Bit),
-                    new SqlParameter("@aob_attachment",  SqlDbType.VarBinary,8000),
+                    new SqlParameter("@aob_attachment",  SqlDbType.VarBinary,int.MaxValue),
                     new SqlParameter("@aob_attachment_path",  SqlDbType.VarChar,1000),
                     new SqlParameter("@aob_is_sent",  SqlDbType.Bit),
                     new SqlParameter("@aob_freefield1",  SqlDbType.VarChar,1000),
