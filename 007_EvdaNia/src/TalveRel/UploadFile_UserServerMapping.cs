@@ -130,12 +130,12 @@ namespace TalveRel
                 DataTable dt = CommonFunctions.GetUserServerMappingDetails(objval);
                 if (dt.Rows.Count > 0)
                 {
-                    // One object is reused for every row, so all items share the same Tag
-                    // instance, which ends up holding the last row's values.
+                    // Each row gets its own object, so every item's Tag holds that row's values.
                     UserServerMapping obj = new UserServerMapping();
 
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
+                        obj = new UserServerMapping();
                         obj.UserID = Convert.ToInt64(dt.Rows[i]["uud_UserId"]);
                         // Stored values are passed as read, and BindListViewItems decrypts them,
                         // so these columns must hold encrypted text.
