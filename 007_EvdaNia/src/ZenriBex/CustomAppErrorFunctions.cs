@@ -198,22 +198,24 @@ namespace ZenriBex
                 // concatenation. For example, a base ending in "/PAM/" becomes
                 // ".../PAM/API/CustomErrorHandler/WriteErrorLog".
                 string appAPIURL = Convert.ToString(PAMAPIURL + "API/CustomErrorHandler/WriteErrorLog");
-                HttpClient client = new HttpClient { BaseAddress = new Uri(appAPIURL) };
-                client.Timeout = TimeSpan.FromMilliseconds(-1);
-                client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                HttpResponseMessage response = new HttpResponseMessage();
-
-                response = client.PostAsJsonAsync(appAPIURL, objCustomapplicationError).Result;
-
-                // When the service accepts the request but reports Success as false, its error
-                // code and message are added to the file entry.
-                if (response.IsSuccessStatusCode)
+                using (HttpClient client = new HttpClient { BaseAddress = new Uri(appAPIURL) })
                 {
-                    var resultresponse = response.Content.ReadAsAsync<APIGenericResponse>().Result;
+                    client.Timeout = TimeSpan.FromMilliseconds(-1);
+                    client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
-                    if (!resultresponse.Success)
+                    using (HttpResponseMessage response = client.PostAsJsonAsync(appAPIURL, objCustomapplicationError).Result)
                     {
-                        FileErrorLogger(objCustomapplicationError, null, resultresponse.ErrorCode + " " + resultresponse.ErrorMessage);
+                        // When the service accepts the request but reports Success as false, its error
+                        // code and message are added to the file entry.
+                        if (response.IsSuccessStatusCode)
+                        {
+                            var resultresponse = response.Content.ReadAsAsync<APIGenericResponse>().Result;
+
+                            if (!resultresponse.Success)
+                            {
+                                FileErrorLogger(objCustomapplicationError, null, resultresponse.ErrorCode + " " + resultresponse.ErrorMessage);
+                            }
+                        }
                     }
                 }
                 
