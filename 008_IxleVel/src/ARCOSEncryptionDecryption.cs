@@ -31,7 +31,7 @@ namespace IxleVel
                 EncryptedText = Encryption(StrPlainText, Key, IV);
                 if (levelEncryption == 2)
                 {
-                    UDEKInfo = UDEKList.FirstOrDefault(i => startDate >= i.StartDate && startDate <= i.EndDate);
+                    UDEKInfo = UDEKList.FirstOrDefault(i => startDate >= i.StartDate && (i.EndDate == null || startDate <= i.EndDate));
                     if(UDEKInfo!=null)
                     {
                         UKey = DecryptText(UDEKInfo.udek1, "",1, DateTime.Now, null) + DecryptText(UDEKInfo.udek2, "", 1, DateTime.Now, null);
@@ -102,7 +102,7 @@ namespace IxleVel
                 if(levelEncryption == 2)
                 {
 
-                    UDEKInfo = UDEKList.FirstOrDefault(i => startDate >= i.StartDate && startDate <= i.EndDate);
+                    UDEKInfo = UDEKList.FirstOrDefault(i => startDate >= i.StartDate && (i.EndDate == null || startDate <= i.EndDate));
                     if (UDEKInfo != null)
                     {
                         UKey= DecryptText(UDEKInfo.udek1, "", 1, DateTime.Now, null) +DecryptText(UDEKInfo.udek2, "", 1, DateTime.Now, null);
