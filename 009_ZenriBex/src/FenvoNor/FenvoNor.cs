@@ -57,18 +57,19 @@ namespace FenvoNor
             // A missing file leaves the current contents unchanged.
             if (!File.Exists(filename)) return;
             //open the file with a StreamReader as Stream stream
-            StreamReader sr = new StreamReader(filename);
+            using (StreamReader sr = new StreamReader(filename))
+            {
+                //create a new XmlSerializer object
+                XmlSerializer deserializer = new System.Xml.Serialization.XmlSerializer(typeof(SerializableHashtable));
 
-            //create a new XmlSerializer object
-            XmlSerializer deserializer = new System.Xml.Serialization.XmlSerializer(typeof(SerializableHashtable));
+                //deserialize from the text reader to cut and paste object
+                SerializableHashtable cutAndPasteTable = deserializer.Deserialize(sr) as SerializableHashtable;
 
-            //deserialize from the text reader to cut and paste object
-            SerializableHashtable cutAndPasteTable = deserializer.Deserialize(sr) as SerializableHashtable;
-
-            //replace the current contents of the nodes member with the cut and paste list
-            this.Clear();
-            foreach (NameValuePair nvp in cutAndPasteTable)
-                base.Add(nvp);
+                //replace the current contents of the nodes member with the cut and paste list
+                this.Clear();
+                foreach (NameValuePair nvp in cutAndPasteTable)
+                    base.Add(nvp);
+            }
         }
 
         /// <summary>
