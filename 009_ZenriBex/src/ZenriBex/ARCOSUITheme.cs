@@ -250,7 +250,7 @@ namespace ZenriBex
                             item.ForeColor = _ForeColorCustomGray;
                             break;
                         case "PelviDor.FATabStrip":
-                            ((FATabStrip)item).TabBackColorSelected = _ForeColorBlack;
+                            ((FATabStrip)item).TabBackColorSelected = _BackColorWhite;
                             ((FATabStrip)item).TabForeColor = Color.FromArgb(95, 95, 95);
                             ((FATabStrip)item).TabForeColorSelected = _ForeColorBlack;
                             item.Font = _FontSmall;
