@@ -49,16 +49,19 @@ namespace ZenriBex
                     if (lDtPref == null || lDtPref.Rows.Count == 0)
                     {
                         // When no ATS mapping exists, the global default for this preference id is
-                        // used. If there is no default either, the application terminates whatever
-                        // the value of pTerminateIfNotFound.
+                        // used. If there is no default either, the application terminates when
+                        // pTerminateIfNotFound is true.
                         DataTable lDtUserPref = ReturnDataTable(System.Data.CommandType.Text, "select spm_default from sso_users_preference_master where spm_id=" + pPreferenceID.ToString());
                         if (lDtUserPref != null && lDtUserPref.Rows.Count > 0)
                         {
                             lpreferencevalue = lDtUserPref.Rows[0]["spm_default"].ToString();
                             return lpreferencevalue;
                         }
-                        MessageBox.Show("User Preference Not Found on Mapped ATS Server. Application Will Terminate Now.", "Error!.....", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        TerminateApplication();
+                        if (pTerminateIfNotFound)
+                        {
+                            MessageBox.Show("User Preference Not Found on Mapped ATS Server. Application Will Terminate Now.", "Error!.....", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            TerminateApplication();
+                        }
                         return "";
                     }
                     else if (lDtPref.Rows.Count > 0)
