@@ -468,6 +468,12 @@ namespace ZenriBex
                 // Session details for the current TimeBasedAccessID are loaded before the first
                 // tick reads the totals.
                 FillSessionDetails_TimeBased(TimeBasedAccessID);
+                if (tmrTimeBasedAccess != null)
+                {
+                    tmrTimeBasedAccess.Stop();
+                    tmrTimeBasedAccess.Elapsed -= new System.Timers.ElapsedEventHandler(tmrTimeBasedAccess_Tick);
+                    tmrTimeBasedAccess.Dispose();
+                }
                 tmrTimeBasedAccess = new System.Timers.Timer();
 
                 //Add Timer Method
@@ -900,7 +906,7 @@ namespace ZenriBex
             {
                 SqlParameter[] sqlParam = objUSPSqlParameterMaster.GetSqlParameter_usp_GetOrSetServiceParam();
                 sqlParam[0].Value = "services_param_config_select";
-                sqlParam[1].Value = ServerID;
+                sqlParam[1].Value = ServiceId;
                 sqlParam[8].Value = ParamConfigId;
 
                 DataTable pDtbl = ReturnDataTable(CommandType.StoredProcedure, "usp_GetOrSetServiceParam", sqlParam);
