@@ -363,11 +363,15 @@ namespace ZenriBex
             strArr = strValue.Split(' ');
             string[] strArrTime;
             strArrTime = strArr[1].ToString().Split(':');
-            // Only "PM" in exact upper case shifts the hour; 12 PM stays 12, and 12 AM is not
-            // changed to 0, so "12:15 AM" gives 12.15.
+            // Only "PM" in exact upper case shifts the hour; 12 PM stays 12, and 12 AM is
+            // changed to 0, so "12:15 AM" gives 0.15.
             if ((strArr[2] == "PM") && Convert.ToInt32(strArrTime[0].ToString()) != 12)
             {
                 strArrTime[0] = Convert.ToString(Convert.ToInt32(strArrTime[0]) + 12);
+            }
+            else if ((strArr[2] == "AM") && Convert.ToInt32(strArrTime[0].ToString()) == 12)
+            {
+                strArrTime[0] = "0";
             }
             // The hour and minute are joined with a dot and read as a decimal, so "02:30 PM"
             // becomes 14.30; the minutes become hundredths, so the result is not a fraction of an
@@ -390,11 +394,15 @@ namespace ZenriBex
                 // Expects a form such as "02:30 PM": the part after the colon must begin with two
                 // minute digits, and Substring(0, 2) drops the AM/PM suffix.
                 strArrTime = strValue.Split(':');
-                // Contains("PM") is case sensitive; 12 PM keeps hour 12, and 12 AM is not changed,
-                // so it parses as 12:xx, midday.
+                // Contains("PM") is case sensitive; 12 PM keeps hour 12, and 12 AM is changed to
+                // hour 0, so it parses as 00:xx, midnight.
                 if ((strArrTime[1].Contains("PM")) && Convert.ToInt32(strArrTime[0].ToString()) != 12)
                 {
                     strArrTime[0] = Convert.ToString(Convert.ToInt32(strArrTime[0]) + 12);
+                }
+                else if ((strArrTime[1].Contains("AM")) && Convert.ToInt32(strArrTime[0].ToString()) == 12)
+                {
+                    strArrTime[0] = "00";
                 }
                 value = TimeSpan.Parse(strArrTime[0] + ":" + strArrTime[1].Substring(0, 2));
                 return value;
@@ -986,7 +994,7 @@ namespace ZenriBex
             }
             catch (WebException ex)
             {
-                HttpWebResponse response = (HttpWebResponse)ex.Response;
+                using (HttpWebResponse response = (HttpWebResponse)ex.Response)
                 if (response != null)
                 {
                     if (response.StatusCode == HttpStatusCode.Unauthorized)
