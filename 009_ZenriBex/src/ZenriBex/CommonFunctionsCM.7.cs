@@ -41,7 +41,7 @@ namespace ZenriBex
                     {
                         // A DBNull column turns into an empty string for the text fields, but
                         // Convert.ToBoolean and Convert.ToInt32 throw on DBNull. The catch then
-                        // returns the object with only the fields set before the failing one.
+                        // passes that exception on to the caller.
                         objConnformat.Port1 = Convert.ToString(dt.Rows[0]["DCPort"].ToString());
                         objConnformat.Port2 = Convert.ToString(dt.Rows[0]["DCFilePort"]);
                         objConnformat.IpAddress = Convert.ToString(dt.Rows[0]["DCIP"]);
@@ -63,7 +63,7 @@ namespace ZenriBex
             }
             catch (Exception ex)
             {
-                
+                throw;
             }
             return objConnformat;
         }
@@ -754,11 +754,11 @@ namespace ZenriBex
                 commonmodifyparameter.Freefield3 = Convert.ToString(pFingerPosition);
                 commonmodifyparameter.OperationBy = OperationBy;
 
-                ModifyData(commonmodifyparameter);
+                int result = ModifyData(commonmodifyparameter);
 
-                // ModifyData catches its own errors and returns 0, and that result is not checked,
-                // so 1 comes back even when nothing was stored.
-                return 1;
+                // ModifyData catches its own errors and returns 0, and that result is passed back,
+                // so 0 comes back when nothing was stored.
+                return result;
             }
             catch (Exception ex)
             {
