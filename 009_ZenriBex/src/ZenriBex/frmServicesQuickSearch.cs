@@ -310,7 +310,7 @@ namespace ZenriBex
                 this.SearchedServers = CommonFunctionsCM.GetServerObject(dgvServices.SelectedRows[0].Cells[0].Value.ToString());
                 // SearchedServers is set before this call, so the SearchService getter can still
                 // return it once ShowDialog ends.
-                this.Dispose();
+                this.Close();
             }
             catch (Exception ex)
             {
