@@ -75,8 +75,9 @@ namespace APP_DAL
                     p.Userid = psrDataAccess.Userid;
                     p.InsertedDate = psrDataAccess.InsertedDate;
                     p.imagecounter = psrDataAccess.imagecounter;
-                    // The entity built above is never added to the context, so this save has no
-                    // pending changes for it and no activity row is written.
+                    // The entity built above is added to the context so this save writes the
+                    // activity row.
+                    db.sso_user_activity_log.Add(p);
                     db.SaveChanges();
                     // Callers always receive null on success, never the stored record.
                     return null;
