@@ -121,10 +121,10 @@ namespace APP_DAL
 									}
 									Console.WriteLine("Users end ");
 								}
-								// These additions are saved only if UsersDtls is non-empty below;
-								// otherwise they stay pending and are dropped when the context is
-								// disposed.
+								// These additions are saved here, whether or not UsersDtls below
+								// is empty.
 								dBContext.sso_users.AddRange(list);
+								dBContext.SaveChanges();
 							}
 							if (user_UserDtls.UsersDtls != null && user_UserDtls.UsersDtls.Count > 0)
 							{
@@ -187,10 +187,9 @@ namespace APP_DAL
 						{
 							dBContext.sso_ApiUsers.AddRange(syncAPIUsers.sso_ApiUsers);
 						}
-						// A null domain list throws here after the tables were already cleared and
-						// saved, leaving them empty. DomainId is parsed with Convert.ToInt32, so a
-						// value outside the int range throws too.
-						foreach (Domains sso_arcos_domain in syncAPIUsers.sso_arcos_domains)
+						// A null domain list adds no domains. DomainId is parsed with
+						// Convert.ToInt32, so a value outside the int range throws.
+						foreach (Domains sso_arcos_domain in syncAPIUsers.sso_arcos_domains ?? new List<Domains>())
 						{
 							sso_arcos_domains entity = new sso_arcos_domains
 							{
@@ -761,11 +760,17 @@ namespace APP_DAL
 				using (DBContext dBContext = new DBContext())
 				{
 					offlineLogSync.session_activity_logs = dBContext.session_activity_logs.AsNoTracking().ToList();
-					// Each local session id is swapped for its server id in place. A session with
-					// no mapping makes long.Parse fail on null, which aborts the whole export.
+					// Each local session id is swapped for its server id in place. A row whose
+					// session has no mapping is left out of this export and stays stored locally.
 					for (int i = 0; i < offlineLogSync.session_activity_logs.Count; i++)
 					{
-						offlineLogSync.session_activity_logs[i].session_id = long.Parse(GetPAMSEssionID(offlineLogSync.session_activity_logs[i].session_id.ToString()));
+						string pamSessionId = GetPAMSEssionID(offlineLogSync.session_activity_logs[i].session_id.ToString());
+						if (pamSessionId == null)
+						{
+							offlineLogSync.session_activity_logs.RemoveAt(i--);
+							continue;
+						}
+						offlineLogSync.session_activity_logs[i].session_id = long.Parse(pamSessionId);
 					}
 				}
 				text = JsonConvert.SerializeObject((object)offlineLogSync);
