@@ -168,7 +168,7 @@ namespace APP_DAL
                     else if (objUIAutomationData.ServiceId != 0 && objUIAutomationData.ServiceTypeId != 0)
                     {
                         var data = (from map in dbContext.sso_UiAutoServiceImageMapping
-                                        where map.ServiceId == objUIAutomationData.ServiceId || map.ServiceTypeID == objUIAutomationData.ServiceTypeId
+                                        where map.ServiceId == objUIAutomationData.ServiceId || (map.ServiceId == null && map.ServiceTypeID == objUIAutomationData.ServiceTypeId)
                                         join mast in dbContext.sso_UiautoImageMaster on map.Img_Id equals mast.uia_id
                                         select new UIAutomationData()
                                         {
