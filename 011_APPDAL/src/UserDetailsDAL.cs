@@ -55,9 +55,12 @@ namespace APP_DAL
                                     }
                                     else
                                     {
-                                        // The preference lookup uses the userId argument, not the
-                                        // user found through the session, so the session check
-                                        // only gates access.
+                                        // The preference lookup uses the user found through the
+                                        // session, which must match the userId argument.
+                                        if (user.ssu_id != userId)
+                                        {
+                                            return string.Empty;
+                                        }
                                         sso_users_preference pref = dx.sso_users_preference.FirstOrDefault(x => x.sup_ssu_id == userId && x.sup_spm_id == preferenceId);
                                         if (pref != null)
                                         {
