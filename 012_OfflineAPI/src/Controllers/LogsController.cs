@@ -111,6 +111,7 @@ namespace OfflineAPI.Controllers
                 res.ErrorCode = ((int)eLogMessageCodes.UnhandledException).ToString() + "-" + "SDC" + "-" + "CSL";
                 res.ErrorMessage = "System error has occurred";
                 _logger.LogError("LogsController CommandSessionLog..", ex.ToString());
+                Response.StatusCode = StatusCodes.Status500InternalServerError;
                 return res.Result;
             }
         }
