@@ -38,7 +38,7 @@ namespace OfflineAPI.Controllers
             }
             catch (Exception ex)
             {
-                _logger.LogError("RASynController UserServiceSessionUpdate..", ex.ToString());
+                _logger.LogError(ex, "RASynController UserServiceSessionUpdate..");
                 response.Success = false;
                 response.ErrorCode = 903 + "-SDC-GSDSI";
                 response.ErrorMessage = "System error has occurred";
