@@ -22,7 +22,7 @@ namespace OfflineAPI
                 using (ManagementObject service = new ManagementObject("Win32_Service.Name='" + serviceName + "'"))
                 {
                     service.Get();
-                    string path = service["PathName"].ToString();
+                    string path = GetExecutablePath(service["PathName"].ToString());
 
                     string dir = Directory.GetParent(path).FullName;
                     using (StreamReader r = new StreamReader(dir + "\\appsettings.json"))
@@ -37,7 +37,7 @@ namespace OfflineAPI
                 using (ManagementObject service = new ManagementObject("Win32_Service.Name='" + syncServiceName + "'"))
                 {
                     service.Get();
-                    string path = service["PathName"].ToString();
+                    string path = GetExecutablePath(service["PathName"].ToString());
 
                     string dir = Directory.GetParent(path).FullName;
                     using (StreamReader r = new StreamReader(dir + "\\appsettings.json"))
@@ -74,6 +74,18 @@ namespace OfflineAPI
 
              })
              .UseWindowsService();
+
+        private static string GetExecutablePath(string pathName)
+        {
+            pathName = pathName.Trim();
+            if (pathName.StartsWith("\""))
+            {
+                int end = pathName.IndexOf('"', 1);
+                return end > 0 ? pathName.Substring(1, end - 1) : pathName.Substring(1);
+            }
+            int exe = pathName.IndexOf(".exe", StringComparison.OrdinalIgnoreCase);
+            return exe >= 0 ? pathName.Substring(0, exe + 4) : pathName;
+        }
 
     }
     public class AppSettings
