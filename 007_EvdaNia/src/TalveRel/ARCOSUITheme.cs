@@ -301,7 +301,7 @@ namespace TalveRel
                                 ctrl.ForeColor = _ForeColorCustomGray;
                                 break;
                             case "PelviDor.FATabStrip":
-                                ((PelviDor.FATabStrip)ctrl).TabBackColorSelected = ARCOSUITheme._ForeColorBlack;
+                                ((PelviDor.FATabStrip)ctrl).TabBackColorSelected = ARCOSUITheme._BackColorWhite;
                                 ((PelviDor.FATabStrip)ctrl).TabForeColor = Color.FromArgb(95, 95, 95);
                                 ((PelviDor.FATabStrip)ctrl).TabForeColorSelected = ARCOSUITheme._ForeColorBlack;
                                 ((PelviDor.FATabStrip)ctrl).Font = ARCOSUITheme._FontSmall;
