@@ -588,6 +588,7 @@ namespace SyneTro
                 obj.CommandTyped = objEDWS.Encrypt(pCommandTyped);
                 obj.CommandResponse = objEDWS.Encrypt(pCommandResponse);
                 obj.SessionID = objEDWS.Encrypt(pSessionID);
+                obj.IsCommandLogData = true;
                 return objAWDT.SessionLogData(obj, ARCOSConMode);
             }
             catch (Exception ex)
