@@ -125,7 +125,7 @@ namespace TalveRel.APICalling
             catch (WebException ex)
             {
                 // ex.Response is null on failures with no reply, such as a DNS or connect error.
-                var response = ((HttpWebResponse)ex.Response);
+                using (var response = ((HttpWebResponse)ex.Response))
                 if (response != null)
                 {
                     if (response.StatusCode == HttpStatusCode.Unauthorized)
