@@ -115,7 +115,7 @@ namespace TalveRel
             }
             catch (WebException ex)
             {
-                var response = (HttpWebResponse)ex.Response;
+                using (var response = (HttpWebResponse)ex.Response)
                 if (response != null)
                 {
                     // A 401 gets the authentication message only when it carries a
