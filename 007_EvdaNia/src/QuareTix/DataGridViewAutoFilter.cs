@@ -199,6 +199,7 @@ namespace QuareTix
                 for (int intLp = 0; intLp <= dgvForAutoFilter.Rows.Count - 1; intLp++)
                 {
                     dgvForAutoFilterAll.Rows.Add((DataGridViewRow)dgvForAutoFilter.Rows[intLp].Clone());//adding the row in datagridview
+                    filteredIndices.Add(intLp.ToString() + "-" + intLp);
 
                     DataRow drow = lDataTable.NewRow();//adding the row in to datatable
                     for (int intRow = offset; intRow < dgvForAutoFilter.Columns.Count; intRow++)
@@ -391,6 +392,7 @@ namespace QuareTix
                 for (int intLp = 0; intLp <= dgvForAutoFilter.Rows.Count - 1; intLp++)
                 {
                     dgvForAutoFilterAll.Rows.Add((DataGridViewRow)dgvForAutoFilter.Rows[intLp].Clone());//adding the row in datagridview
+                    filteredIndices.Add(intLp.ToString() + "-" + intLp);
 
                     DataRow drow = lDataTable.NewRow();//adding the row in to datatable
                     for (int intRow = offset; intRow < dgvForAutoFilter.Columns.Count; intRow++)
@@ -546,7 +548,7 @@ namespace QuareTix
                 {
                     // Edited visible rows must be written back to the full copy before ClearData
                     // empties the grid and the index lists; otherwise those edits are lost.
-                    if (IsDataFiltered)
+                    if (filteredIndices.Count > 0)
                     {
                         UpdatingDataGridViewAutoFilters();
                     }
@@ -599,6 +601,7 @@ namespace QuareTix
                         {
                             dgvForAutoFilter.Rows[intLp1].Cells[intLp2].Value = lDataTable.Rows[intLp1][intLp2 - offset].ToString();
                         }
+                        filteredIndices.Add(intLp1.ToString() + "-" + intLp1);
                     }
                     IsFilterFired = false;
                 }
@@ -677,8 +680,6 @@ namespace QuareTix
                 filteredIndices[intLpFilter] = (intChnageTemp = intChnageTemp - 1) + "-" + (intIndxvalue = intIndxvalue - 1);
             }
 
-            bool intDirectFilter = false;
-
             // Entries in updatedIndex above the deleted position move down by one, so they keep
             // pointing at the same pairs.
             for (int intLp = 0; intLp < updatedIndex.Count; intLp++)
@@ -686,15 +687,12 @@ namespace QuareTix
                 if (Convert.ToInt32(updatedIndex[intLp].ToString()) == index)
                 {
                     updatedIndex.RemoveAt(intLp);
-                    intDirectFilter = true;
+                    intLp--;
                 }
-                if (intLp < updatedIndex.Count)
+                else if (Convert.ToInt32(updatedIndex[intLp].ToString()) > index)
                 {
-                    if (intDirectFilter || Convert.ToInt32(updatedIndex[intLp].ToString()) > index)
-                    {
-                        intChnageTemp = Convert.ToInt32(updatedIndex[intLp].ToString());
-                        updatedIndex[intLp] = (intChnageTemp = intChnageTemp - 1);
-                    }
+                    intChnageTemp = Convert.ToInt32(updatedIndex[intLp].ToString());
+                    updatedIndex[intLp] = (intChnageTemp = intChnageTemp - 1);
                 }
             }
         }
@@ -857,15 +855,23 @@ namespace QuareTix
         }
 
         /// <summary>
-        /// Rows come from the full copy and lDataTable. Edits in the current view are not written
-        /// back first.
+        /// Writes visible edits back, then restores all rows from the full copy and lDataTable and
+        /// maps each row to itself.
         /// </summary>
         private void showAllRecordsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
                 int intRowLpForFiltered = -1;
-                dgvForAutoFilter.Rows.Clear();
+                if (filteredIndices.Count > 0)
+                {
+                    UpdatingDataGridViewAutoFilters();
+                }
+                if (IsCheckbox)
+                {
+                    UpdatingDataGridViewAutoFiltersForCheckBoxes();
+                }
+                ClearData(false);
                 for (int intLpRow = 0; intLpRow <= dgvForAutoFilterAll.Rows.Count - 1; intLpRow++)
                 {
                     dgvForAutoFilter.Rows.Add((DataGridViewRow)dgvForAutoFilterAll.Rows[intLpRow].Clone());
@@ -874,6 +880,7 @@ namespace QuareTix
                     {
                         dgvForAutoFilter.Rows[intRowLpForFiltered].Cells[intLp2].Value = lDataTable.Rows[intLpRow][intLp2 - offset].ToString();
                     }
+                    filteredIndices.Add(intLpRow.ToString() + "-" + intRowLpForFiltered);
                 }
                 PostFilterActions();
             }
