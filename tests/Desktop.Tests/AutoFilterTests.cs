@@ -23,6 +23,12 @@ namespace Desktop.Tests
             ((ToolStripMenuItem)bar.GetType().GetField("applyFilterToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(bar)).PerformClick();
         }
 
+        // The user's way to see every row again: the bar's options menu, "Show All Records".
+        static void ShowAll(Control bar)
+        {
+            ((ToolStripMenuItem)bar.GetType().GetField("showAllRecordsToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(bar)).PerformClick();
+        }
+
         static void SetBox(Control bar, int column, string text)
         {
             bar.Controls.Find(column.ToString(), false).Single().Text = text;
@@ -58,6 +64,67 @@ namespace Desktop.Tests
                 SetBox(bar, 2, "");
                 ApplyFilter(bar);
                 Assert.Equal(new[] { "Asha", "Ravi", "John", "Kiran" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
+            }
+        }
+
+        [Fact]
+        public void GridShowAllThenFilterKeepsAnEditOnItsRow()
+        {
+            using (Form form = new Form { Width = 600, Height = 300 })
+            {
+                DataGridView grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false };
+                grid.Columns.Add("Id", "Id");
+                grid.Columns.Add("Name", "Name");
+                grid.Columns.Add("City", "City");
+                foreach (string[] p in People) grid.Rows.Add(p);
+                DataGridViewAutoFilter bar = new DataGridViewAutoFilter { Dock = DockStyle.Top };
+                form.Controls.Add(grid);
+                form.Controls.Add(bar);
+                form.Show();
+                bar.SetFilterDataGridView(ref grid);
+
+                SetBox(bar, 2, "pune");
+                ApplyFilter(bar);
+                ShowAll(bar);
+                Assert.Equal(5, grid.Rows.Count);
+
+                // Ravi is shown row 1 again; the edit is tracked by its shown position.
+                grid.Rows[1].Cells[1].Value = "Ravi K";
+                bar.updatedIndex.Add(1);
+                ApplyFilter(bar);
+                Assert.Equal(new[] { "Asha", "Ravi K", "Meera", "John", "Kiran" }, bar.DataGridViewForAutoFilterAll.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
+            }
+        }
+
+        [Fact]
+        public void ListShowAllThenFilterKeepsAnEditOnItsRow()
+        {
+            using (Form form = new Form { Width = 600, Height = 300 })
+            {
+                ListView list = new ListView { View = View.Details, Dock = DockStyle.Fill };
+                list.Columns.Add("Id", 60);
+                list.Columns.Add("Name", 100);
+                list.Columns.Add("City", 100);
+                foreach (string[] p in People) list.Items.Add(new ListViewItem(p));
+                ListViewAutoFiler bar = new ListViewAutoFiler { Dock = DockStyle.Top };
+                form.Controls.Add(list);
+                form.Controls.Add(bar);
+                form.Show();
+                bar.SetFilterListView(ref list);
+
+                SetBox(bar, 2, "pune");
+                ApplyFilter(bar);
+                ShowAll(bar);
+                Assert.Equal(5, list.Items.Count);
+
+                // Ravi is shown row 1 again; the edited row is selected and recorded by the helper.
+                list.BeginUpdate();
+                list.Items[1].SubItems[1].Text = "Ravi K";
+                list.Items[1].Selected = true;
+                ListViewFunctions.UpdatingListviewAutoFilter(ref list, ref bar);
+                SetBox(bar, 2, "pune");
+                ApplyFilter(bar);
+                Assert.Equal(new[] { "Asha", "Ravi K", "Meera", "John", "Kiran" }, bar.ListViewForAutoFilterAll.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
             }
         }
 
