@@ -69,12 +69,13 @@ namespace Desktop.Tests
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add(url);
             listener.Start();
-            string[] received = new string[2];
+            string[] received = new string[3];
             Thread server = new Thread(() =>
             {
                 HttpListenerContext ctx = listener.GetContext();
                 received[0] = ctx.Request.HttpMethod + " " + ctx.Request.Url.AbsolutePath;
                 received[1] = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                received[2] = ctx.Request.ContentType;
                 byte[] reply = Encoding.UTF8.GetBytes("{\"access_token\":\"tok-42\",\"token_type\":\"bearer\"}");
                 ctx.Response.OutputStream.Write(reply, 0, reply.Length);
                 ctx.Response.Close();
@@ -89,6 +90,7 @@ namespace Desktop.Tests
                 Assert.Equal("POST /sellerixToken", received[0]);
                 Assert.Equal("username=" + Convert.ToBase64String(Encoding.UTF8.GetBytes("apiuser")) + "&password="
                     + Convert.ToBase64String(Encoding.UTF8.GetBytes("Api#Pass1")) + "&grant_type=password", received[1]);
+                Assert.Equal("application/x-www-form-urlencoded", received[2]);
             }
             finally
             {
@@ -119,6 +121,26 @@ namespace Desktop.Tests
 
             RandomStringGenerator tooMany = new RandomStringGenerator(true, true, true, true) { MinUpperCaseCharacters = 5, MinNumericCharacters = 5, mbolIsFirstUpperCase = true };
             Assert.Equal("", tooMany.Generate(8));
+        }
+
+        [Fact]
+        public void OneGeneratorKeepsItsRulesOverRepeatedCalls()
+        {
+            RandomStringGenerator digitFirst = new RandomStringGenerator(true, true, true, true) { mbolIsFirstNumeric = true, mbolIsMiddleUpperCase = true, mbolIsMiddleLowerCase = true, mbolIsLastLowerCase = true };
+            RandomStringGenerator noRepeat = new RandomStringGenerator(true, true, true, true) { mbolIsnonrepeatative = true, mbolIsFirstUpperCase = true, mbolIsMiddleUpperCase = true, mbolIsMiddleLowerCase = true, mbolIsLastLowerCase = true };
+            for (int i = 0; i < 12; i++)
+            {
+                Assert.Equal(8, digitFirst.Generate(8).Length);
+                Assert.Equal(12, noRepeat.Generate(12).Length);
+            }
+            Assert.Equal(0, digitFirst.MinNumericCharacters);
+        }
+
+        [Fact]
+        public void TimesWithSecondsAndTwelveAmConvertToTheirHour()
+        {
+            Assert.Equal(new TimeSpan(13, 30, 0), CommonFunctions.ConvertStringToTimespan("1:30:00 PM"));
+            Assert.Equal(new TimeSpan(0, 15, 0), CommonFunctions.ConvertStringToTimespan("12:15:00 AM"));
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System;
 using IxleVel;
 using Xunit;
 
@@ -13,6 +14,17 @@ namespace OfflineAPI.Tests
 
             Assert.NotEqual(text, cipher);
             Assert.Equal(text, new Decryption().TextDecrypt(cipher));
+        }
+        [Fact]
+        public void SecondLayerUsesTheCurrentKeyWhoseEndDateIsOpen()
+        {
+            ARCOSEncryptionDecryption level = new ARCOSEncryptionDecryption("", 2);
+            level.UDEKList.Add(new UDEKStorage { udek1 = level.EncryptText("first half", "", 1, null, null), udek2 = level.EncryptText("second half", "", 1, null, null), StartDate = new DateTime(2026, 1, 1), EndDate = null });
+            DateTime on = new DateTime(2026, 6, 1);
+
+            string cipher = level.EncryptText("secret", "", 2, on, null);
+            Assert.NotEqual(level.EncryptText("secret", "", 1, on, null), cipher);
+            Assert.Equal("secret", level.DecryptText(cipher, "", 2, on, null));
         }
     }
 }

@@ -148,6 +148,24 @@ namespace OfflineAPI.Tests
         }
 
         [Fact]
+        public async Task ActivityOfASessionWithNoMappingStaysOutOfTheExport()
+        {
+            using (DBContext db = new DBContext())
+            {
+                db.session_activity_logs.Add(new session_activity_logs { session_id = 419, activity_json = "[]", session_ended = 1 });
+                db.SaveChanges();
+            }
+
+            OfflineLogSync activity = JsonConvert.DeserializeObject<OfflineLogSync>(Compress.DecompressString(await Result("GetSessionActivityLogs")));
+            Assert.Empty(activity.session_activity_logs);
+            using (DBContext db = new DBContext())
+            {
+                db.session_activity_logs.Remove(db.session_activity_logs.Single(a => a.session_id == 419));
+                db.SaveChanges();
+            }
+        }
+
+        [Fact]
         public async Task SessionActivityAndSshLogUploadsThenTheirDeletesLeaveNothing()
         {
             using (DBContext db = new DBContext())

@@ -53,6 +53,20 @@ public class SshTransportTests
     }
 
     [Fact]
+    public void CtrEncryptsAPartialLastBlockAsTheStartOfAWholeOne()
+    {
+        byte[] key = Enumerable.Range(1, 16).Select(i => (byte)i).ToArray();
+        byte[] iv = Enumerable.Range(100, 16).Select(i => (byte)i).ToArray();
+        byte[] input = Enumerable.Range(0, 32).Select(i => (byte)(i * 5)).ToArray();
+        byte[] whole = new byte[32];
+        byte[] part = new byte[20];
+        Aes128Ctr(key, iv).TransformBlock(input, 0, 32, whole, 0);
+
+        Assert.Equal(20, Aes128Ctr(key, iv).TransformBlock(input, 0, 20, part, 0));
+        Assert.Equal(whole.Take(20), part);
+    }
+
+    [Fact]
     public void ConnectionStatesFrameEncryptMacAndCompressPackets()
     {
         byte[] key = Enumerable.Range(1, 16).Select(i => (byte)i).ToArray();
@@ -104,6 +118,8 @@ public class SshTransportTests
 
             Assert.Equal(k1.Take(16), parameters.DeriveKey('C', 16));
             Assert.Equal(k1.Concat(k2).Take(32), parameters.DeriveKey('C', 32));
+            byte[] k3 = sha1.ComputeHash(kh.Concat(k1).Concat(k2).ToArray());
+            Assert.Equal(k1.Concat(k2).Concat(k3).Take(50), parameters.DeriveKey('C', 50));
         }
     }
 
