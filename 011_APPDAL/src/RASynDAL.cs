@@ -1,134 +1,79 @@
-using APP_DAL.EFModels;
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using APP_Common;
+using APP_Entity;
+using APP_DAL.EFModels;
 using log4net;
 using Log = log4net.ILog;
 using LogManager = log4net.LogManager;
+using Microsoft.EntityFrameworkCore;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
+using System.Text.Json;
+using Microsoft.EntityFrameworkCore.ChangeTracking;
 
 namespace APP_DAL
 {
     /// <summary>
-    /// Batch of offline log tables sent together during synchronisation; each property name matches
-    /// its table so the batch maps table by table when serialised.
+    /// Links a session id created locally while offline to the session id on the PAM server.
     /// </summary>
-    public class OfflineLogSync
+    public class SessionIdMappingObject
     {
-        public List<sso_user_log> sso_user_log { get; set; }
-        public List<sso_service_log> sso_service_log { get; set; }
-        public List<sso_dba_log> sso_dba_log { get; set; }
-        public List<sso_dba_log_critical> sso_dba_log_critical { get; set; }
-        public List<sso_dba_log_process> sso_dba_log_process { get; set; }
-        public List<sso_dba_log_response> sso_dba_log_response { get; set; }
-        public List<sso_dba_log_restricted> sso_dba_log_restricted { get; set; }
-        public List<sso_dba_text_log> sso_dba_text_log { get; set; }
-        public List<sso_user_activity_log> sso_user_activity_log { get; set; }
-        public List<sso_arcos_applicationlog> sso_arcos_applicationlog { get; set; }
-        public List<session_activity_logs> session_activity_logs { get; set; }
-    }
-    /// <summary>
-    /// Pairs user rows with their detail rows so both travel in one sync payload.
-    /// </summary>
-    public class User_UserDtls
-    {
-        public List<sso_users> Users { get; set; }
-        public List<sso_user_details> UsersDtls { get; set; }
-    }
-    /// <summary>
-    /// API users sent together with the domain list; the domains use the APP_Entity.Domains shape,
-    /// not the local table model.
-    /// </summary>
-    public class SyncAPIUsers
-    {
-        public List<sso_ApiUsers> sso_ApiUsers { get; set; }
-        public List<APP_Entity.Domains> sso_arcos_domains { get; set; }
-    }
-    /// <summary>
-    /// First batch of shared tables exchanged during synchronisation. The tables are split across
-    /// several batches so no single payload carries them all.
-    /// </summary>
-    public class OfflineAllTableRecordsBatch1
-    {
-        public List<sso_arcos_request_reference_type_master> sso_arcos_request_reference_type_master { get; set; }
-        public List<sso_arcos_config> sso_arcos_config { get; set; }
-        public List<sso_command_profiler> sso_command_profiler { get; set; }
-        public List<sso_arcos_vpn_details> sso_arcos_vpn_details { get; set; }
-        public List<sso_lobs_vpn_details> sso_lobs_vpn_details { get; set; }
-        public List<sso_arcos_vpn_vip> sso_arcos_vpn_vip { get; set; }
-        public List<sso_table_values> sso_table_values { get; set; }
-        public List<sso_UiautoImageMaster> sso_UiautoImageMaster { get; set; }
-        public List<sso_users_accesscontrol> sso_users_accesscontrol { get; set; }
+        public string LocalSessionId { get; set; }
+        public string PAMSessionId { get; set; }
     }
 
-    public class OfflineAllTableRecordsBatch2
+    public class RASynDAL
     {
-        public List<sso_lobs> sso_lobs { get; set; }
-        public List<sso_users_preference_master> sso_users_preference_master { get; set; }
-        public List<sso_hsm_config> sso_hsm_config { get; set; }
-        public List<sso_UDEK> sso_UDEK { get; set; }
-        public List<sso_arcos_config_sls> sso_arcos_config_sls { get; set; }
-        public List<sso_server_type> sso_server_type { get; set; }
-        public List<sso_pamappsettings> sso_pamappsettings { get; set; }
-        public List<sso_nattedip_details> sso_nattedip_details { get; set; }
+        APP_Common.EncryptDecrypt encryptDecrypt;
         /// <summary>
-        /// sso_arcos_applicationlog also appears in OfflineLogSync, so the same table can arrive by
-        /// either path.
+        /// The logger is registered under MultiTabDataDAL, so entries from this class appear under
+        /// that name.
         /// </summary>
-        public List<sso_arcos_applicationlog> sso_arcos_applicationlog { get; set; }
-        public List<sso_execheck> sso_execheck { get; set; }
-        public List<sso_outside_arcos_access_action> sso_outside_arcos_access_action { get; set; }
-    }
-    /// <summary>
-    /// Third batch of shared tables; it also carries the completed service text logs.
-    /// </summary>
-    public class OfflineAllTableRecordsBatch3
-    {
-        public List<sso_profile_details_accesscontrol> sso_profile_details_accesscontrol { get; set; }
-        public List<sso_profile_master_accesscontrol> sso_profile_master_accesscontrol { get; set; }
-        public List<sso_server_profile_accesscontrol> sso_server_profile_accesscontrol { get; set; }
-        public List<sso_rdps_file_settings> sso_rdps_file_settings { get; set; }
-        public List<sso_service_text_log_completed> sso_service_text_log_completed { get; set; }
-    }
+        private Log Log = LogManager.GetLogger(typeof(MultiTabDataDAL));
 
+    #region Offline Mode Methods
     /// <summary>
-    /// First batch of the per-user service tables, covering services, vault entries, command
-    /// restrictions and time-based access.
+    /// Closes a service session log. Returns one SaveChanges count per save, so the list is empty
+    /// when no log matches, has one entry when only the service log was updated, and two when the
+    /// user log was updated too.
     /// </summary>
-    public class OfflineTablesBatch1
-    {
-        public List<sso_services> sso_services { get; set; }
-        public List<sso_arcos_users_vault> sso_arcos_users_vault { get; set; }
-        public List<sso_service_profile_mapping> sso_service_profile_mapping { get; set; }
-        public List<sso_service_commands> sso_service_commands { get; set; }
-        public List<sso_user_restricted_commands> sso_user_restricted_commands { get; set; }
-        public List<ssR_restrict_profile_commands> ssR_restrict_profile_commands { get; set; }
-        public List<ssR_Users_Services> ssR_Users_Services { get; set; }
-        public List<sso_lobs_services> sso_lobs_services { get; set; }
-        public List<ssR_Users_Services_timebased> ssR_Users_Services_timebased { get; set; }
-        public List<sso_users_preference> sso_users_preference { get; set; }
-        public List<sso_sshkey_vault> sso_sshkey_vault { get; set; }
-    }
-    /// <summary>
-    /// Second batch of per-user service tables, covering service parameters, process restrictions
-    /// and the realtime service log.
-    /// </summary>
-    public class OfflineTablesBatch2
-    {
-        public List<sso_services_param_config> sso_services_param_config { get; set; }
-        public List<sso_services_param> sso_services_param { get; set; }
-        public List<sso_UiAutoServiceImageMapping> sso_UiAutoServiceImageMapping { get; set; }
-        public List<sso_users_services_timebased_command> sso_users_services_timebased_command { get; set; }
-        public List<sso_service_commands_process> sso_service_commands_process { get; set; }
-        public List<sso_user_restricted_processes_profile> sso_user_restricted_processes_profile { get; set; }
-        public List<sso_service_type_param_config> sso_service_type_param_config { get; set; }
-        public List<sso_arcos_command_critical> sso_arcos_command_critical { get; set; }
-        public List<sso_service_log_realtime> sso_service_log_realtime { get; set; }
+    public List<string> EndServiceLog(string ServerConnectionLogID, string LogoutTimeFlag)
+        {
+            List<string> statusCode = new List<string>();
+            try
+            {
+                using (DBContext obj = new DBContext())
+                {
+                    // Throws FormatException when ServerConnectionLogID is not an integer; the
+                    // catch below logs it and rethrows.
+                    sso_service_log objNew = obj.sso_service_log.FirstOrDefault(x => x.ssl_log_id == Convert.ToInt32(ServerConnectionLogID));
+                    if (objNew != null)
+                    {
+                        objNew.ssl_logout_flag = LogoutTimeFlag;
+                        int savedLog = obj.SaveChanges();
+                        statusCode.Add(Convert.ToString(savedLog));
 
-    }
-    /// <summary>
-    /// Wraps the offline SSH logs so they are exchanged as a batch of their own.
-    /// </summary>
-    public class OfflineSSHLog
-    {
-        public List<offline_ssh_logs> offline_ssh_logs { get; set; }
+                        sso_user_log user_log = obj.sso_user_log.FirstOrDefault(x => x.sul_id == objNew.ssl_id);
+                        if (user_log != null)
+                        {
+                            // The service log change is already saved, so a failure here leaves
+                            // the service log closed and the user log unchanged.
+                            user_log.sul_logout_flag = LogoutTimeFlag;
+                            savedLog = obj.SaveChanges();
+                            statusCode.Add(Convert.ToString(savedLog));
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.Error("RASynDAL  EndServiceLog Called..", ex);
+                throw;
+            }
+            return statusCode;
+        }
+    #endregion
     }
 }
