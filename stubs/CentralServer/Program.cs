@@ -1,6 +1,6 @@
-// Stand-in for the central server (PAMAPIURL), which cannot be had here. The sync service (010) and
+// Stand-in for the central server (PAMAPIURL), which cannot be had here. The sync service (OfflineMultiTabService) and
 // the offline API's OfflineLogSyncManual call it. It issues tokens to the API users of its data
-// file, serves the users and tables of that file as compressed JSON (the shapes of 011 RASynDAL.cs
+// file, serves the users and tables of that file as compressed JSON (the shapes of APP_DAL RASynModels.cs
 // and EFModels), and keeps every upload (logs, frames, command text, activity, SSH logs) in its
 // store folder. Start: dotnet run --project stubs/CentralServer
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for the HSM key API (the Utimaco HSM behind a REST service), which cannot be had here.
-// TalveRel.HSMCommonFunction calls it through 006 GartaTro.APIClient: POST /sellerixToken (form
+// TalveRel.HSMCommonFunction calls it through GartaTro.APIClient: POST /sellerixToken (form
 // username/password in Base64, grant_type=password) gives a bearer token to a user of its data
 // file; POST api/HSMUtimaco/ReadDataFromHSMUtimaco with that token and {HSMLabel, HSMPwd, HSMSlot}
 // answers {Success, Result: [{Udek1, Udek2, StartDate, EndDate}]} with the keys of the matching slot

@@ -9,7 +9,7 @@ using static Desktop.Tests.UnixDiscoveryTests;
 
 namespace Desktop.Tests
 {
-    // 009 SecureShellOutgoingTunnel over a SELLERIX connection to the private sshd (SSH_TEST_HOST/PORT),
+    // ZenriBex's SecureShellOutgoingTunnel over a SELLERIX connection to the private sshd (SSH_TEST_HOST/PORT),
     // forwarding a local port to a listener of the test.
     public class SecureShellTunnelTests
     {

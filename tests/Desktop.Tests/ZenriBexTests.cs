@@ -20,7 +20,7 @@ using ZenriBex;
 namespace Desktop.Tests
 {
     /// <summary>
-    /// The client-tool helpers (009 CommonFunctionsCM) share static state, so their tests run one
+    /// The client-tool helpers (ZenriBex CommonFunctionsCM) share static state, so their tests run one
     /// after another in this class.
     /// </summary>
     public class ZenriBexTests

@@ -255,7 +255,7 @@ namespace EvdaNia
         /// </summary>
         AppEMSModule = 221,
         /// <summary>
-        /// Names the client tools (009) use that no id above stands for; 1001-1014 collide with none.
+        /// Names the client tools (ZenriBex) use that no id above stands for; 1001-1014 collide with none.
         /// </summary>
         WebApplicationForm = 1001,
         PFSenseManagementInterface = 1002,

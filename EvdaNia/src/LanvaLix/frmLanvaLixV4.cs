@@ -13,12 +13,12 @@ namespace LanvaLix
         private readonly ARCONVPNClientV4 objVPNClient;
 
         /// <summary>
-        /// The client program that uses the tunnel (009 CommonFunctionsCM.IsSetProcess).
+        /// The client program that uses the tunnel (ZenriBex CommonFunctionsCM.IsSetProcess).
         /// </summary>
         public System.Diagnostics.Process ProcessDetails;
 
         /// <summary>
-        /// Ids of the processes started through the tunnel (009 CommonFunctionsCM.IsSetProcessVPNList).
+        /// Ids of the processes started through the tunnel (ZenriBex CommonFunctionsCM.IsSetProcessVPNList).
         /// </summary>
         public System.Collections.Generic.List<int> SshTunnelprocesslist = new System.Collections.Generic.List<int>();
 

@@ -1,6 +1,6 @@
 // Written for this build: the byte cipher of stored files and session images that
 // CommonFunctionsUtils (vault file content) and EvdaNia.ExportLog (".jpeg.e" images) call. It is
-// the shift by 19 that the log-image writer applies (001 LogImageBLL.OldEncryptJPEGFileBytes) to
+// the shift by 19 that the log-image writer applies (APP_BLL LogImageBLL.OldEncryptJPEGFileBytes) to
 // the first pTillLength bytes; a pTillLength of 0 (what CommonFunctionsUtils passes) covers the
 // whole array. ".jpeg.enc" images are AES: the layout of CommonFunctions.AESDecrypt (16-byte IV,
 // then the ECB cipher text) under the configured image key (CommonFunctions.ImageEncryptionKey,
