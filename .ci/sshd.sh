@@ -33,7 +33,7 @@ fi
 # sshd records a terminal login in utmp only when the file exists (a container may lack it); SyncUsers reads it
 [ -e /var/run/utmp ] || install -m 664 -g utmp /dev/null /var/run/utmp
 /usr/sbin/sshd -f "$DIR/sshd_config"
-# Issue 14 (tests/Desktop.Tests): sshsu, a second user with a known password and a non-bash login shell, for the su
+# For tests/Desktop.Tests: sshsu, a second user with a known password and a non-bash login shell, for the su
 # reconciliation and the plain passwd listing; the Cisco-style show/section scripts on sshtest's PATH (~/bin, which
 # Debian's .profile adds) for the network-device discovery, and a .hushlogin so that its logins print no motd (as a device's).
 id sshsu >/dev/null 2>&1 || useradd -m -s /bin/sh sshsu

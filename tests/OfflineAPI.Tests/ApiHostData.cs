@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 namespace OfflineAPI.Tests
 {
     /// <summary>
-    /// Test helper: the central data the issue-3 tests rest on, put in as the sync service does
+    /// Test helper: the central data the API's route tests rest on, put in as the sync service does
     /// (SyncUsers, OfflineAllTableRecordsBatch1/2, OfflineTablesBatch1/2). The user row itself goes
     /// in through the EF context, since SyncUsers keeps only users signed in on this machine.
     /// User 7 (TESTER@LOCALDOMAIN, password Pass#7); services 70 and 71 valid, 72 expired; service

@@ -132,7 +132,7 @@ namespace OfflineAPI.Tests
             AssertFlags(session, "Logout");
             using (DBContext db = new DBContext())
             {
-                // Unmapped activity rows would stop the sync's activity upload (issue-4 tests).
+                // An activity row left here would stay in the table that the sync route tests expect empty.
                 db.session_activity_logs.RemoveRange(db.session_activity_logs.Where(a => a.session_id == session));
                 db.SaveChanges();
             }
