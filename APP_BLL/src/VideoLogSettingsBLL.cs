@@ -26,22 +26,18 @@ namespace APP_BLL
         {
             try
             {
-                // Creates a second instance only to call GetVideoLogDetails, which uses no
-                // instance state, so calling it on this instance would behave the same.
-                VideoLogSettingsBLL var = new VideoLogSettingsBLL();
-
                 // Each lookup is a separate configuration call, with sub-id 1 each time, so this
                 // method makes nine configuration reads before the data layer call.
-                var isActiveVideoLog = var.GetVideoLogDetails(74, 1);//Video Log  IS ACTIVE
-                var otherDriveSuport = var.GetVideoLogDetails(77, 1);//other Drive Suport
-                var fps = var.GetVideoLogDetails(75, 1);//Frames Per second
-                var height = var.GetVideoLogDetails(76, 1);//Height
-                var supportVideoServiceType = var.GetVideoLogDetails(78, 1);//Service type Supporting
-                var DriveLetter = var.GetVideoLogDetails(48, 1); // Drive Letter
-                var MinimumLogRecordTime = var.GetVideoLogDetails(99, 1); // MinimumLogRecordTime
-                var videologtransferurl = var.GetVideoLogDetails(100, 1); //Videolog FTP transfer url
+                var isActiveVideoLog = GetVideoLogDetails(74, 1);//Video Log  IS ACTIVE
+                var otherDriveSuport = GetVideoLogDetails(77, 1);//other Drive Suport
+                var fps = GetVideoLogDetails(75, 1);//Frames Per second
+                var height = GetVideoLogDetails(76, 1);//Height
+                var supportVideoServiceType = GetVideoLogDetails(78, 1);//Service type Supporting
+                var DriveLetter = GetVideoLogDetails(48, 1); // Drive Letter
+                var MinimumLogRecordTime = GetVideoLogDetails(99, 1); // MinimumLogRecordTime
+                var videologtransferurl = GetVideoLogDetails(100, 1); //Videolog FTP transfer url
 
-                var videologcompressionrate = var.GetVideoLogDetails(238, 1); //Videolog compression rate
+                var videologcompressionrate = GetVideoLogDetails(238, 1); //Videolog compression rate
 
                 // Argument order must match the data layer signature exactly, because most of
                 // these values are strings and a swap would still compile.

@@ -40,9 +40,8 @@ namespace APP_DAL
                 using (DBContext db = new DBContext())
                 {
                     // First throws InvalidOperationException when no sso_service_log row has log
-                    // id 1, so the insert fails before any field is copied. The result is never
-                    // read.
-                    var abcd = db.sso_service_log.First(g => g.ssl_log_id == 1);
+                    // id 1, so the insert fails before any field is copied.
+                    db.sso_service_log.First(g => g.ssl_log_id == 1);
                     sso_user_activity_log p = new sso_user_activity_log();
                     p.sessionid = psrDataAccess.sessionid;
                     p.al_type = psrDataAccess.al_type;
