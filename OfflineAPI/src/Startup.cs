@@ -58,7 +58,7 @@ namespace OfflineAPI
                         ValidateAudience = true,
                         ValidAudience = "OfflineAPIAudience",
                         ValidIssuer = "OfflineAPI",
-                        IssuerSigningKey = new SymmetricSecurityKey(Encoding.UTF8.GetBytes("REPLACE_WITH_YOUR_JWT_SIGNING_KEY_VALUE"))
+                        IssuerSigningKey = new SymmetricSecurityKey(Encoding.UTF8.GetBytes(Configuration["JwtSigningKey"]))
                     };
                 });
         }
