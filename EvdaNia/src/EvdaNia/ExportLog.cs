@@ -389,7 +389,7 @@ namespace EvdaNia
                     detailHTML += @"<table><tr><th>Process Name</th><th>Process Title</th><th>Log Type</th><th>Timestamp</th></tr>";
                     for (int i = 0; i < processLogs.Rows.Count; i++)
                     {
-                        detailHTML += "<tr><td>" + processLogs.Rows[i]["Process Name"] + "</td><td>" + processLogs.Rows[i]["Process Title"] + "</td><td>" + processLogs.Rows[i]["Log Type"] + "</td><td>" + processLogs.Rows[i]["Timestamp"] + "</td></tr>";
+                        detailHTML += "<tr><td>" + HttpUtility.HtmlEncode(processLogs.Rows[i]["Process Name"]) + "</td><td>" + HttpUtility.HtmlEncode(processLogs.Rows[i]["Process Title"]) + "</td><td>" + processLogs.Rows[i]["Log Type"] + "</td><td>" + processLogs.Rows[i]["Timestamp"] + "</td></tr>";
                     }
                     detailHTML += @"</table>";
                 }
@@ -401,9 +401,9 @@ namespace EvdaNia
                     for (int i = 0; i < commandLogs.Rows.Count; i++)
                     {
                         if (!Convert.ToBoolean(commandLogs.Rows[i]["IsCritical"]))
-                            detailHTML += "<tr><td>" + commandLogs.Rows[i]["Command"] + "</td><td>" + commandLogs.Rows[i]["Command Response"] + "</td><td>" + commandLogs.Rows[i]["Command Timestamp"] + "</td></tr>";
+                            detailHTML += "<tr><td>" + HttpUtility.HtmlEncode(commandLogs.Rows[i]["Command"]) + "</td><td>" + HttpUtility.HtmlEncode(commandLogs.Rows[i]["Command Response"]) + "</td><td>" + commandLogs.Rows[i]["Command Timestamp"] + "</td></tr>";
                         else
-                            detailHTML += "<tr style='font-weight:bold'><td>" + commandLogs.Rows[i]["Command"] + "</td><td>" + commandLogs.Rows[i]["Command Response"] + "</td><td>" + commandLogs.Rows[i]["Command Timestamp"] + "</td></tr>";
+                            detailHTML += "<tr style='font-weight:bold'><td>" + HttpUtility.HtmlEncode(commandLogs.Rows[i]["Command"]) + "</td><td>" + HttpUtility.HtmlEncode(commandLogs.Rows[i]["Command Response"]) + "</td><td>" + commandLogs.Rows[i]["Command Timestamp"] + "</td></tr>";
                     }
                     detailHTML += @"</table>";
                 }
