@@ -130,7 +130,26 @@ namespace SyneTro
             using (MemoryStream ms = new MemoryStream(binData))
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                bf.Binder = new DataSetBinder();
                 return (DataSet)bf.Deserialize(ms);
+            }
+        }
+
+        /// <summary>
+        /// Lets the reply build only the DataSet and the types it holds in either remoting format
+        /// (System.Data types, its version, row lists, null masks, property table and the
+        /// non-primitive column values); any other type named in it is refused.
+        /// </summary>
+        sealed class DataSetBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            static readonly Type[] DataSetParts = { typeof(Version), typeof(System.Collections.ArrayList), typeof(System.Collections.BitArray), typeof(System.Collections.Hashtable), typeof(Guid), typeof(DateTimeOffset) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || (type.Assembly != typeof(DataSet).Assembly && Array.IndexOf(DataSetParts, type) < 0))
+                    throw new System.Runtime.Serialization.SerializationException("Type not allowed in a data set reply: " + typeName);
+                return type;
             }
         }
 
