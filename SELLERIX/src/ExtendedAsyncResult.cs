@@ -59,9 +59,10 @@ namespace SELLERIX
 
         internal void SetCompleted(Exception error, bool canceled)
         {
-            // Recorded before the event is set, so released waiters see the work as completed.
-            Interlocked.Exchange(ref _completed, canceled ? 2 : 1);
+            // Recorded before the event is set, so released waiters see the work as completed; the
+            // error goes first, so whoever sees it completed also sees its error.
             Interlocked.Exchange(ref _error, error);
+            Interlocked.Exchange(ref _completed, canceled ? 2 : 1);
 
             _resetEvent.Set();
         }
