@@ -134,11 +134,11 @@ namespace IxleVel
                 //Convert the byte array back into a string.
                 string plainText = System.Text.Encoding.Unicode.GetString(fromEncrypt, 0, SizeRead);
 
-                return false;
+                return true;
             }
             catch
             {
-                return true;
+                return false;
             }
         }
 

@@ -26,5 +26,19 @@ namespace OfflineAPI.Tests
             Assert.NotEqual(level.EncryptText("secret", "", 1, on, null), cipher);
             Assert.Equal("secret", level.DecryptText(cipher, "", 2, on, null));
         }
+        [Fact]
+        public void IsCanDecryptTextIsTrueOnlyForTextThatDecrypts()
+        {
+            string cipher;
+            using (System.Security.Cryptography.Aes aes = System.Security.Cryptography.Aes.Create())
+            using (System.Security.Cryptography.ICryptoTransform encryptor = aes.CreateEncryptor(System.Text.Encoding.ASCII.GetBytes("KEY_PLACEHOLDER_KEY_PLACEHOLDER_"), System.Text.Encoding.ASCII.GetBytes("IV_PLACEHOLDER__")))
+            {
+                byte[] plain = System.Text.Encoding.Unicode.GetBytes("secret");
+                cipher = Convert.ToBase64String(encryptor.TransformFinalBlock(plain, 0, plain.Length));
+            }
+
+            Assert.True(new EncryptionDecryption("").IsCanDecryptText(cipher));
+            Assert.False(new EncryptionDecryption("").IsCanDecryptText("not encrypted"));
+        }
     }
 }
