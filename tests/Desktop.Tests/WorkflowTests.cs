@@ -102,6 +102,16 @@ namespace Desktop.Tests
         }
 
         [Fact]
+        public void ApproverRowKeepsItsMobileNumberAsStored()
+        {
+            ARCOSApproverDetails approver = MapRow(t => CommonFunctions.GetARCOSApprovalDetails_EntityObject(t.Rows[0]),
+                new Dictionary<string, object> { ["wfcd_approver_id"] = 44, ["wfcd_approver_mobile"] = "+919876543210" });
+
+            Assert.Equal(44, approver.UserID);
+            Assert.Equal("+919876543210", Convert.ToString(approver.Mobile));
+        }
+
+        [Fact]
         public void AccessRequestRowCarriesItsTimeWindow()
         {
             DateTime from = new DateTime(2026, 5, 1, 9, 0, 0), to = new DateTime(2026, 5, 3, 18, 0, 0);

@@ -14,7 +14,7 @@ namespace EvdaNia
         private int _Mode;
         private int _ApprovalLevel;
         private string _Email;
-        private int _Mobile;
+        private string _Mobile;
         /// <summary>
         /// The free fields start as empty strings, not null, until a caller assigns null.
         /// </summary>
@@ -204,9 +204,9 @@ namespace EvdaNia
             }
         }
         /// <summary>
-        /// Mobile is an int, so a number that does not fit a 32-bit integer cannot be stored here.
+        /// The mobile number as stored, text like the other approver numbers.
         /// </summary>
-        public int Mobile
+        public string Mobile
         {
             get
             {

@@ -260,9 +260,7 @@ namespace TalveRel
         }
 
         /// <summary>
-        /// Maps a wfcd_* row into an approver object. Mobile is parsed with GetInt32Value, so
-        /// whatever that helper returns for text that is not a valid int is stored instead of the
-        /// number.
+        /// Maps a wfcd_* row into an approver object.
         /// </summary>
         public static ARCOSApproverDetails GetARCOSApprovalDetails_EntityObject(DataRow pDataRow)
         {
@@ -275,7 +273,7 @@ namespace TalveRel
                 pARCOSApproverDetails.UserName = pDataRow["wfcd_approver_user"].ToString();
                 pARCOSApproverDetails.UserDisplayName = pDataRow["wfcd_approver_userDisplayName"].ToString();
                 pARCOSApproverDetails.Email = pDataRow["wfcd_approver_emailid"].ToString();
-                pARCOSApproverDetails.Mobile = GetInt32Value(pDataRow["wfcd_approver_mobile"].ToString());
+                pARCOSApproverDetails.Mobile = pDataRow["wfcd_approver_mobile"].ToString();
                 pARCOSApproverDetails.Mode = GetInt32Value(pDataRow["wfcd_approver_mode"].ToString());
                 pARCOSApproverDetails.ApprovalLevel = GetInt32Value(pDataRow["wfcd_approval_level"].ToString());
                 pARCOSApproverDetails.FreeField1 = pDataRow["wfcd_freefield1"].ToString();

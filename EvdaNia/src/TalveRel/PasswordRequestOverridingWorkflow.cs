@@ -393,9 +393,7 @@ namespace TalveRel
                 objarcosapproverdetails.UserName = (pDataRow["wfcd_approver_user"].ToString());
                 objarcosapproverdetails.UserDisplayName = (pDataRow["wfcd_approver_userDisplayName"].ToString());
                 objarcosapproverdetails.Email = (pDataRow["wfcd_approver_emailid"].ToString());
-                // Mobile is parsed through GetInt32Value, so the stored text is turned into an int
-                // here.
-                objarcosapproverdetails.Mobile = CommonFunctionsUtils.GetInt32Value(pDataRow["wfcd_approver_mobile"].ToString());
+                objarcosapproverdetails.Mobile = pDataRow["wfcd_approver_mobile"].ToString();
                 objarcosapproverdetails.Mode = CommonFunctionsUtils.GetInt32Value(pDataRow["wfcd_approver_mode"].ToString());
                 objarcosapproverdetails.ApprovalLevel = CommonFunctionsUtils.GetInt32Value(pDataRow["wfcd_approval_level"].ToString());
                 objarcosapproverdetails.FreeField1 = (pDataRow["wfcd_freefield1"].ToString());

@@ -573,7 +573,7 @@ namespace ZenriBex
                     UserName = pDataRow["wfcd_approver_user"].ToString(),
                     UserDisplayName = pDataRow["wfcd_approver_userDisplayName"].ToString(),
                     Email = pDataRow["wfcd_approver_emailid"].ToString(),
-                    Mobile = GetInt32Value(pDataRow["wfcd_approver_mobile"].ToString()),
+                    Mobile = pDataRow["wfcd_approver_mobile"].ToString(),
                     Mode = GetInt32Value(pDataRow["wfcd_approver_mode"].ToString()),
                     ApprovalLevel = GetInt32Value(pDataRow["wfcd_approval_level"].ToString()),
                     FreeField1 = pDataRow["wfcd_freefield1"].ToString(),
