@@ -96,6 +96,44 @@ namespace Desktop.Tests
             }
         }
 
+        // On .NET Framework DataGridViewCell.Clone copies no Value; Mono's does. This cell clones as on .NET Framework.
+        class FrameworkCloneCheckBoxCell : DataGridViewCheckBoxCell
+        {
+            public override object Clone()
+            {
+                DataGridViewCell cell = (DataGridViewCell)base.Clone();
+                cell.Value = null;
+                return cell;
+            }
+        }
+
+        [Fact]
+        public void GridFilterAndShowAllKeepATickInTheCheckboxColumn()
+        {
+            using (Form form = new Form { Width = 600, Height = 300 })
+            {
+                DataGridView grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false };
+                grid.Columns.Add(new DataGridViewCheckBoxColumn { CellTemplate = new FrameworkCloneCheckBoxCell() });
+                grid.Columns.Add("Id", "Id");
+                grid.Columns.Add("Name", "Name");
+                grid.Columns.Add("City", "City");
+                foreach (string[] p in People) grid.Rows.Add(false, p[0], p[1], p[2]);
+                DataGridViewAutoFilter bar = new DataGridViewAutoFilter { Dock = DockStyle.Top, IsCheckbox = true, strColumnsNos = "0," };
+                form.Controls.Add(grid);
+                form.Controls.Add(bar);
+                form.Show();
+                bar.SetFilterDataGridView(ref grid);
+
+                // Meera is ticked, then shown as row 1 of the filter and row 2 of all records.
+                grid.Rows[2].Cells[0].Value = true;
+                SetBox(bar, 3, "pune");
+                ApplyFilter(bar);
+                Assert.Equal(true, grid.Rows[1].Cells[0].Value);
+                ShowAll(bar);
+                Assert.Equal(new object[] { false, false, true, false, false }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+            }
+        }
+
         [Fact]
         public void ListShowAllThenFilterKeepsAnEditOnItsRow()
         {

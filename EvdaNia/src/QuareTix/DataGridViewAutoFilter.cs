@@ -568,11 +568,12 @@ namespace QuareTix
                             {
                                 dgvForAutoFilter.Rows.Add((DataGridViewRow)dgvForAutoFilterAll.Rows[intLp1].Clone());
                                 intRowLpForFiltered++;
-                                for (int intLp2 = offset; intLp2 < dgvForAutoFilter.Columns.Count; intLp2++)
+                                for (int intLp2 = 0; intLp2 < dgvForAutoFilter.Columns.Count; intLp2++)
                                 {
-                                    // Cell values are written from lDataTable after the clone, so
-                                    // the shown values are its strings.
-                                    dgvForAutoFilter.Rows[intRowLpForFiltered].Cells[intLp2].Value = lDataTable.Rows[intLp1][intLp2 - offset].ToString();
+                                    // The clone carries no cell values, so each cell is written after
+                                    // it: columns before offset (the checkbox column) from the full
+                                    // copy, the rest from lDataTable, so those show its strings.
+                                    dgvForAutoFilter.Rows[intRowLpForFiltered].Cells[intLp2].Value = intLp2 < offset ? dgvForAutoFilterAll.Rows[intLp1].Cells[intLp2].Value : lDataTable.Rows[intLp1][intLp2 - offset].ToString();
                                 }
                                 // Records the pair that write-back and row deletion rely on later.
                                 filteredIndices.Add(intLp1.ToString() + "-" + (dgvForAutoFilter.Rows.Count - 1));
@@ -597,9 +598,9 @@ namespace QuareTix
                     for (int intLp1 = 0; intLp1 <= dgvForAutoFilterAll.Rows.Count - 1; intLp1++)
                     {
                         dgvForAutoFilter.Rows.Add((DataGridViewRow)dgvForAutoFilterAll.Rows[intLp1].Clone());
-                        for (int intLp2 = offset; intLp2 < dgvForAutoFilter.Columns.Count; intLp2++)
+                        for (int intLp2 = 0; intLp2 < dgvForAutoFilter.Columns.Count; intLp2++)
                         {
-                            dgvForAutoFilter.Rows[intLp1].Cells[intLp2].Value = lDataTable.Rows[intLp1][intLp2 - offset].ToString();
+                            dgvForAutoFilter.Rows[intLp1].Cells[intLp2].Value = intLp2 < offset ? dgvForAutoFilterAll.Rows[intLp1].Cells[intLp2].Value : lDataTable.Rows[intLp1][intLp2 - offset].ToString();
                         }
                         filteredIndices.Add(intLp1.ToString() + "-" + intLp1);
                     }
@@ -644,6 +645,9 @@ namespace QuareTix
                 intIndxvalue = Convert.ToInt32(filteredIndices[intLpFilter].ToString().Split('-')[1]);
                 dgvForAutoFilterAll.Rows.RemoveAt(indx);
                 dgvForAutoFilterAll.Rows.Insert(indx, (DataGridViewRow)dgvForAutoFilter.Rows[intIndxvalue].Clone());
+                // Clone copies no cell values, so the row's values, checkbox states among them, are
+                // set on the inserted row.
+                dgvForAutoFilterAll.Rows[indx].SetValues(dgvForAutoFilter.Rows[intIndxvalue].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray());
             }
         }
 
@@ -876,9 +880,9 @@ namespace QuareTix
                 {
                     dgvForAutoFilter.Rows.Add((DataGridViewRow)dgvForAutoFilterAll.Rows[intLpRow].Clone());
                     intRowLpForFiltered++;
-                    for (int intLp2 = offset; intLp2 < dgvForAutoFilter.Columns.Count; intLp2++)
+                    for (int intLp2 = 0; intLp2 < dgvForAutoFilter.Columns.Count; intLp2++)
                     {
-                        dgvForAutoFilter.Rows[intRowLpForFiltered].Cells[intLp2].Value = lDataTable.Rows[intLpRow][intLp2 - offset].ToString();
+                        dgvForAutoFilter.Rows[intRowLpForFiltered].Cells[intLp2].Value = intLp2 < offset ? dgvForAutoFilterAll.Rows[intLpRow].Cells[intLp2].Value : lDataTable.Rows[intLpRow][intLp2 - offset].ToString();
                     }
                     filteredIndices.Add(intLpRow.ToString() + "-" + intRowLpForFiltered);
                 }
