@@ -153,6 +153,25 @@ namespace Desktop.Tests
         }
 
         [Fact]
+        public void TimeBasedSessionExpiryWithoutRealTimeMonitoringShowsTheExpiredDialog()
+        {
+            using (UiThread ui = new UiThread())
+            {
+                CommonFunctionsCM.ParentFormToShowError = ui.Form;
+                SetField("RealTimeSessionMonitoringHandle", ui.Handle);
+                SetField("IsRealTimeSessionMonitoringActive", false);
+                SetField("lObjStreamAgent", null);
+                SetField("TimeBasedAccessMM_Total", 0);
+                SetField("TimeBasedAccessMM_StartTime", DateTime.Now);
+                typeof(CommonFunctionsCM).GetMethod("tmrTimeBasedAccess_Tick", Static).Invoke(null, new object[] { null, EventArgs.Empty });
+
+                frmSessionFreeze dialog = (frmSessionFreeze)ui.WaitForDialog();
+                Assert.StartsWith("Session Duration Expired", ui.Call(() => FindLabel(dialog, "lblMessage").Text));
+                ui.Call(() => { dialog.CloseForm(); return 0; });
+            }
+        }
+
+        [Fact]
         public void CompressImageToByteArrayResizesToTheRecordingSizeAsJpeg()
         {
             using (Bitmap bitmap = new Bitmap(400, 300))

@@ -724,7 +724,7 @@ namespace ZenriBex
                     return;
                 }
 
-                ARCOSWindowsProcess.IWin32WindowWrapper win = new ARCOSWindowsProcess.IWin32WindowWrapper(lObjStreamAgent.WindowHandlerToMonitor);
+                ARCOSWindowsProcess.IWin32WindowWrapper win = new ARCOSWindowsProcess.IWin32WindowWrapper(RealTimeSessionMonitoringHandle);
                 // The form is created before the thread check, so on the marshalled path this
                 // instance is discarded and replaced on the UI thread.
                 frmSF = new frmSessionFreeze(pMessage, objServer.Description, pMergeSessionDetailsInTitle, pShowTerminateButton, pTerminateButtonText, TimeBasedAccessID, SessionID);
@@ -737,9 +737,10 @@ namespace ZenriBex
                 else
                 {
                     // An empty terminate-button text marks a plain freeze. Only then is the
-                    // agent's frozen state set. A close request shows the dialog without marking
-                    // the session as frozen.
-                    if (pTerminateButtonText.Length == 0)
+                    // agent's frozen state set, when an agent runs (a time-based expiry freezes
+                    // without real-time monitoring too). A close request shows the dialog without
+                    // marking the session as frozen.
+                    if (pTerminateButtonText.Length == 0 && lObjStreamAgent != null)
                     {
                         lObjStreamAgent.IsSessionFreezed = true;
                         lObjStreamAgent.SessionFreezedMessage = pMessage;
