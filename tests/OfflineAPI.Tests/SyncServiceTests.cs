@@ -36,6 +36,8 @@ namespace OfflineAPI.Tests
             {
                 userLogId = (db.sso_user_log.Select(x => (long?)x.sul_id).Max() ?? 0) + 1;
                 db.sso_user_log.Add(new sso_user_log { sul_id = userLogId, sul_user_id = 1, sul_active_from = "2026-01-01 10:00:00", sul_active_till = "2026-01-01 11:00:00", sul_timestamped_on = "2026-01-01 10:00:00" });
+                db.session_activity_logs.Add(new session_activity_logs { session_id = 421, activity_json = "[{\"keys\":\"Ctrl+C\",\"title\":\"Q&A #1\"}]", session_ended = 1 });
+                db.SessionIdMapping.Add(new SessionIdMapping { Id = (db.SessionIdMapping.Select(x => (long?)x.Id).Max() ?? 0) + 1, LocalSessionId = "421", PAMSessionId = "5421" });
                 db.SaveChanges();
             }
             string store = NewFolder();
@@ -48,6 +50,7 @@ namespace OfflineAPI.Tests
             HttpResponseMessage token = await ApiHost.Send("sellerixToken", new StringContent(ApiHost.TokenForm("offlinesync", "Offline#Sync1"), Encoding.UTF8, "application/x-www-form-urlencoded"), false);
             Assert.NotNull((string)JObject.Parse(await token.Content.ReadAsStringAsync())["access_token"]);
             Assert.Contains(command, File.ReadAllText(Path.Combine(store, "CommandSessionLog.jsonl")));
+            Assert.Equal("[{\"keys\":\"Ctrl+C\",\"title\":\"Q&A #1\"}]", (string)JObject.Parse(File.ReadAllLines(Path.Combine(store, "updateSessionActivityLogs.jsonl")).Single())["activityJson"]);
             Assert.Contains("\"sul_id\":" + userLogId + ",", File.ReadAllText(Path.Combine(store, "OfflineLogSync.jsonl")));
             using (DBContext db = new DBContext())
             {

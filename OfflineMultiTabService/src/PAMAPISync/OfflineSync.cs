@@ -391,10 +391,10 @@ namespace OfflineMultiTabService.PAMAPISync
                     for (int indx = 0; indx < offlineObj.session_activity_logs.Count; indx++)
                     {
                         session_activity_logs ssh_logs = offlineObj.session_activity_logs[indx];
-                        // Values are appended to the query string without URL encoding, so
-                        // activity_json travels as written; miveniaConfig is always sent as the
-                        // literal "null". The reply is the count of rows stored.
-                        object serverResp = APIHelper.SendActivityLogs(apiurl + "api/servicedetails/updateSessionActivityLogs?" + "sessionId=" + ssh_logs.session_id.ToString() + "&miveniaConfig=null" + "&activityJson=" + ssh_logs.activity_json + "&session_ended=" + ssh_logs.session_ended.ToString() + "&imagecaptured=" + ssh_logs.image_captured_count.ToString(), null, "application/json", PAMAPIToken);//hitting the central server api to write session activity Data
+                        // activity_json is URL-encoded into the query string, so it arrives as
+                        // written; miveniaConfig is always sent as the literal "null". The reply
+                        // is the count of rows stored.
+                        object serverResp = APIHelper.SendActivityLogs(apiurl + "api/servicedetails/updateSessionActivityLogs?" + "sessionId=" + ssh_logs.session_id.ToString() + "&miveniaConfig=null" + "&activityJson=" + HttpUtility.UrlEncode(ssh_logs.activity_json) + "&session_ended=" + ssh_logs.session_ended.ToString() + "&imagecaptured=" + ssh_logs.image_captured_count.ToString(), null, "application/json", PAMAPIToken);//hitting the central server api to write session activity Data
                         if (Convert.ToInt64(serverResp) > 0)
                         {
                             //deleting SSH session activity log
