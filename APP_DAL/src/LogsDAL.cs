@@ -103,8 +103,8 @@ namespace APP_DAL
                             pCommandTyped = objLog.pCommandTyped,
                             pCommandResponse = objLog.pCommandResponse,
                             pSessionID = objLog.pSessionID,
-                            dba_last_logged_in = objLog.pUserLastLoggedIn == null ? Convert.ToString(objLog.pUserLastLoggedIn) : objLog.pUserLastLoggedIn?.ToString("yyyy-MM-dd HH:mm:ss"),
-                            dba_last_logged_out = objLog.pUserLastLoggedOut == null ? Convert.ToString(objLog.pUserLastLoggedOut) : objLog.pUserLastLoggedOut?.ToString("yyyy-MM-dd HH:mm:ss"),
+                            dba_last_logged_in = objLog.pUserLastLoggedIn == null ? Convert.ToString(objLog.pUserLastLoggedIn) : objLog.pUserLastLoggedIn?.ToString("yyyy-MM-dd HH.mm.ss.00", System.Globalization.CultureInfo.InvariantCulture),
+                            dba_last_logged_out = objLog.pUserLastLoggedOut == null ? Convert.ToString(objLog.pUserLastLoggedOut) : objLog.pUserLastLoggedOut?.ToString("yyyy-MM-dd HH.mm.ss.00", System.Globalization.CultureInfo.InvariantCulture),
                             dba_timestamped_on = objLog.pUserRegion,
                         });
                         context.SaveChanges();

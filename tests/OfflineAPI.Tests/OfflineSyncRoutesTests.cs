@@ -182,6 +182,7 @@ namespace OfflineAPI.Tests
 
             string ssh = await Result("offlineSSHLogSync");
             Assert.Contains("uptime", ssh);
+            Assert.Contains("\"dba_last_logged_in\":\"2026-12-13 10.00.00.00\"", ssh);   // the form CommandSessionLog reads, as the sync re-posts it
             Assert.Equal("Offline Log Deleted", await Result("DeleteOfflineSSHLog", new { Data = ssh }));
             using (DBContext db = new DBContext())
             {
