@@ -286,9 +286,9 @@ namespace APP_BLL
 
                     //Offline Ssh Client Sync
                     var sslogs = JsonConvert.DeserializeObject<List<offline_ssh_logs>>(Convert.ToString(offlineSSHLogSync()));
-                    // Each pass overwrites finalresult, so whether the SSH rows are deleted
-                    // depends only on the reply to the last record.
-                    object finalresult = false;
+                    // Only the records whose upload was answered "true" are deleted; the others
+                    // stay for the next run.
+                    List<offline_ssh_logs> uploaded = new List<offline_ssh_logs>();
 
                     foreach (var item in sslogs)
                     {
@@ -302,15 +302,16 @@ namespace APP_BLL
                         updateArcosSessionLog.pUserLastLoggedOut = item.dba_last_logged_out;
                         updateArcosSessionLog.pUserRegion = item.dba_timestamped_on;
                         var finalresults = _api.PostRequest(PAMAPIURL + "api/Logs/CommandSessionLog", "pAuthKey=" + HttpUtility.UrlEncode(updateArcosSessionLog.pAuthKey) + "&pCommandTyped=" + HttpUtility.UrlEncode(updateArcosSessionLog.pCommandTyped) + "&pCommandResponse=" + HttpUtility.UrlEncode(updateArcosSessionLog.pCommandResponse) + "&pSessionID=" + updateArcosSessionLog.pSessionID + "&pUserLastLoggedIn=" + HttpUtility.UrlEncode(updateArcosSessionLog.pUserLastLoggedIn) + "&pUserLastLoggedOut=" + HttpUtility.UrlEncode(updateArcosSessionLog.pUserLastLoggedOut) + "&pUserRegion=" + HttpUtility.UrlEncode(updateArcosSessionLog.pUserRegion), "application/x-www-form-urlencoded", GetPAMAPIToken(PAMAPIURL));
-                        finalresult = finalresults;
+                        if (Convert.ToString(finalresults).ToLower() == "true")
+                        {
+                            uploaded.Add(item);
+                        }
                     }
 
-                    // Convert.ToBoolean throws on a reply that is neither "true" nor "false". The
-                    // outer catch then returns the exception message.
-                    if (finalresult != null && Convert.ToBoolean(finalresult))
+                    if (uploaded.Count > 0)
                     {
                         APIInputEntity obj2 = new APIInputEntity();
-                        obj2.Data = JsonConvert.SerializeObject(sslogs);
+                        obj2.Data = JsonConvert.SerializeObject(uploaded);
                         DeleteOfflineSSHLog(obj2);
                     }
 
@@ -346,6 +347,7 @@ namespace APP_BLL
                                 string stremas = DeleteOfflineTextLog(sessionFileName).ToString();
                                 if (stremas.ToLower() == "true")
                                 {
+                                    response = "Offline Log Sync Completted";
                                     continue;
                                 }
                                 else

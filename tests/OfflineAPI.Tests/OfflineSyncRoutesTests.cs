@@ -211,6 +211,7 @@ namespace OfflineAPI.Tests
             await LogRoutesTests.WriteFrame(417, 1, 1765600001, Color.Red);
             await LogRoutesTests.WriteFrame(417, 2, 1765600002, Color.Blue);
             await LogRoutesTests.WriteCommand(418, 1, "Response", "text of 418", true);
+            await LogRoutesTests.PostSshLog(418, "refused id");
             await LogRoutesTests.PostSshLog(418, "uname -a");
 
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -221,11 +222,12 @@ namespace OfflineAPI.Tests
             File.WriteAllText(store + ".json", "{\"SyncAPIUsers\":{\"sso_ApiUsers\":[{\"Username\":\"offlinesync\",\"Password\":\"Offline#Sync1\",\"Active\":1}]}}");
             await using (WebApplication app = CentralServer.Program.Build(new[] { "--urls=" + central, "--DataFile=" + store + ".json", "--StoreFolder=" + store }))
             {
+                app.Use(SyncServiceTests.RefuseSshLog("refused id"));
                 await app.StartAsync();
                 Constants.PAMAPIURL = central + "/";
                 Constants.APIUserName = new Encryption().TextEncrypt("offlinesync");
                 Constants.APIPassword = new Encryption().TextEncrypt("Offline#Sync1");
-                await Result("OfflineLogSyncManual", new { });
+                Assert.Equal("Offline Log Sync Completted", (string)await Result("OfflineLogSyncManual", new { }));
             }
 
             Assert.Contains("\"ssl_log_id\":417,", File.ReadAllText(Path.Combine(store, "OfflineLogSync.jsonl")));
@@ -237,7 +239,9 @@ namespace OfflineAPI.Tests
             using (DBContext db = new DBContext())
             {
                 Assert.Empty(db.sso_service_log);
-                Assert.Empty(db.offline_ssh_logs);
+                Assert.Equal(new[] { "refused id" }, db.offline_ssh_logs.Select(x => x.pCommandTyped).ToArray());
+                db.offline_ssh_logs.RemoveRange(db.offline_ssh_logs);
+                db.SaveChanges();
             }
         }
 

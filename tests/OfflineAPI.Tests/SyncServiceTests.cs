@@ -11,6 +11,7 @@ using System.Threading.Tasks;
 using APP_DAL.EFModels;
 using IxleVel;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Configuration;
 using Newtonsoft.Json.Linq;
 using OfflineMultiTabService;
@@ -60,6 +61,39 @@ namespace OfflineAPI.Tests
         }
 
         [Fact]
+        public async Task SshLogRefusedByTheCentralServerStaysForTheNextCycle()
+        {
+            string refused = "refused " + Guid.NewGuid().ToString("N"), taken = "taken " + Guid.NewGuid().ToString("N");
+            await LogRoutesTests.PostSshLog(43, refused);
+            await LogRoutesTests.PostSshLog(43, taken);
+
+            await using (WebApplication central = await StartCentral(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data.json")), NewFolder(), RefuseSshLog(refused)))
+            {
+                Worker(central, ApiHost.Url).RunCycle();
+            }
+
+            using (DBContext db = new DBContext())
+            {
+                Assert.True(db.offline_ssh_logs.Any(x => x.pCommandTyped == refused));
+                Assert.False(db.offline_ssh_logs.Any(x => x.pCommandTyped == taken));
+            }
+        }
+
+        /// <summary>A central server that answers false to the upload of one SSH command.</summary>
+        internal static Func<HttpContext, Func<Task>, Task> RefuseSshLog(string command)
+        {
+            return async (context, next) =>
+            {
+                if (context.Request.Path == "/api/Logs/CommandSessionLog" && (await context.Request.ReadFormAsync())["pCommandTyped"] == command)
+                {
+                    await context.Response.WriteAsync("{\"result\":false}");
+                    return;
+                }
+                await next();
+            };
+        }
+
+        [Fact]
         public async Task UnreachableOfflineApiEndsTheCycleWithNothingUploaded()
         {
             string store = NewFolder();
@@ -106,11 +140,15 @@ namespace OfflineAPI.Tests
             }).Build());
         }
 
-        static async Task<WebApplication> StartCentral(string data, string store)
+        static async Task<WebApplication> StartCentral(string data, string store, Func<HttpContext, Func<Task>, Task> middleware = null)
         {
             string dataFile = Path.Combine(store, "..", Path.GetFileName(store) + ".json");
             File.WriteAllText(dataFile, data);
             WebApplication central = CentralServer.Program.Build(new[] { "--urls=" + FreeUrl().TrimEnd('/'), "--DataFile=" + dataFile, "--StoreFolder=" + store });
+            if (middleware != null)
+            {
+                central.Use(middleware);
+            }
             await central.StartAsync();
             return central;
         }

@@ -424,8 +424,10 @@ namespace OfflineMultiTabService.PAMAPISync
                 var offlineObj = JsonConvert.DeserializeObject<List<offline_ssh_logs>>(Convert.ToString(offlineResponse));
                 if (offlineObj != null)
                 {
-                    // Starts as false so an empty list never reaches the delete call.
+                    // Only the rows whose upload was answered true are deleted; the others stay
+                    // for the next run, and an empty list never reaches the delete call.
                     object serverResp = false;
+                    List<offline_ssh_logs> uploaded = new List<offline_ssh_logs>();
                     foreach (var item in offlineObj)
                     {
                         CommandsessionLog obj = new CommandsessionLog();
@@ -440,12 +442,15 @@ namespace OfflineMultiTabService.PAMAPISync
                         // receives the timestamp under that name.
                         obj.pUserRegion = item.dba_timestamped_on;
                         serverResp = APIHelper.PostRequest(apiurl + "api/Logs/CommandSessionLog", "pAuthKey=" + HttpUtility.UrlEncode(obj.pAuthKey) + "&pCommandTyped=" + HttpUtility.UrlEncode(obj.pCommandTyped) + "&pCommandResponse=" + HttpUtility.UrlEncode(obj.pCommandResponse) + "&pSessionID=" + obj.pSessionID + "&pUserLastLoggedIn=" + HttpUtility.UrlEncode(obj.pUserLastLoggedIn) + "&pUserLastLoggedOut=" + HttpUtility.UrlEncode(obj.pUserLastLoggedOut) + "&pUserRegion=" + HttpUtility.UrlEncode(obj.pUserRegion), "application/x-www-form-urlencoded", PAMAPIToken);//hitting the central server api to write command session text data to command.txt file
+                        if (Convert.ToString(serverResp).ToLower() == "true")
+                        {
+                            uploaded.Add(item);
+                        }
                     }
-                    // Only the reply for the last row decides whether the delete request is sent.
-                    if (Convert.ToBoolean(serverResp))
+                    if (uploaded.Count > 0)
                     {
                         APIRequestEntity OfflineReq = new APIRequestEntity();
-                        OfflineReq.Data = JsonConvert.SerializeObject(offlineObj);
+                        OfflineReq.Data = JsonConvert.SerializeObject(uploaded);
                         string req = JsonConvert.SerializeObject(OfflineReq);
 
                         object deleteresp = APIHelper.PostRequest(offlineAPIURL + "api/OfflineSync/DeleteOfflineSSHLog", req, "application/json", offlineAPIToken);
