@@ -124,6 +124,11 @@ namespace OfflineAPI.Tests
                 byte[] frame = File.ReadAllBytes(Path.Combine(VideoLogs, "402", name));
                 Assert.Equal(new byte[] { 0xFF, 0xD8 }, frame.Take(2).ToArray());
             }
+
+            // The same frame sent again (a retry) replaces the file.
+            long length = new FileInfo(Path.Combine(VideoLogs, "402", "17656000014020001.jpeg")).Length;
+            Assert.True((bool)(await WriteFrame(402, 1, 1765600001, Color.Red))["result"]);
+            Assert.Equal(length, new FileInfo(Path.Combine(VideoLogs, "402", "17656000014020001.jpeg")).Length);
         }
 
         [Fact]
