@@ -912,7 +912,10 @@ namespace APP_DAL
                             var vault = sso_db.sso_arcos_users_vault
                                 .FirstOrDefault(x => x.auv_username_alias == "" &&
                                                      x.auv_domain == ssoServices.ss_domain_name);
-                            ssoServices.ss_password = vault.auv_password_alias;
+                            if (vault != null)
+                            {
+                                ssoServices.ss_password = vault.auv_password_alias;
+                            }
                         }
 
                         var serviceDetailsDAL = new ServiceDetailsDAL();
@@ -1384,7 +1387,7 @@ namespace APP_DAL
                     if (ssoService != null)
                     {
                         var customTimeout = ssoService.spc_value;
-                        if (customTimeout == Convert.ToString(serviceTimeout))
+                        if (customTimeout != Convert.ToString(serviceTimeout))
                         {
                             serviceTimeout = Convert.ToInt64(customTimeout) * 60000;
                         }

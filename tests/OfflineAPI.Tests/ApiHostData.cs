@@ -77,6 +77,7 @@ namespace OfflineAPI.Tests
             });
             await Sync("OfflineTablesBatch2", new
             {
+                sso_services_param_config = new[] { new { spc_id = 1, spc_sso_services_id = 70, spc_spm_id = 1, spc_value = "30" } },   // service 70's own session timeout, in minutes
                 sso_arcos_command_critical = new[] { new { acc_id = 1, acc_service_type_id = 5, acc_command = "reboot", acc_isactive = 1, acc_ask_user_confirmation = 1 }, new { acc_id = 2, acc_service_type_id = 5, acc_command = "ls", acc_isactive = 0, acc_ask_user_confirmation = 1 } }
             });
         }

@@ -59,6 +59,7 @@ namespace OfflineAPI.Tests
             Assert.True((bool)details["isUserLockToConsole"] && (bool)details["isKeyEnabled"]);
             Assert.Equal("10.0.0.1", (string)details["gatewayServerIp"]);
             Assert.Equal(new[] { "shutdown" }, details["restrictedCommands"].Select(c => (string)c));
+            Assert.Equal("1800000", (string)details["serviceSessiontimeout"]);   // the service's 30 minutes, not the global 15
             Assert.Equal("notepad.exe", (string)(await ApiHost.Post(SD + "GetChildServiceFieldData?SessionID=" + session))["result"][0]["ss_freefield1"]);
         }
 
