@@ -32,6 +32,8 @@ if [ -f "$DIR/sshd.pid" ] && kill -0 "$(cat "$DIR/sshd.pid")" 2>/dev/null; then
 fi
 # sshd records a terminal login in utmp only when the file exists (a container may lack it); SyncUsers reads it
 [ -e /var/run/utmp ] || install -m 664 -g utmp /dev/null /var/run/utmp
+# and in wtmp only when that file exists (the UNIX discovery reads a user's last logon from it)
+[ -e /var/log/wtmp ] || install -m 664 -g utmp /dev/null /var/log/wtmp
 /usr/sbin/sshd -f "$DIR/sshd_config"
 # For tests/Desktop.Tests: sshsu, a second user with a known password and a non-bash login shell, for the su
 # reconciliation and the plain passwd listing; the Cisco-style show/section scripts on sshtest's PATH (~/bin, which

@@ -49,6 +49,7 @@ namespace Desktop.Tests
             Assert.Equal(privilegeLevel, users[user].PrivilegeLevel);
             Assert.Contains("(" + user + ")", users[user].GroupIDName);
             Assert.Equal(Env("SSH_TEST_PORT", "2222"), users[user].Port);
+            Assert.Contains("still logged", users[user].LastLogon); // last's line for this very login, not the echoed command
         }
 
         // Through sudo (sshtest may sudo, .ci/sshd.sh): the stored password is looked up in SQL Server first, which is not

@@ -120,9 +120,9 @@ namespace SELLERIX.PIMUD
                             {
                                 string[] sep = { "\n" };
                                 // Splits only on '\n', so each line keeps a trailing '\r'. The
-                                // response also holds the echoed command and the prompt, which go
-                                // through the same loop.
-                                string[] lines = str1.Split(sep, StringSplitOptions.None);
+                                // terminal's echo of the command, the first line, is left out; the
+                                // closing prompt goes through the same loop.
+                                string[] lines = str1.Substring(str1.IndexOf('\n') + 1).Split(sep, StringSplitOptions.None);
 
                                 foreach (string s in lines)
                                 {
@@ -292,10 +292,11 @@ namespace SELLERIX.PIMUD
                                         virtTerm.SendCommand(strGetUsers);
                                         str1 = GetComponentProTerminalResponse(virtTerm, str1, "", 500);
 
-                                        string[] pasLast = str1.Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
-                                        // If the first line looks like a shell prompt (#, $, > or
-                                        // ~), last printed nothing useful, so the logon is
-                                        // reported as empty.
+                                        string[] pasLast = str1.Substring(str1.IndexOf('\n') + 1).Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
+                                        // The terminal's echo of the command, the first line, is
+                                        // left out. If the next line looks like a shell prompt
+                                        // (#, $, > or ~), last printed nothing useful, so the
+                                        // logon is reported as empty.
                                         if (pasLast[0].Contains("#") || pasLast[0].Contains("$") || pasLast[0].Contains(">") || pasLast[0].Contains("~"))
                                         {
                                             pasLast[0] = "";
@@ -312,9 +313,10 @@ namespace SELLERIX.PIMUD
                                         }
                                         else
                                         {
-                                            // passwd -S prints space-separated fields, and the
-                                            // third field [2] is used as the last-change date.
-                                            pasLastString = strPassane.Split(pasFlag, StringSplitOptions.RemoveEmptyEntries);
+                                            // passwd -S prints space-separated fields after the
+                                            // echoed command, and the third field [2] is used as
+                                            // the last-change date.
+                                            pasLastString = strPassane.Substring(strPassane.IndexOf('\n') + 1).Split(pasFlag, StringSplitOptions.RemoveEmptyEntries);
                                         }
 
                                         string[] sa = null;
@@ -573,7 +575,7 @@ namespace SELLERIX.PIMUD
                             if (str1.Length > 10)
                             {
                                 string[] sep = { "\n" };
-                                string[] lines = str1.Split(sep, StringSplitOptions.None);
+                                string[] lines = str1.Substring(str1.IndexOf('\n') + 1).Split(sep, StringSplitOptions.None);
 
 
 
@@ -755,7 +757,7 @@ namespace SELLERIX.PIMUD
                                                 virtTerm.SendCommand(strSudoPassword);
                                                 str1 = GetComponentProTerminalResponse(virtTerm, str1, "", 300);
                                             }
-                                            string[] pasLast = str1.Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
+                                            string[] pasLast = str1.Substring(str1.IndexOf('\n') + 1).Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
                                             if (pasLast[0].Contains("#") || pasLast[0].Contains("$") || pasLast[0].Contains(">") || pasLast[0].Contains("~"))
                                             {
                                                 pasLast[0] = "";
@@ -769,7 +771,7 @@ namespace SELLERIX.PIMUD
                                             }
                                             else
                                             {
-                                                pasLastString = strPassane.Split(pasFlag, StringSplitOptions.RemoveEmptyEntries);
+                                                pasLastString = strPassane.Substring(strPassane.IndexOf('\n') + 1).Split(pasFlag, StringSplitOptions.RemoveEmptyEntries);
                                             }
                                             #endregion
 
@@ -870,7 +872,7 @@ namespace SELLERIX.PIMUD
                                             }
                                         }
                                     }
-                                    catch { };
+                                    catch { OnProcessLog(new PIMUDEventArgs("Response Skipped : " + s)); };
                                 }
                                 #endregion
                                 ret = true;
