@@ -160,7 +160,7 @@ namespace Desktop.Tests
                 return NetUserList;
             if (request.StartsWith("ExecuteCommandL\tnet user \"jdoe\" | findstr"))
                 return "Full Name                    John Doe\r\nAccount active               No\r\nWorkstations allowed         PC7\r\n"
-                    + "Last logon                   12/1/2026 9:00:00 AM\r\nLocal Group Memberships      *Administrators       *Users\r\n";
+                    + "Last logon                   12/1/2026 9:00:00 AM\r\nLocal Group Memberships      *Administrators       *Remote Desktop Users\r\n";
             if (request.StartsWith("ExecuteCommandL\tnet user \""))
                 return "Full Name\r\nAccount active               Yes\r\nWorkstations allowed         All\r\nLast logon                   Never\r\nLocal Group Memberships      *Users\r\n";
             return "";
@@ -184,7 +184,7 @@ namespace Desktop.Tests
                 Assert.Equal("No", jdoe.IsActive);
                 Assert.Equal("No", jdoe.IsHasAccess);
                 Assert.Equal("12/1/2026 9:00:00 AM", jdoe.LastUpdatedOn);
-                Assert.Equal("administrators,users", jdoe.PrivilegeLevel);
+                Assert.Equal("administrators,remote desktop users", jdoe.PrivilegeLevel);
                 Assert.Equal("Yes", users[0].IsHasAccess);
                 Assert.Equal("users", users[0].PrivilegeLevel);
             }
@@ -214,7 +214,7 @@ namespace Desktop.Tests
                 return NetUserList.Replace("DESK01", "WIN01");
             if (request.StartsWith("%%rcmd%%net user \"jdoe\" | findstr"))
                 return "Full Name                    John Doe\r\nAccount active               No\r\nPassword last set            11/2/2026 8:00:00 AM\r\n"
-                    + "Workstations allowed         All\r\nLast logon                   12/1/2026 9:00:00 AM\r\nLocal Group Memberships      *Administrators       *Users\r\n";
+                    + "Workstations allowed         All\r\nLast logon                   12/1/2026 9:00:00 AM\r\nLocal Group Memberships      *Administrators       *Remote Desktop Users\r\n";
             if (request.StartsWith("%%rcmd%%net user \""))
                 return "Full Name\r\nAccount active               Yes\r\nPassword last set            1/5/2026 7:00:00 AM\r\n"
                     + "Workstations allowed         PC7\r\nLast logon                   Never\r\nLocal Group Memberships      *Users\r\n";
@@ -256,7 +256,7 @@ namespace Desktop.Tests
             Assert.Equal("Yes", jdoe.IsHasAccess);
             Assert.Equal("11/2/2026 8:00:00 AM", jdoe.LastPasswordChange);
             Assert.Equal("12/1/2026 9:00:00 AM", jdoe.LastLogon);
-            Assert.Equal("administrators,users", jdoe.PrivilegeLevel);
+            Assert.Equal("administrators,remote desktop users", jdoe.PrivilegeLevel);
             Assert.Equal("No", users[0].IsHasAccess);
         }
 
@@ -321,7 +321,7 @@ namespace Desktop.Tests
                 Assert.Equal("John Doe", jdoe.UserDisplayName);
                 Assert.Equal("No", jdoe.IsActive);
                 Assert.Equal("12/1/2026 9:00:00 AM", jdoe.LastLogon);
-                Assert.Equal("administrators,users", jdoe.PrivilegeLevel);
+                Assert.Equal("administrators,remote desktop users", jdoe.PrivilegeLevel);
                 Assert.Equal("CORP", users[3].DomainName);
                 Assert.Contains(agent.Requests, r => r.StartsWith("%%rcmd%%net user \"jdoe\" /domain | findstr"));
             }

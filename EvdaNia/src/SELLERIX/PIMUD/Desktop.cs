@@ -291,10 +291,11 @@ namespace SELLERIX.PIMUD
                         // LastUpdatedOn actually holds the last logon time.
                         objPIMUDEventArgs.LastUpdatedOn = strGetMoreUserDetailsArray[3].Replace("Last logon", "").Trim();
                         objPIMUDEventArgs.PrivilegeLevel = strGetMoreUserDetailsArray[4].Replace("Local Group Memberships", "").Trim();
-                        // Each whitespace character becomes a comma, so "*Administrators   *Users"
-                        // turns into "*Administrators,,,*Users" before the caller collapses the
-                        // doubled commas. Group names are lowercased and their asterisks removed.
-                        objPIMUDEventArgs.PrivilegeLevel = System.Text.RegularExpressions.Regex.Replace(objPIMUDEventArgs.PrivilegeLevel, @"\s", ",");
+                        // Each run of two or more whitespace characters, the padding between
+                        // groups, becomes a comma, so "*Remote Desktop Users   *Users" turns into
+                        // "*Remote Desktop Users,*Users" and a name with a single space stays
+                        // whole. Group names are lowercased and their asterisks removed.
+                        objPIMUDEventArgs.PrivilegeLevel = System.Text.RegularExpressions.Regex.Replace(objPIMUDEventArgs.PrivilegeLevel, @"\s{2,}", ",");
                         objPIMUDEventArgs.PrivilegeLevel = objPIMUDEventArgs.PrivilegeLevel.ToLower().Replace("*", "");
 
                     }

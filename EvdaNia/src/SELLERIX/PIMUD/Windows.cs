@@ -911,11 +911,12 @@ namespace SELLERIX.PIMUD
                         }
                         udpPIMQueryArgs.LastUpdatedOn = strResults[4].Replace("Last logon", "").Trim();
                         udpPIMQueryArgs.PrivilegeLevel = strResults[5].Replace("Local Group Memberships", "").Trim();
-                        // Every whitespace character becomes a comma, so the padding between
-                        // groups produces runs of commas, which the caller then collapses.
-                        // Example: "*Administrators  *Users" becomes "*Administrators,,*Users",
-                        // and after lowering and removing "*" it becomes "administrators,,users".
-                        udpPIMQueryArgs.PrivilegeLevel = System.Text.RegularExpressions.Regex.Replace(udpPIMQueryArgs.PrivilegeLevel, @"\s", ",");
+                        // Each run of two or more whitespace characters, the padding between
+                        // groups, becomes a comma, so a group name with a single space stays
+                        // whole. Example: "*Remote Desktop Users  *Users" becomes
+                        // "*Remote Desktop Users,*Users", and after lowering and removing "*" it
+                        // becomes "remote desktop users,users".
+                        udpPIMQueryArgs.PrivilegeLevel = System.Text.RegularExpressions.Regex.Replace(udpPIMQueryArgs.PrivilegeLevel, @"\s{2,}", ",");
                         udpPIMQueryArgs.PrivilegeLevel = udpPIMQueryArgs.PrivilegeLevel.ToLower().Replace("*", "");
                     }
                 }
