@@ -64,6 +64,13 @@ namespace Desktop.Tests
                 SetBox(bar, 2, "");
                 ApplyFilter(bar);
                 Assert.Equal(new[] { "Asha", "Ravi", "John", "Kiran" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
+
+                // A row added to the shown grid is filtered with the others.
+                grid.Rows.Add("11", "Nina", "Pune");
+                bar.AddingRowToDataGridViewAutoFilters(ref grid);
+                SetBox(bar, 2, "pune");
+                ApplyFilter(bar);
+                Assert.Equal(new[] { "Asha", "Kiran", "Nina" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
             }
         }
 

@@ -653,12 +653,16 @@ namespace QuareTix
 
         /// <summary>
         /// The caller must already have added the new row as the last visible row. It is paired
-        /// with the new last row of the full copy.
+        /// with the new last row of the full copy, and its text is added to lDataTable.
         /// </summary>
         public void AddingRowToDataGridViewAutoFilters(ref DataGridView pValue)
         {
             dgvForAutoFilter = pValue;
             dgvForAutoFilterAll.Rows.Add((DataGridViewRow)dgvForAutoFilter.Rows[dgvForAutoFilter.Rows.Count - 1].Clone());
+            DataRow drow = lDataTable.NewRow();
+            for (int intRow = offset; intRow < dgvForAutoFilter.Columns.Count; intRow++)
+                drow[intRow - offset] = Convert.ToString(dgvForAutoFilter.Rows[dgvForAutoFilter.Rows.Count - 1].Cells[intRow].Value);
+            lDataTable.Rows.Add(drow);
             filteredIndices.Add((dgvForAutoFilterAll.Rows.Count - 1) + "-" + (dgvForAutoFilter.Rows.Count - 1));
         }
 
