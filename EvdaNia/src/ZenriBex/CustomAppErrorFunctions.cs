@@ -200,7 +200,7 @@ namespace ZenriBex
                 string appAPIURL = Convert.ToString(PAMAPIURL + "API/CustomErrorHandler/WriteErrorLog");
                 using (HttpClient client = new HttpClient { BaseAddress = new Uri(appAPIURL) })
                 {
-                    client.Timeout = TimeSpan.FromMilliseconds(-1);
+                    client.Timeout = TimeSpan.FromMilliseconds(20000);
                     client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
                     using (HttpResponseMessage response = client.PostAsJsonAsync(appAPIURL, objCustomapplicationError).Result)
