@@ -299,7 +299,11 @@ namespace EvdaNia
                 // Get the data stream
                 Stream _WebStream = _WebResponse.GetResponseStream();
 
-                _tmpImage = Image.FromStream(_WebStream); //Function to convert the datastream into an image         
+                // The image keeps reading its stream while it lives, so it reads a copy in memory
+                // that stays open after the response is closed.
+                MemoryStream _ImageStream = new MemoryStream();
+                _WebStream.CopyTo(_ImageStream);
+                _tmpImage = Image.FromStream(_ImageStream); //Function to convert the datastream into an image         
 
                 // Clean up the streams
                 _WebResponse.Close();
