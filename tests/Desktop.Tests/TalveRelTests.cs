@@ -120,7 +120,7 @@ namespace Desktop.Tests
             Assert.Equal("LlnsLlns", new string(patterned.Select(c => char.IsUpper(c) ? 'L' : char.IsLower(c) ? 'l' : char.IsDigit(c) ? 'n' : specials.IndexOf(c) >= 0 ? 's' : '?').ToArray()));
 
             RandomStringGenerator tooMany = new RandomStringGenerator(true, true, true, true) { MinUpperCaseCharacters = 5, MinNumericCharacters = 5, mbolIsFirstUpperCase = true };
-            Assert.Equal("", tooMany.Generate(8));
+            Assert.Contains("greater than length", Assert.Throws<ArgumentException>(() => tooMany.Generate(8)).Message);
         }
 
         [Fact]

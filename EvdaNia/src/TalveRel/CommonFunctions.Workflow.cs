@@ -705,9 +705,8 @@ namespace TalveRel
         }
 
         /// <summary>
-        /// Any exception from the workflow layer is swallowed here, and false is returned. A false
-        /// result therefore means either that the workflow was not created or that creating it
-        /// failed.
+        /// An exception from the workflow layer reaches the caller, as in the wrappers above; false
+        /// means that the workflow was not created.
         /// </summary>
         public static bool CreateARCOSWorkflow(ARCOSWorkFlowMatrix pARCOSWorkFlowMatrix, ARCOSWorkflowDetails pARCOSWorkflowDetails, LoginUserDetail OperationBy)
         {
@@ -716,10 +715,10 @@ namespace TalveRel
             {
                 blnResult = ARCOSWorkflowFunctions.CreateARCOSWorkflow(pARCOSWorkFlowMatrix, pARCOSWorkflowDetails, OperationBy);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
 
-
+                throw ex;
             }
             return blnResult;
         }

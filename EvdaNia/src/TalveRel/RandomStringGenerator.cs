@@ -242,8 +242,7 @@ namespace TalveRel
                     result = GenerateAlgoWithLimits(length);
                 }
             // With UniqueStrings on, a non-empty result already seen makes it generate again by
-            // recursion. Every returned string is recorded, including an empty string returned
-            // after a failure.
+            // recursion. Every returned string is recorded.
             if (UniqueStrings && result.Length > 0 && ExistingStrings.Contains(result))
                 return GenerateString(length);
             else
@@ -887,9 +886,9 @@ namespace TalveRel
             {
                 
               
-                // Any failure inside, including the argument checks above, ends as an empty
-                // string. The caller cannot tell which rule failed.
-                return "";
+                // Any failure inside, including the argument checks above, reaches the caller
+                // with its message.
+                throw ex;
             }
             finally
             {
