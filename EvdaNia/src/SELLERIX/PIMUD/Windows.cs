@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
+using System.Globalization;
 using EllaVex;
 using System.Net.Sockets;
 using System.Net;
@@ -490,7 +491,7 @@ namespace SELLERIX.PIMUD
                 CYSALIOWinsockControl.WinSockEncryptDecrypt sellerixEncram = new CYSALIOWinsockControl.WinSockEncryptDecrypt();
                 WinPWDServiceDataReceiveFlag = "0";
                 intCounter = 0;
-                if (Convert.ToDouble(strServiceVersion) >= 3.9)
+                if (Convert.ToDouble(strServiceVersion, CultureInfo.InvariantCulture) >= 3.9)
                 {
                     sellerixNetwork.Send(sellerixEncram.sEncryptString(pValue));
                 }
@@ -527,7 +528,7 @@ namespace SELLERIX.PIMUD
                 CYSALIOWinsockControl.WinSockEncryptDecrypt sellerixEncram = new CYSALIOWinsockControl.WinSockEncryptDecrypt();
                 WinPWDServiceDataReceiveFlag = "0";
                 intCounter = 0;
-                if (Convert.ToDouble(strServiceVersion) >= 3.9)
+                if (Convert.ToDouble(strServiceVersion, CultureInfo.InvariantCulture) >= 3.9)
                 {
                     sellerixNetwork.Send(sellerixEncram.sEncryptString("%%rcmd%%" + pValue));
                 }
@@ -559,7 +560,7 @@ namespace SELLERIX.PIMUD
                 CYSALIOWinsockControl.WinSockEncryptDecrypt sellerixEncram = new CYSALIOWinsockControl.WinSockEncryptDecrypt();
                 WinPWDServiceDataReceiveFlag = "0";
                 intCounter = 0;
-                if (Convert.ToDouble(strServiceVersion) >= 3.9)
+                if (Convert.ToDouble(strServiceVersion, CultureInfo.InvariantCulture) >= 3.9)
                 {
                     sellerixNetwork.Send(sellerixEncram.sEncryptString("%%gul1%%" + pHostName));
                 }
@@ -592,7 +593,7 @@ namespace SELLERIX.PIMUD
                 CYSALIOWinsockControl.WinSockEncryptDecrypt sellerixEncram = new CYSALIOWinsockControl.WinSockEncryptDecrypt();
                 WinPWDServiceDataReceiveFlag = "0";
                 intCounter = 0;
-                if (Convert.ToDouble(strServiceVersion) >= 3.9)
+                if (Convert.ToDouble(strServiceVersion, CultureInfo.InvariantCulture) >= 3.9)
                 {
                     sellerixNetwork.Send(sellerixEncram.sEncryptString("%%gug1%%" + pHostName));
                 }
@@ -637,7 +638,7 @@ namespace SELLERIX.PIMUD
                 {
                     return udpPIMQueryArgs;
                 }
-                if (Convert.ToDouble(strServiceVersion) >= 3.9)
+                if (Convert.ToDouble(strServiceVersion, CultureInfo.InvariantCulture) >= 3.9)
                 {
                     sellerixNetwork.Send(sellerixEncram.sEncryptString("%%ggu1%%" + pHostName + "/" + pGroupName));
                 }
@@ -732,7 +733,7 @@ namespace SELLERIX.PIMUD
                 {
                     return udpPIMQueryArgs;
                 }
-                if (Convert.ToDouble(strServiceVersion) >= 3.9)
+                if (Convert.ToDouble(strServiceVersion, CultureInfo.InvariantCulture) >= 3.9)
                 {
                     sellerixNetwork.Send(sellerixEncram.sEncryptString("%%gud1%%" + pAdsPath));
                 }
@@ -871,7 +872,7 @@ namespace SELLERIX.PIMUD
                 CYSALIOWinsockControl.WinSockEncryptDecrypt sellerixEncram = new CYSALIOWinsockControl.WinSockEncryptDecrypt();
                 WinPWDServiceDataReceiveFlag = "0";
                 intCounter = 0;
-                if (Convert.ToDouble(strServiceVersion) >= 3.9)
+                if (Convert.ToDouble(strServiceVersion, CultureInfo.InvariantCulture) >= 3.9)
                 {
                     sellerixNetwork.Send(sellerixEncram.sEncryptString("%%rcmd%%" + pValue));
                 }
@@ -941,7 +942,7 @@ namespace SELLERIX.PIMUD
                 CYSALIOWinsockControl.WinSockEncryptDecrypt sellerixEncram = new CYSALIOWinsockControl.WinSockEncryptDecrypt();
                 WinPWDServiceDataReceiveFlag = "0";
                 intCounter = 0;
-                if (Convert.ToDouble(strServiceVersion) >= 3.9)
+                if (Convert.ToDouble(strServiceVersion, CultureInfo.InvariantCulture) >= 3.9)
                 {
                     sellerixNetwork.Send(sellerixEncram.sEncryptString("%%rcmd%%" + pValue));
                 }
